@@ -1,0 +1,254 @@
+using System;
+using System.Windows.Forms;
+using DataTools;
+
+namespace AmebaAutomation
+{
+    public class AmebaNavigationBrowser : AmebaLoginBrowser
+    {
+        private const string sSITE_TOP="https://www.ameba.jp/";
+
+        private const string _Browser_Open = "http://mypage.ameba.jp/";
+
+        private const string _Browser_Blog = "https://blogger.ameba.jp/";
+        protected const string BlogTagUrl = "https://blogtag.ameba.jp/";
+        protected const string SearchUrl = "https://search.ameba.jp/";
+        protected const string ProfileSearchUrl = "https://search.profile.ameba.jp/profileSearch/search?MT=&blogRow=10";
+        protected const string CommentListUrl = "https://blog.ameba.jp/ucs/comment/commentlist.do";
+
+        protected ResultStore results;
+        protected bool clearCacheBeforeRun;
+        public AmebaNavigationBrowser(): base()
+        {
+            this.clearCacheBeforeRun=true; 
+            this.results=new ResultStore();
+        }
+
+        public void OpenMypage()
+        {
+            this.NavigateAndRelease(AmebaNavigationBrowser._Browser_Open,this.loadTimeout,true);
+        }
+        public void OpenTop()
+        {
+            this.NavigateAndRelease(AmebaNavigationBrowser.sSITE_TOP,this.loadTimeout, true);
+        }
+        public void OpenBlogger()
+        {
+            this.NavigateAndRelease(AmebaNavigationBrowser._Browser_Blog,this.loadTimeout, true);
+        }
+        public void OpenBlogTag()
+        {
+            this.NavigateAndRelease(AmebaNavigationBrowser.BlogTagUrl,this.loadTimeout, true);
+        }
+        public void OpenSearch()
+        {
+            this.NavigateAndRelease(AmebaNavigationBrowser.SearchUrl,this.loadTimeout, true);
+        }
+        public void OpenCommentList()
+        {
+            this.NavigateAndRelease(AmebaNavigationBrowser.CommentListUrl,this.loadTimeout, true);
+        }
+        public void ClearResults()
+        {
+            this.results.Set_Clear();
+        }
+        public int GetResultCount()
+        {
+            return this.results.Get_Count();
+        }
+        public string GetResultTitle(int iIndex)
+        {
+            return this.results.Get_Title(iIndex);
+        }
+        public string GetResultUrl(int iIndex)
+        {
+            return this.results.Get_Url(iIndex);
+        }
+        public string GetResultText(int iIndex)
+        {
+            return this.results.Get_Text(iIndex);
+        }
+
+        public bool IsResultPinned(int iPosition)
+        {
+            return results.Is_Pinned(iPosition);
+        }
+        public bool IsResultHidden(int iPosition)
+        {
+            return results.Is_Hidden(iPosition);
+        }
+        public bool IsResultAvailable(int iPosition)
+        {
+            return results.Is_Available(iPosition);
+        }
+        public bool IsResultSkipped(int iPosition)
+        {
+            return results.Is_Skipped(iPosition);
+        }
+        public bool IsResultLiked(int iPosition)
+        {
+            return results.Is_Liked(iPosition);
+        }
+        public bool IsResultOpened(int iPosition)
+        {
+            return results.Is_Opened(iPosition);
+        }
+        public bool IsResultBlocked(int iPosition)
+        {
+            return results.Is_Blocked(iPosition);
+        }
+        public bool IsResultLocked(int iPosition)
+        {
+            return results.Is_Locked(iPosition);
+        }
+
+        public bool AddResult(string sHrefFT ,string sTitle)
+        {
+            try{
+                if(sHrefFT.Length <=0){
+                    return false;
+                }
+                string zTitle=sTitle;
+                if(sTitle.Length <=0){
+                    zTitle=sHrefFT;
+                }
+
+                int i=this.results.Add_Key(sHrefFT,"");
+                this.results.Set_Title(i,zTitle);
+
+                return true;
+            }catch(Exception )
+            {
+                return false;
+            }
+        }
+        public bool AddTaggedResult(string sHrefFT ,string sTitle,string sUrl)
+        {
+            try{
+                if(sHrefFT.Length <=0){
+                    return false;
+                }
+                string zTitle=sTitle;
+                if(sTitle.Length <=0){
+                    zTitle=sHrefFT;
+                }
+
+                int i=this.results.Add_Key(sHrefFT,"");
+                this.results.Set_Title(i,zTitle);
+                this.results.Set_Url(i,sUrl);
+
+                return true;
+            }catch(Exception )
+            {
+                return false;
+            }
+        }
+
+        public bool RemoveResult(int iIndex)
+        {
+            return this.results.Del_Key(iIndex);
+        }
+
+        public void SaveResults()
+        {
+            this.results.Save();
+        }
+
+        public int CountLeadingAvailable()
+        {
+            try{
+                int i,j;
+                int iCount;
+                iCount=GetResultCount();
+                if(iCount <= 0){
+                    return 0;
+                }
+
+                j=0;
+                for(i=0;i<iCount;i++){
+                    if(!this.results.Is_Available(i)){
+                        break;
+                    }
+                    j++;
+                }
+
+                return j;
+            }catch(Exception )
+            {
+                return 0;
+            }
+        }
+        public bool IsOnBlogTagPage()
+        {
+            try{
+                if(Helpers.IsEqual(this.Url.ToString(),AmebaNavigationBrowser.BlogTagUrl,true)){
+                    return true;
+                }
+                return false;
+            }catch(Exception ){
+                return false;
+            }
+        }
+
+        public void SetClearCacheBeforeRun(bool boolRes){
+            this.clearCacheBeforeRun=boolRes;
+        }
+
+        public void ReloadSearch(){
+            try{
+                this.ResetBrowser();
+                if(this.clearCacheBeforeRun){
+
+                    this.NavigateBlank();
+                    Helpers.WaitSeconds(1);
+
+                    this.NavigateAndRelease(AmebaNavigationBrowser.SearchUrl,3,false);
+                    Helpers.WaitSeconds(3);
+                    this.Refresh();
+                    Helpers.WaitSeconds(3);
+
+                }else{
+                    this.NavigateAndRelease(AmebaNavigationBrowser.SearchUrl,3,false);
+                    Helpers.WaitSeconds(3);
+                    this.Refresh();
+                    Helpers.WaitSeconds(3);
+
+                }
+            }catch(Exception ){
+            }
+        }
+        public void ReloadSearchAndGo(int iPosition)
+        {
+            try{
+                this.ResetBrowser();
+                if(this.clearCacheBeforeRun){
+
+                    this.NavigateBlank();
+                    Helpers.WaitSeconds(3);
+
+                    this.Refresh();
+                    Helpers.WaitSeconds(1);
+                    this.NavigateAndRelease(AmebaNavigationBrowser.SearchUrl,3,false);
+                    Helpers.WaitSeconds(3);
+
+                }else{
+                    this.NavigateBlank();
+                    Helpers.WaitSeconds(3);
+                    this.Refresh();
+                    Helpers.WaitSeconds(3);
+
+                }
+
+                for(int i=0;i<1;i++){
+                    if(!this.IsPrivateMemoryAbove(iPosition)){
+                        break;
+                    }
+                    this.Refresh();
+                    Helpers.WaitSeconds(3);
+                }
+
+            }catch(Exception ){
+            }
+        }
+    }
+}

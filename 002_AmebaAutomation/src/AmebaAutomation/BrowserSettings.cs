@@ -1,0 +1,215 @@
+using System;
+
+namespace AmebaAutomation
+{
+    /// <summary>
+    /// 
+    /// </summary>
+    [Serializable]
+    public class BrowserSettings
+    {
+        /// <summary>
+        /// 
+        /// </summary>
+        private int firstLimit;
+        /// <summary>
+        /// 
+        /// </summary>
+        private int secondLimit;
+        /// <summary>
+        /// 
+        /// </summary>
+        private int thirdLimit;
+        /// <summary>
+        /// 
+        /// </summary>
+        private int fourthLimit;
+
+        /// <summary>
+        /// 
+        /// </summary>
+        [NonSerialized]
+        private string userAgent;
+        /// <summary>
+        /// 
+        /// </summary>
+        [NonSerialized]
+        private string settingsPath;
+
+        /// <summary>
+        /// 
+        /// </summary>
+        /// <returns></returns>
+        public int FirstLimit
+        {
+            get { return firstLimit; }
+            set { firstLimit = value; }
+        }
+        /// <summary>
+        /// 
+        /// </summary>
+        /// <returns></returns>
+        public int SecondLimit
+        {
+            get { return secondLimit; }
+            set { secondLimit = value; }
+        }
+        /// <summary>
+        /// 
+        /// </summary>
+        /// <returns></returns>
+        public int ThirdLimit
+        {
+            get { return thirdLimit; }
+            set { thirdLimit = value; }
+        }
+        /// <summary>
+        /// 
+        /// </summary>
+        /// <returns></returns>
+        public int FourthLimit
+        {
+            get { return fourthLimit; }
+            set { fourthLimit = value; }
+        }
+
+        /// <summary>
+        /// 
+        /// </summary>
+        /// <returns></returns>
+        public string UserAgent
+        {
+            get { return userAgent; }
+            set { userAgent = value; }
+        }
+
+        /// <summary>
+        /// 
+        /// </summary>
+        public BrowserSettings()
+        {
+            //乱数幅
+            firstLimit = 2;
+            //乱数幅
+            secondLimit = 4;
+            //乱数幅
+            thirdLimit = 2;
+            //乱数幅
+            fourthLimit = 3;
+
+            //ユーザーエージェント文字列
+            userAgent = "Mozilla/5.0 (Windows NT 10.0; WOW64; Trident/7.0; rv:11.0) like Gecko";
+            //設定データの保存パス
+            settingsPath = DataTools.Helpers.GetAppPath() + "\\option2.dat";
+
+            // Load runs after the defaults are set, so a missing or unreadable option2.dat leaves
+            // 2, 4, 2 and 3. Only the four limits are stored, as Int32 in declaration order.
+            // userAgent and settingsPath are not written.
+            Load();
+            if (string.IsNullOrEmpty(userAgent))
+            {
+                userAgent = "Mozilla/5.0 (Windows NT 10.0; WOW64; Trident/7.0; rv:11.0) like Gecko";
+            }
+            else if (userAgent.Length < 1)
+            {
+                userAgent = "Mozilla/5.0 (Windows NT 10.0; WOW64; Trident/7.0; rv:11.0) like Gecko";
+            }
+            // After construction userAgent is always this fixed string, whatever came before.
+            userAgent = "Mozilla/5.0 (Windows NT 10.0; WOW64; Trident/7.0; rv:11.0) like Gecko";
+            //UA調整
+            OnLoaded();
+        }
+
+        /// <summary>
+        /// UA調整
+        /// </summary>
+        public void OnLoaded()
+        {
+        }
+
+        /// <summary>
+        /// 
+        /// </summary>
+        /// <returns></returns>
+        public bool Save()
+        {
+            try
+            {
+                System.IO.FileStream fs = new System.IO.FileStream(settingsPath,
+                    System.IO.FileMode.Create,
+                    System.IO.FileAccess.Write);
+                System.IO.BinaryWriter writer = new System.IO.BinaryWriter(fs);
+                // The write order must match ReadValues: first, second, third, fourth, each 4
+                // bytes.
+                writer.Write(firstLimit);
+                writer.Write(secondLimit);
+                writer.Write(thirdLimit);
+                writer.Write(fourthLimit);
+                writer.Flush();
+                fs.Close();
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// 
+        /// </summary>
+        /// <returns></returns>
+        public bool Load()
+        {
+            int[] values = null;
+            values = ReadValues(settingsPath);
+            if (values == null)
+            {
+                return false;
+            }
+
+            // Values are taken as read, with no range check. Zero or negative widths pass through.
+            FirstLimit = values[0];
+            SecondLimit = values[1];
+            ThirdLimit = values[2];
+            FourthLimit = values[3];
+
+            return true;
+        }
+
+        /// <summary>
+        /// 
+        /// </summary>
+        /// <param name="path"></param>
+        /// <returns></returns>
+        private int[] ReadValues(string path)
+        {
+            try
+            {
+                // A file shorter than 16 bytes makes ReadInt32 throw, which returns null. The four
+                // limits are applied all together or not at all.
+                if (false == DataTools.Helpers.FileExists(path))
+                {
+                    return null;
+                }
+
+                System.IO.FileStream fs = new System.IO.FileStream(path,
+                    System.IO.FileMode.Open,
+                    System.IO.FileAccess.Read);
+                System.IO.BinaryReader reader = new System.IO.BinaryReader(fs);
+
+                int[] values = new int[4];
+                values[0] = reader.ReadInt32();
+                values[1] = reader.ReadInt32();
+                values[2] = reader.ReadInt32();
+                values[3] = reader.ReadInt32();
+                fs.Close();
+                return values;
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+        }
+    }
+}

@@ -1,0 +1,204 @@
+using System;
+using DataTools;
+
+namespace AmebaAutomation
+{
+    public class SearchSlotManager
+    {
+        private const int MAX_INFO=10;
+        private FavoriteStore ms_FavoriteList;
+
+        public SearchSlot[]  slots;
+
+        public SearchSlotManager()
+        {
+            this.Init();
+        }
+        private void Init()
+        {
+            try{
+                this.slots=new SearchSlot[SearchSlotManager.MAX_INFO];
+                for(int i = 0;i<SearchSlotManager.MAX_INFO;i++){
+                    this.slots[i]=new SearchSlot();
+                }
+                this.ms_FavoriteList = new FavoriteStore();
+            }catch(Exception ){
+            }
+        }
+
+        public bool SetSlotName(int index,string sValue)
+        {
+            try{
+                if(index<0){
+                    return false;
+                }
+                if(index >= SearchSlotManager.MAX_INFO){
+                    return false;
+                }
+                slots[index].SearchName=sValue;
+                return true;
+            }catch(Exception ){
+                return false;
+            }
+        }
+        public void SaveFavorites()
+        {
+            try{
+                if(!(this.CopySlotsToStore()))
+                {
+                    return;
+                }
+                this.ms_FavoriteList.SaveToFile();
+            }catch(Exception ){
+            }
+        }
+
+        public int FindSlotIndex(string sNewKeyword)
+        {
+            for(int i = 0;i<SearchSlotManager.MAX_INFO;i++){
+                 var sNowKeyword=slots[i].SearchName;
+                if(Helpers.IsEqual(sNewKeyword,sNowKeyword,false)){
+                    return i;
+                }
+            }
+            return -1;
+        }
+
+        public bool LoadFavorites()
+        {
+            try{
+                int i=0;
+                for(i=0;i<SearchSlotManager.MAX_INFO;i++){
+                    this.slots[i].DtDel();
+                }
+                int j=this.ms_FavoriteList.GetCapacity();
+                for(i=0;i<j;i++)
+                {
+                    var sKeyWord = this.ms_FavoriteList.GetSlotName(i);
+                    if(sKeyWord != "")
+                    {
+                        var sTitle=this.ms_FavoriteList.GetEntryUrl(i);
+                        var sHref=this.ms_FavoriteList.GetEntryTitle(i);
+                        var sIndex = FindSlotIndex(sKeyWord);
+                        if(sIndex > -1)
+                        {
+                            this.slots[sIndex].DtAdd(sTitle, sHref);
+                        }
+                    }
+                }
+
+                return true;
+            }catch(Exception )
+            {
+                return false;
+            }
+        }
+        public bool CopySlotsToStore()
+        {
+            try{
+                this.ms_FavoriteList.ClearEntries();
+                int i;
+                int j;
+                int kCount=0;
+                for(i=0;i<SearchSlotManager.MAX_INFO;i++)
+                {
+                    for(j=0;j<SearchSlotManager.MAX_INFO;j++)
+                    {
+                        if(this.slots[i].IsGet(j))
+                        {
+                            var sKeyWord=slots[i].SearchName;
+                            var sTitle=slots[i].Find_Title(j);
+                            var sHref=slots[i].Find_Href(j);
+                            this.ms_FavoriteList.SetEntry(kCount,sKeyWord,sTitle,sHref);
+                            kCount=kCount+1;
+                        }
+                    }
+                }
+                return true;
+            }catch(Exception ){
+                return false;
+            }
+        }
+
+        public bool ResetSlot(int indexInfo)
+        {
+            if(indexInfo<0){
+                return false;
+            }
+            if(indexInfo>=SearchSlotManager.MAX_INFO){
+                return false;
+            }
+            this.slots[indexInfo].DtDel();
+            return true;
+        }
+        public int AddSlotEntry(int index,string sTitle,string sHrefUrl)
+        {
+            try{
+                if(index<0){
+                    return -1;
+                }
+                if(index>=SearchSlotManager.MAX_INFO){
+                    return -1;
+                }
+                if(sHrefUrl == ""){
+                    return -1;
+                }
+                var iRes = this.slots[index].DtAdd(sTitle,sHrefUrl);
+                if(iRes < 0){
+                    return -1;
+                }
+                return iRes;
+            }catch(Exception ){
+                return -1;
+            }
+        }
+
+        public int GetSlotCount(int index)
+        {
+            if(index<0){
+                return 0;
+            }
+            if(index>=SearchSlotManager.MAX_INFO){
+                return 0;
+            }
+            return this.slots[index].DtGetArticleCount();
+        }
+        public bool IsEntrySet(int index,int pos)
+        {
+            if(index<0){
+                return false;
+            }
+            if(index>=SearchSlotManager.MAX_INFO){
+                return false;
+            }
+            return this.slots[index].IsGet(pos);
+        }
+        public string GetEntryTitle(int index,int pos)
+        {
+            if(index<0){
+                return "";
+            }
+            if(index>=SearchSlotManager.MAX_INFO){
+                return "";
+            }
+            return this.slots[index].Find_Title(pos);
+        }
+        public string GetEntryUrl(int index,int pos)
+        {
+            if(index<0){
+                return "";
+            }
+            if(index>=SearchSlotManager.MAX_INFO){
+                return "";
+            }
+            return this.slots[index].Find_Href(pos);
+        }
+        public void ResetAllSlots()
+        {
+            for(int i = 0;i<SearchSlotManager.MAX_INFO;i++){
+                this.slots[i].DtReset();
+            }
+        }
+
+    }
+}

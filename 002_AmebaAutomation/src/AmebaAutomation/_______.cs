@@ -1,0 +1,880 @@
+using System;
+using System.Windows.Forms;
+
+using DataTools;
+using AccountSettings;
+using App.Interop;
+using i;
+
+namespace AmebaAutomation
+{
+    public class MainForm : BaseForm
+    {
+        protected AccountStore Account;
+        protected AppOptions Options;
+        protected ActionSettings Actions;
+        protected TimingSettings Timing;
+        protected RunStatistics Stats;
+        protected SearchSlotManager Proxy;
+        protected PostListView PostList;
+        private BrowserSite browserSite;
+        protected IdListView PostIds;
+        protected NgIdListView NgIds;
+        protected bool IsBusy;
+
+        public MainForm()
+        {
+            InitializeMainForm();
+        }
+
+        private void InitializeMainForm()
+        {
+            try
+            {
+                BrowserEmulation テスト = new BrowserEmulation();
+                int cx = テスト.GetIeMajorVersion();
+                if (cx >= 911)
+                {
+                    テスト.SetIe11Mode();
+                    テスト.EnsureEmulation();
+                }
+                else if (cx == 910)
+                {
+                    テスト.SetIe10Mode();
+                    テスト.EnsureEmulation();
+                }
+
+                this.Account = new AccountStore();
+                this.Options = new AppOptions();
+                this.Actions = new ActionSettings();
+                this.Timing = new TimingSettings();
+                this.Stats = new RunStatistics();
+                this.Proxy = new SearchSlotManager();
+                this.IsBusy = false;
+                this.DoubleBuffered = true;
+                this.SuspendLayout();
+
+                this.PostList = new PostListView();
+                this.PostList.Dock = DockStyle.Fill;
+                this.PostList.Visible = true;
+                this.PostList.qb(Actions.ccj);
+                this.PostIds = new IdListView();
+                this.PostIds.Dock = DockStyle.Fill;
+                this.PostIds.Visible = true;
+                PostIds.DoubleClick += OnPostIdsDoubleClick;
+                this.NgIds = new NgIdListView();
+                this.NgIds.Dock = DockStyle.Fill;
+                this.NgIds.Visible = false;
+                this.NgIds.SetBackColor(185, 185, 185);
+                NgIds.DoubleClick += OnNgIdsDoubleClick;
+                this.PostList.pz(false);
+                this.browserSite = new BrowserSite(PostList);
+                this.browserSite.ContextMenuShowing += OnBrowserContextMenu;
+                this.browserSite.NavigationRequested += OnBrowserNavigation;
+                this.PostList.ps();
+
+                this.ResumeLayout(false);
+            }
+            catch (Exception)
+            {
+                
+            }
+        }
+        private void OnBrowserContextMenu(object sender, BrowserSite.ContextMenuEventArgs e)
+        {
+        }
+        private void OnBrowserNavigation(object sender, BrowserSite.NavigationRequestEventArgs e)
+        {
+            e.Cancel = true;
+        }
+
+        private void OnPostIdsDoubleClick(object sender, EventArgs e)
+        {
+            try
+            {
+                if (PostIds.Visible == false)
+                {
+                    return;
+                }
+                if (IsBusy) { return; }
+
+                int sel = PostIds.GetCurrentIndex();
+                if (sel >= 0)
+                {
+                    string links = PostIds.bpt(sel);
+                    PostList.py();
+                    PostList.pt(links);
+                }
+                
+            }
+            catch (Exception)
+            {
+            }
+        }
+        private void OnNgIdsDoubleClick(object sender, EventArgs e)
+        {
+            try
+            {
+                if (NgIds.Visible == false)
+                {
+                    return;
+                }
+
+                int sel = NgIds.GetCurrentIndex();
+                if (sel >= 0)
+                {
+                    string links = NgIds.GetProfileUrlAt(sel);
+                    PostList.py();
+                    PostList.pt(links);
+                }
+
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        protected void ShowAccountDialog()
+        {
+            AccountSettings.AccountSettingsDialog 画面表示 = new AccountSettings.AccountSettingsDialog(ref Account, "アメーバID");
+            int count = Account.SelectedIndex;
+            画面表示.ShowDialog();
+            if (画面表示.DialogResult == DialogResult.OK)
+            {
+                Account.Save();
+                OnAccountChanged();
+                ResetLists();
+                PostList.py();
+                if (count != Account.SelectedIndex)
+                {
+                    PostList.ahb();
+                    Helpers.WaitSeconds(1);
+                    Helpers.Sleep(500);
+                }
+                TryLogin();
+            }
+
+        }
+        protected void ShowLicenseDialog()
+        {
+            Licensing.LicenseRegistrationDlg ライセンス入力 = new Licensing.LicenseRegistrationDlg(ref Account);
+            ライセンス入力.ShowDialog();
+            if (ライセンス入力.DialogResult == DialogResult.OK)
+            {
+                MessageBox.Show("アプリをいったん終了して、再びアプリを起動してください." + Environment.NewLine + "アプリ再起動後にライセンスが有効になります.", "アプリの再起動してください.", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+        }
+        protected bool IsLicensed()
+        {
+            return Account.IsRegistered();
+        }
+        protected bool TryLogin()
+        {
+            try
+            {
+                string mashid = Account.GetSelectedId();
+                string pass = Account.GetSelectedPassword();
+                if (mashid.Length < 1)
+                {
+                    MessageBox.Show("アカウントが設定されていません.\r\nアカウント設定メニューで入力設定してください.", "未設定", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return false;
+                }
+                if (pass.Length < 1)
+                {
+                    MessageBox.Show("アカウントが設定されていません.\r\nアカウント設定メニューで入力設定してください.", "未設定", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return false;
+                }
+
+                PostList.py();
+                SetBusy(true, false);
+                if (!PostList.ahc(mashid, pass))
+                {
+                    MessageBox.Show("ログインできませんでした.\r\nまたは、すでにログイン済みです.\r\n\r\n【このメッセージが表示される場合の対処法】\r\n１．いったん「ログアウト」ボタンで、完全にログアウトします.\r\n２．再度ログインしてみてください.", "ログイン", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return false;
+                }
+                SetBusy(true, false);
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+        protected void ResetRun()
+        {
+            PostList.py();
+            PostList.ahb();
+            PostList.ss();
+            PostList.qf();
+            Helpers.WaitSeconds(1);
+            Helpers.Sleep(500);
+        }
+        protected virtual void OnAccountChanged()
+        {
+        }
+
+        protected int GetPostCount()
+        {
+            return PostList.aga();
+        }
+        protected bool HasPosts()
+        {
+            if (PostList.aga() <= 0) { return false; }
+            return true;
+        }
+
+        protected void ResetLists()
+        {
+            PostList.afz();
+            PostIds.ClearRows();
+        }
+        protected void CopyPostsToIdList()
+        {
+            try
+            {
+                int idx = PostIds.GetRowCount();
+                int limit = PostList.aga();
+                for (int pp = idx; pp < limit; pp++)
+                {
+                    string an = PostList.agb(pp);
+                    string bm = PostList.agc(pp);
+                    string cj = PostList.agd(pp);
+                    PostIds.bpn(an, bm, cj);
+                }
+
+            }
+            catch (Exception)
+            {
+            }
+        }
+        protected bool SetPostsEnabled(bool isNgMode)
+        {
+            try
+            {
+                if (isNgMode)
+                {
+                    NgIds.ShowOpenDialog(false);
+                }
+                else
+                {
+                    if (PostIds.ShowOpenDialog(false) == false) { return false; }
+                    RebuildPostList();
+                }
+                return true;
+
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        protected bool SetPostFileSource(string txt)
+        {
+            try
+            {
+
+                if (PostIds.ReadCsv(txt, false) == false) { return false; }
+                if (RebuildPostList() == false) { return false; }
+                return true;
+
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+
+        }
+        public bool ApplyIdSource(bool isNgMode)
+        {
+            try
+            {
+                if (isNgMode)
+                {
+                    NgIds.ImportCsv();
+                }
+                else
+                {
+                    PostIds.bpu();
+                    RebuildPostList();
+                }
+                return true;
+
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+
+        }
+        private bool RebuildPostList()
+        {
+            try
+            {
+                PostList.afz();
+
+                int limit = PostIds.GetRowCount();
+
+                string mash, link;
+                for (int pp = 0; pp < limit; pp++)
+                {
+                    mash = PostIds.bpr(pp);
+                    link = PostIds.bps(pp);
+                    PostList.agm(mash, link);
+                }
+                return true;
+
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+        protected void RemoveSelectedPost()
+        {
+            int rowCount = PostIds.GetCurrentIndex();
+            if (rowCount >= 0)
+            {
+                if (PostList.ago(rowCount) == true)
+                {
+                    PostIds.RemoveSelectedRow();
+                }
+            }
+        }
+
+        protected void RemoveFromIndex(int Startline)
+        {
+            int count = PostIds.GetRowCount();
+            if (count <= Startline) { return; }
+            for (int rowCount = count - 1; rowCount >= Startline; rowCount--)
+            {
+                if (PostList.ago(rowCount) == true)
+                {
+                    PostIds.RemoveRow(rowCount);
+                }
+            }
+        }
+        protected bool ShufflePosts()
+        {
+            try
+            {
+                Random rnd = new Random();
+                int max = PostIds.GetRowCount();
+                if (max <= 0)
+                {
+                    return false;
+                }
+
+                for (int itX = max; itX > 1; itX--)
+                {
+                    int i = rnd.Next(itX);
+                    string l1 = PostIds.bpr(i);
+                    string l2 = PostIds.bps(i);
+                    PostIds.bpq(i, PostIds.bpr(itX-1), PostIds.bps(itX-1));
+                    PostIds.bpq(itX-1, l1, l2);
+                }
+                RebuildPostList();
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+
+        }
+
+        protected void SwitchListView(bool ngModeFlg)
+        {
+            if (ngModeFlg == true)
+            {
+                PostIds.Visible = false;
+                PostIds.Enabled = false;
+                NgIds.Visible = true;
+                NgIds.Enabled = true;
+            }
+            else
+            {
+                NgIds.Visible = false;
+                NgIds.Enabled = false;
+                PostIds.Visible = true;
+                PostIds.Enabled = true;
+            }
+        }
+        protected void RemoveSelectedNg()
+        {
+            if (NgIds.GetCurrentIndex() >= 0)
+            {
+                NgIds.RemoveSelectedRow();
+            }
+        }
+        protected void AddSelectedToNg()
+        {
+            try
+            {
+                int rowCount = PostIds.GetCurrentIndex();
+                if (rowCount < 0)
+                {
+                    MessageBox.Show("アメーバIDが 選択されていません.", "確認", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return;
+                }
+
+                if (!Account.IsRegistered())
+                {
+                    int cx = NgIds.GetRowCount();
+                    if (cx >= 5)
+                    {
+                        MessageBox.Show("試用期間中は、５件まで登録できます.", "確認", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        return;
+                    }
+                }
+                AddSelectedPostToNg();
+            }
+            catch (Exception)
+            {
+            }
+
+        }
+        private void AddSelectedPostToNg()
+        {
+            int rowCount = PostIds.GetCurrentIndex();
+            if (rowCount >= 0)
+            {
+                string mash = PostIds.bpr(rowCount);
+                string links = PostIds.bps(rowCount);
+                NgIds.AddEntry(mash, links);
+            }
+
+        }
+
+
+        protected bool AddAutoPetaNg()
+        {
+            try
+            {
+                int limit = PostList.aga();
+                if (limit == 0) { return true; }
+                if (MessageBox.Show("自動ペタがＮＧのIDをすべて NGリストに追加しますか?", "確認", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) != DialogResult.OK)
+                {
+                    return true;
+                }
+                int cx = 0;
+                int rowCount;
+                for (rowCount = 0; rowCount < limit; rowCount++)
+                {
+                    bool rp = PostList.agh(rowCount);
+                    bool hp = PostList.agj(rowCount);
+                    bool fp = PostList.agl(rowCount);
+                    if ((rp | hp | fp) == true)
+                    {
+                        string mash = PostList.agb(rowCount);
+                        string hash = PostList.agc(rowCount);
+                        NgIds.AddEntry(mash, hash);
+                        cx++;
+                    }
+                }
+                MessageBox.Show(cx.ToString() +"件 NGリストに追加しました.", "NGリスト", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return true;
+
+            }
+            catch (Exception)
+            {
+                return false;
+
+            }
+
+        }
+
+        protected bool AddAutoLikeNg()
+        {
+            try
+            {
+                int limit = PostList.aga();
+                if (limit == 0) { return true; }
+                if (MessageBox.Show("自動いいねがＮＧのIDをすべて NGリストに追加しますか?", "確認", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) != DialogResult.OK)
+                {
+                    return true;
+                }
+                int cx = 0;
+                int rowCount;
+                for (rowCount = 0; rowCount < limit; rowCount++)
+                {
+                    bool rp = PostList.agi(rowCount);
+                    bool hp = PostList.agk(rowCount);
+                    bool fp = PostList.agl(rowCount);
+                    if ((rp | hp | fp) == true)
+                    {
+                        string mash = PostList.agb(rowCount);
+                        string hash = PostList.agc(rowCount);
+                        NgIds.AddEntry(mash, hash);
+                        cx++;
+                    }
+
+                }
+                MessageBox.Show(cx.ToString() + "件 NGリストに追加しました.", "NGリスト", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return true;
+
+            }
+            catch (Exception)
+            {
+                return false;
+
+            }
+
+        }
+
+        protected bool AddBothNg()
+        {
+            try
+            {
+                int limit = PostList.aga();
+                if (limit == 0) { return true; }
+                if (MessageBox.Show("自動ペタといいね両方ＮＧのIDをすべて NGリストに追加しますか?", "確認", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) != DialogResult.OK)
+                {
+                    return true;
+                }
+                int cx = 0;
+                int rowCount;
+                for (rowCount = 0; rowCount < limit; rowCount++)
+                {
+                    bool fp = PostList.agl(rowCount);
+                    if (fp == true)
+                    {
+                        string mash = PostList.agb(rowCount);
+                        string hash = PostList.agc(rowCount);
+                        NgIds.AddEntry(mash, hash);
+                        cx++;
+                    }
+                }
+                MessageBox.Show(cx.ToString() + "件 NGリストに追加しました.", "NGリスト", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return true;
+
+            }
+            catch (Exception)
+            {
+                return false;
+
+            }
+
+        }
+
+        protected void EditNgEntry()
+        {
+            int rowCount = NgIds.GetCurrentIndex();
+            if (rowCount < 0)
+            {
+                MessageBox.Show("アメーバIDが 選択されていません.", "確認", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            string mash = NgIds.GetIdAt(rowCount);
+            string links = NgIds.GetNameAt(rowCount);
+            string name = NgIds.GetNoteAt(rowCount);
+            NgEditDialog 画面表示 = new NgEditDialog(mash,links,name);
+            画面表示.ShowDialog();
+            if (画面表示.DialogResult == DialogResult.OK)
+            {
+                NgIds.SetIdColumn(rowCount, 画面表示.ccq);
+                NgIds.SetNameColumn(rowCount, 画面表示.ccr);
+                NgIds.SetNoteColumn(rowCount, 画面表示.ccs);
+            }
+        }
+
+        protected void SetBusy(bool start, bool on)
+        {
+        }
+        protected void SetMode(bool awake)
+        {
+        }
+
+        protected void StartRunning()
+        {
+            SetBusy(true, true);
+            PostList.qh(1);
+        }
+
+        protected void OpenSpillPage()
+        {
+            PostList.pt("http://www.ugtop.com/spill.shtml");
+        }
+
+        protected void LogMemoryUsage()
+        {
+            try
+            {
+                long wst = System.Environment.WorkingSet / 1024;
+
+                System.Diagnostics.Process myProccess = System.Diagnostics.Process.GetCurrentProcess();
+                int maxws = (int)myProccess.MaxWorkingSet  / 1024;
+                int minws = (int)myProccess.MinWorkingSet / 1024;
+
+
+                myProccess.Refresh();
+                long p1 = myProccess.WorkingSet64 / 1024;
+                long p2 = myProccess.VirtualMemorySize64 / 1024;
+                long p3 = myProccess.PrivateMemorySize64 / 1024;
+
+                int maxws2 = (int)myProccess.MaxWorkingSet / 1024;
+                int minws2 = (int)myProccess.MinWorkingSet / 1024;
+
+
+                System.Diagnostics.PerformanceCounter[] counter =
+                new System.Diagnostics.PerformanceCounter[1];
+
+
+                counter[0] = new System.Diagnostics.PerformanceCounter();
+                counter[0].CategoryName = "Memory";
+                counter[0].CounterName = "Available KBytes";
+                counter[0].NextValue();
+
+            }
+            catch (Exception)
+            {
+            }
+        }
+        protected void TrimWorkingSet()
+        {
+            try
+            {
+                System.Diagnostics.Process myProccess = System.Diagnostics.Process.GetCurrentProcess();
+                myProccess.MaxWorkingSet = (IntPtr)((int)myProccess.MaxWorkingSet - 1);
+                myProccess.MinWorkingSet = (IntPtr)((int)myProccess.MinWorkingSet - 1);
+
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+    }
+
+    [Serializable()]
+    public class AppOptions
+    {
+        private bool enablePetaPost;
+        private bool enableLikePost;
+        private bool enableRandomOrder;
+        private int petaIntervalSeconds;
+        private bool enableSkipNg;
+        private int maxRetryCount;
+        private bool enableLogging;
+        private int waitSeconds;
+
+        private bool showBrowserWindow;
+        private bool stopOnError;
+        private bool confirmBeforeRun;
+        private bool minimizeToTray;
+        private bool playSound;
+        private bool showNotifications;
+        private int likeIntervalSeconds;
+        private bool useProxy;
+        private bool resumeOnStart;
+        private bool reserved1;
+        private bool reserved2;
+        private bool reserved3;
+        private bool reserved4;
+
+
+        [NonSerialized()]
+        private string filePath;
+
+        public bool EnablePetaPost
+        {
+            get { return enablePetaPost; }
+            set { enablePetaPost = value; }
+        }
+
+        public bool EnableLikePost
+        {
+            get { return enableLikePost; }
+            set { enableLikePost = value;}
+        }
+
+        public bool EnableRandomOrder
+        {
+            get { return enableRandomOrder; }
+            set { enableRandomOrder = value;}
+        }
+        public int PetaIntervalSeconds
+        {
+            get { return petaIntervalSeconds; }
+            set { petaIntervalSeconds = value; }
+        }
+        public bool EnableSkipNg
+        {
+            get { return enableSkipNg; }
+            set { enableSkipNg = value;}
+        }
+
+        public int MaxRetryCount
+        {
+            get { return maxRetryCount; }
+            set { maxRetryCount = value; }
+        }
+
+        public bool EnableLogging
+        {
+            get { return enableLogging; }
+            set { enableLogging = value; }
+        }
+        public int WaitSeconds
+        {
+            get { return waitSeconds; }
+            set { waitSeconds = value; }
+        }
+
+        public bool ShowBrowserWindow
+        {
+            get { return showBrowserWindow; }
+            set { showBrowserWindow = value; }
+        }
+
+        public bool StopOnError
+        {
+            get { return stopOnError; }
+            set { stopOnError = value; }
+        }
+
+        public bool ConfirmBeforeRun
+        {
+            get { return confirmBeforeRun; }
+            set { confirmBeforeRun = value; }
+        }
+
+        public bool MinimizeToTray
+        {
+            get { return minimizeToTray; }
+            set { minimizeToTray = value; }
+        }
+
+        public bool PlaySound
+        {
+            get { return playSound; }
+            set { playSound = value; }
+        }
+        public bool ShowNotifications
+        {
+            get { return showNotifications; }
+            set { showNotifications = value; }
+        }
+
+        public int LikeIntervalSeconds
+        {
+            get { return likeIntervalSeconds; }
+            set { likeIntervalSeconds = value; }
+        }
+
+        public bool UseProxy
+        {
+            get { return useProxy; }
+            set { useProxy = value; }
+        }
+
+        public bool ResumeOnStart
+        {
+            get { return resumeOnStart; }
+            set { resumeOnStart = value; }
+        }
+
+        public AppOptions()
+        {
+            enablePetaPost = true;
+            enableLikePost = true;
+            enableRandomOrder = false;
+            petaIntervalSeconds = 30;
+            enableSkipNg = false;
+            maxRetryCount = 9;
+            enableLogging = true;
+            waitSeconds = 10;
+
+            showBrowserWindow = false;
+            stopOnError = false;
+            confirmBeforeRun = true;
+            minimizeToTray = false;
+            playSound = false;
+            showNotifications = true;
+            likeIntervalSeconds = 40;
+            useProxy = false;
+            resumeOnStart = false;
+            reserved1 = false;
+            reserved2 = false;
+            reserved3 = false;
+            reserved4 = false;
+
+            filePath = Helpers.GetAppPath() + "\\option.dat";
+            Load();
+            InitializeDefaults();
+        }
+
+        public void InitializeDefaults()
+        {
+        }
+
+        public bool Save()
+        {
+            try
+            {
+                System.IO.FileStream fs = new System.IO.FileStream(filePath, System.IO.FileMode.Create, System.IO.FileAccess.Write);
+                System.Runtime.Serialization.DataContractSerializer f = new System.Runtime.Serialization.DataContractSerializer(typeof(AppOptions));
+                f.WriteObject(fs, this);
+                fs.Close();
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        public bool Load()
+        {
+            AppOptions e = (AppOptions)LoadObject(filePath);
+            if (e == null) { return false; }
+
+            EnablePetaPost = e.EnablePetaPost;
+            EnableLikePost = e.EnableLikePost;
+            EnableRandomOrder = e.EnableRandomOrder;
+            PetaIntervalSeconds = e.PetaIntervalSeconds;
+            EnableSkipNg = e.EnableSkipNg;
+            MaxRetryCount = e.MaxRetryCount;
+            EnableLogging = e.EnableLogging;
+            WaitSeconds = e.WaitSeconds;
+
+            showBrowserWindow = e.showBrowserWindow;
+            stopOnError = e.stopOnError;
+            confirmBeforeRun = e.confirmBeforeRun;
+            minimizeToTray = e.minimizeToTray;
+            playSound = e.playSound;
+            showNotifications = e.showNotifications;
+            likeIntervalSeconds = e.likeIntervalSeconds;
+            reserved1 = e.reserved1;
+            reserved2 = e.reserved2;
+            reserved3 = e.reserved3;
+
+            reserved4 = e.reserved4;
+
+            return true;
+        }
+
+        private object LoadObject(string path)
+        {
+            try
+            {
+                if (Helpers.FileExists(path) == false) { return null; }
+
+                System.IO.FileStream fs = new System.IO.FileStream(path, System.IO.FileMode.Open, System.IO.FileAccess.Read);
+                System.Runtime.Serialization.DataContractSerializer f = new System.Runtime.Serialization.DataContractSerializer(typeof(AppOptions));
+                object o = (object)f.ReadObject(fs);
+                fs.Close();
+
+                return o;
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+
+        }
+
+    }
+
+
+}

@@ -1,0 +1,220 @@
+using System;
+using System.Threading;
+
+// Worker関連
+namespace App.Progress
+{
+    // ************************************************************
+	// WorkThread クラスの定義
+    // ***********************************************************
+    public class WorkerThread
+    {
+        // ------------------------------------------------------------
+        // スレッド
+        // ------------------------------------------------------------
+        private System.Threading.Thread tb;
+
+        /// <summary>
+        /// Holds at most one thread at a time.
+        /// </summary>
+        public WorkerThread()
+        {
+            tb = null;
+        }
+
+        /// <summary>
+        /// スレッドを意味付けるオブジェクトの作成、開始
+        /// </summary>
+        /// <returns></returns>
+        public bool Start(ThreadStart td)
+        {
+            try
+            {
+                if (tb != null)
+                {
+                    // A new thread is created only when there is none yet or the previous one has
+                    // stopped. Otherwise Start returns false.
+                    if (tb.ThreadState != System.Threading.ThreadState.Stopped)
+                    {
+                        return false;
+                    }
+                }
+
+                // new obj
+                tb = new System.Threading.Thread(td);
+
+                // Background, so the thread does not keep the process alive at exit.
+                tb.IsBackground = true;
+                tb.Start();
+
+                return true;
+            }
+            catch (Exception ex)
+            {
+                return false;
+            }
+        }
+
+
+        // スレッドを中止し、終了を待機する . . .
+        public void Stop()
+        {
+            // NULLでない
+            if (tb != null)
+            {
+                // A suspended thread cannot take an abort, so it is resumed first. Join then waits
+                // until the thread has actually ended.
+                Resume(); //ワークスレッド一時停止を解除
+                tb.Abort();
+                tb.Join();
+
+                tb = null;
+            }
+        }
+
+        /// <summary>
+        /// スレッドの一時停止
+        /// </summary>
+        public void Pause()
+        {
+            // 起動済み
+            if (tb != null)
+            {
+                // Suspending a thread that has already stopped would throw, so that case is
+                // skipped.
+                if (tb.ThreadState != System.Threading.ThreadState.Stopped)
+                {
+                    tb.Suspend();
+                }                
+            }
+        }
+
+        /// <summary>
+        /// スレッドの一時停止からの再開: Resume
+        /// </summary>
+        public void Resume()
+        {
+            // NULLでない
+            if (tb != null)
+            {
+                // 一時停止中
+                if (tb.ThreadState == System.Threading.ThreadState.Suspended)
+                {
+                    tb.Resume();
+                }
+            }
+        }
+
+
+        /// <summary>
+        /// スレッドが実行中か調査する
+        /// </summary>
+        /// <returns>true:running, false:停止状態</returns>
+        public bool IsRunning()
+        {
+            // This reports only that a thread object is held. A thread that has finished still
+            // counts until Stop clears it.
+            if (tb != null)
+            {
+                return true;
+            }
+            return false;
+        }
+
+        public void ReadThreadHandle()
+        {
+            {
+                if (tb != null)
+                {
+
+                }
+            }
+        }
+    }
+
+    //サブスレッドをバックグラウンドで実行する
+    public class ThreadedForm : System.Windows.Forms.Form
+    {
+        /// <summary>
+        /// OnWork runs on the worker thread, so it must reach the form's controls through Invoke.
+        /// </summary>
+        WorkerThread nj; // workers thread
+
+        public ThreadedForm()
+        {
+            nj = new WorkerThread();           // Worker1;
+        }
+
+        // 呼び元フォームのサブスレッドで行われる処理
+        virtual protected void OnWork()
+        {
+        }
+
+        public void StartWork()
+        {
+            // The result of Start is ignored, so calling this again while OnWork is still running
+            // does nothing.
+            nj.Start(new System.Threading.ThreadStart(this.OnWork));
+        }
+
+        public void StopWork()
+        {
+            nj.Stop();
+        }
+
+        public void PauseWork()
+        {
+            nj.Pause();
+        }
+        public void ResumeWork()
+        {
+            nj.Resume();
+        }
+    }
+
+
+    //============================================================================
+    // 呼び元でサブスレッドをバックグラウンドで実行する
+    public class ThreadedHost
+    {
+        /// <summary>
+        /// The same start, stop and pause pattern as ThreadedForm, for classes that are not forms.
+        /// </summary>
+        WorkerThread no; // workers thread
+
+        public ThreadedHost()
+        {
+            no = new WorkerThread();           // Worker1;
+        }
+
+        // 呼び元のサブスレッドで行われる処理
+        virtual protected void OnWork()
+        {
+        }
+
+        public void StartWork()
+        {
+            no.Start(new System.Threading.ThreadStart(this.OnWork));
+        }
+
+        public void StopWork()
+        {
+            no.Stop();
+        }
+
+        public void PauseWork()
+        {
+            no.Pause();
+        }
+        public void ResumeWork()
+        {
+            no.Resume();
+        }
+
+        public bool IsRunning()
+        {
+            // thread 状態判定
+            return no.IsRunning();
+        }
+    }
+}
