@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
+using System.Windows.Forms;
 
 namespace RaltaLor
 {
@@ -27,6 +28,15 @@ namespace RaltaLor
 
         [NonSerialized]
         private const int ACCOUNT_NUM = 11;
+
+        // The account file in the program's folder.
+        private static string FilePath
+        {
+            get
+            {
+                return Application.StartupPath + "\\account.dat";
+            }
+        }
         #endregion
 
         #region Property Variable
@@ -102,6 +112,24 @@ namespace RaltaLor
                 m_nCurSelectedIndex = value;
             }
         }
+
+        // The trial's start date: the first start's date.
+        public string TrialCode
+        {
+            get
+            {
+                return m_strInitStartUpDate;
+            }
+        }
+
+        // The application name that the trial checker is created with.
+        public string TrialData
+        {
+            get
+            {
+                return Application.ProductName;
+            }
+        }
         #endregion
 
         //< Constructor/Destructor >
@@ -111,6 +139,15 @@ namespace RaltaLor
             m_strArrID = new string[ACCOUNT_NUM];
             m_strArrPW = new string[ACCOUNT_NUM];
             ReSetInfo();
+
+            // The first start creates the account file and records the trial's start date.
+            if (!File.Exists(FilePath))
+            {
+                m_strInitStartUpDate = DateTime.Now.ToString("yyyy/MM/dd");
+                Save();
+                return;
+            }
+            LoadFile(FilePath);
         }
 
         //< Public Function >
@@ -169,6 +206,22 @@ namespace RaltaLor
             {
                 return false;
             }
+        }
+
+        //Save to the account file
+        public bool Save()
+        {
+            return SaveBinFileProc(FilePath);
+        }
+
+        //Registered: a stored licence key that the licence check accepts
+        public bool IsRegistered()
+        {
+            if (m_strRegLicenseKey.Length < 1)
+            {
+                return false;
+            }
+            return Licensing.LicenseServer.Verify(m_strRegNo, m_strRegLicenseKey);
         }
 
         //ReSet Variable

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Forms;
+using RaltaLor;
 
 //*****************************************
 //"Ameba アカウント 設定 Dialog" class
@@ -15,7 +16,7 @@ namespace AccountSettings
     {
         //=========================== ローカル変数宣言 ============================
 
-        private AccountStore accounts;
+        private MyAccountInfo accounts;
         /// <summary>
         /// Caption for the ID column, applied to lblID on load; the second column's lblID2 keeps
         /// its designer text.
@@ -64,7 +65,7 @@ namespace AccountSettings
         //================================= 定義 =================================
 
         public AccountSettingsDialog(
-            ref AccountStore accountStore,
+            ref MyAccountInfo accountStore,
             string idLabel)
         {
             // Must run first: it creates every control that the next lines and OnDialogLoad touch.
@@ -96,48 +97,48 @@ namespace AccountSettings
             if (this.accounts == null) return;
 
             //アカウント1
-            this.textBoxID1.Text = this.accounts.GetAccountId(0);
-            this.textBoxPW1.Text = this.accounts.GetAccountPassword(0);
+            this.textBoxID1.Text = this.accounts.GetID(0);
+            this.textBoxPW1.Text = this.accounts.GetPW(0);
 
             //アカウント2
-            this.textBoxID2.Text = this.accounts.GetAccountId(1);
-            this.textBoxPW2.Text = this.accounts.GetAccountPassword(1);
+            this.textBoxID2.Text = this.accounts.GetID(1);
+            this.textBoxPW2.Text = this.accounts.GetPW(1);
 
             //アカウント3
-            this.textBoxID3.Text = this.accounts.GetAccountId(2);
-            this.textBoxPW3.Text = this.accounts.GetAccountPassword(2);
+            this.textBoxID3.Text = this.accounts.GetID(2);
+            this.textBoxPW3.Text = this.accounts.GetPW(2);
 
             //アカウント4
-            this.textBoxID4.Text = this.accounts.GetAccountId(3);
-            this.textBoxPW4.Text = this.accounts.GetAccountPassword(3);
+            this.textBoxID4.Text = this.accounts.GetID(3);
+            this.textBoxPW4.Text = this.accounts.GetPW(3);
 
             //アカウント5
-            this.textBoxID5.Text = this.accounts.GetAccountId(4);
-            this.textBoxPW5.Text = this.accounts.GetAccountPassword(4);
+            this.textBoxID5.Text = this.accounts.GetID(4);
+            this.textBoxPW5.Text = this.accounts.GetPW(4);
 
             //アカウント6
-            this.textBoxID6.Text = this.accounts.GetAccountId(5);
-            this.textBoxPW6.Text = this.accounts.GetAccountPassword(5);
+            this.textBoxID6.Text = this.accounts.GetID(5);
+            this.textBoxPW6.Text = this.accounts.GetPW(5);
 
             //アカウント7
-            this.textBoxID7.Text = this.accounts.GetAccountId(6);
-            this.textBoxPW7.Text = this.accounts.GetAccountPassword(6);
+            this.textBoxID7.Text = this.accounts.GetID(6);
+            this.textBoxPW7.Text = this.accounts.GetPW(6);
 
             //アカウント8
-            this.textBoxID8.Text = this.accounts.GetAccountId(7);
-            this.textBoxPW8.Text = this.accounts.GetAccountPassword(7);
+            this.textBoxID8.Text = this.accounts.GetID(7);
+            this.textBoxPW8.Text = this.accounts.GetPW(7);
 
             //アカウント9
-            this.textBoxID9.Text = this.accounts.GetAccountId(8);
-            this.textBoxPW9.Text = this.accounts.GetAccountPassword(8);
+            this.textBoxID9.Text = this.accounts.GetID(8);
+            this.textBoxPW9.Text = this.accounts.GetPW(8);
 
             //アカウント10
-            this.textBoxID10.Text = this.accounts.GetAccountId(9);
-            this.textBoxPW10.Text = this.accounts.GetAccountPassword(9);
+            this.textBoxID10.Text = this.accounts.GetID(9);
+            this.textBoxPW10.Text = this.accounts.GetPW(9);
 
             // Slots are 0-based while the controls are numbered from 1 (slot 0 is radioButton1).
             // An index outside 0–9 leaves every radio unchecked.
-            switch (this.accounts.SelectedIndex)
+            switch (this.accounts.nCurSelectedIndex)
             {
                 case 0: this.radioButton1.Checked = true; break;
                 case 1: this.radioButton2.Checked = true; break;
@@ -170,53 +171,53 @@ namespace AccountSettings
 
                 //アカウント1
 
-                this.accounts.SetAccountId(0, this.textBoxID1.Text);
-                this.accounts.SetAccountPassword(0, this.textBoxPW1.Text);
+                this.accounts.SetID(0, this.textBoxID1.Text);
+                this.accounts.SetPW(0, this.textBoxPW1.Text);
 
                 //アカウント2
 
-                this.accounts.SetAccountId(1, this.textBoxID2.Text);
-                this.accounts.SetAccountPassword(1, this.textBoxPW2.Text);
+                this.accounts.SetID(1, this.textBoxID2.Text);
+                this.accounts.SetPW(1, this.textBoxPW2.Text);
 
                 //アカウント3
 
-                this.accounts.SetAccountId(2, this.textBoxID3.Text);
-                this.accounts.SetAccountPassword(2, this.textBoxPW3.Text);
+                this.accounts.SetID(2, this.textBoxID3.Text);
+                this.accounts.SetPW(2, this.textBoxPW3.Text);
 
                 //アカウント4
 
-                this.accounts.SetAccountId(3, this.textBoxID4.Text);
-                this.accounts.SetAccountPassword(3, this.textBoxPW4.Text);
+                this.accounts.SetID(3, this.textBoxID4.Text);
+                this.accounts.SetPW(3, this.textBoxPW4.Text);
 
                 //アカウント5
 
-                this.accounts.SetAccountId(4, this.textBoxID5.Text);
-                this.accounts.SetAccountPassword(4, this.textBoxPW5.Text);
+                this.accounts.SetID(4, this.textBoxID5.Text);
+                this.accounts.SetPW(4, this.textBoxPW5.Text);
 
                 //アカウント6
 
-                this.accounts.SetAccountId(5, this.textBoxID6.Text);
-                this.accounts.SetAccountPassword(5, this.textBoxPW6.Text);
+                this.accounts.SetID(5, this.textBoxID6.Text);
+                this.accounts.SetPW(5, this.textBoxPW6.Text);
 
                 //アカウント7
 
-                this.accounts.SetAccountId(6, this.textBoxID7.Text);
-                this.accounts.SetAccountPassword(6, this.textBoxPW7.Text);
+                this.accounts.SetID(6, this.textBoxID7.Text);
+                this.accounts.SetPW(6, this.textBoxPW7.Text);
 
                 //アカウント8
 
-                this.accounts.SetAccountId(7, this.textBoxID8.Text);
-                this.accounts.SetAccountPassword(7, this.textBoxPW8.Text);
+                this.accounts.SetID(7, this.textBoxID8.Text);
+                this.accounts.SetPW(7, this.textBoxPW8.Text);
 
                 //アカウント9
 
-                this.accounts.SetAccountId(8, this.textBoxID9.Text);
-                this.accounts.SetAccountPassword(8, this.textBoxPW9.Text);
+                this.accounts.SetID(8, this.textBoxID9.Text);
+                this.accounts.SetPW(8, this.textBoxPW9.Text);
 
                 //アカウント10
 
-                this.accounts.SetAccountId(9, this.textBoxID10.Text);
-                this.accounts.SetAccountPassword(9, this.textBoxPW10.Text);
+                this.accounts.SetID(9, this.textBoxID10.Text);
+                this.accounts.SetPW(9, this.textBoxPW10.Text);
 
                 // Each checked test overwrites the previous one, so if several were checked the
                 // highest slot would win.
@@ -250,11 +251,11 @@ namespace AccountSettings
                 if (this.radioButton10.Checked)
                     selected = 9;
 
-                this.accounts.SelectedIndex = selected;
+                this.accounts.nCurSelectedIndex = selected;
 
                 string accountId, accountPassword;
-                accountId = this.accounts.GetAccountId(selected);
-                accountPassword = this.accounts.GetAccountPassword(selected);
+                accountId = this.accounts.GetID(selected);
+                accountPassword = this.accounts.GetPW(selected);
 
                 // Only the selected slot must have both an ID and a password; the other nine may
                 // be empty.

@@ -8,7 +8,7 @@ namespace AmebaAutomation
         private const int MAX_INFO=10;
         private FavoriteStore ms_FavoriteList;
 
-        public SearchSlot[]  slots;
+        public SlotTable[]  slots;
 
         public SearchSlotManager()
         {
@@ -17,9 +17,9 @@ namespace AmebaAutomation
         private void Init()
         {
             try{
-                this.slots=new SearchSlot[SearchSlotManager.MAX_INFO];
+                this.slots=new SlotTable[SearchSlotManager.MAX_INFO];
                 for(int i = 0;i<SearchSlotManager.MAX_INFO;i++){
-                    this.slots[i]=new SearchSlot();
+                    this.slots[i]=new SlotTable();
                 }
                 this.ms_FavoriteList = new FavoriteStore();
             }catch(Exception ){
@@ -35,7 +35,7 @@ namespace AmebaAutomation
                 if(index >= SearchSlotManager.MAX_INFO){
                     return false;
                 }
-                slots[index].SearchName=sValue;
+                slots[index].Name=sValue;
                 return true;
             }catch(Exception ){
                 return false;
@@ -56,7 +56,7 @@ namespace AmebaAutomation
         public int FindSlotIndex(string sNewKeyword)
         {
             for(int i = 0;i<SearchSlotManager.MAX_INFO;i++){
-                 var sNowKeyword=slots[i].SearchName;
+                 var sNowKeyword=slots[i].Name;
                 if(Helpers.IsEqual(sNewKeyword,sNowKeyword,false)){
                     return i;
                 }
@@ -69,7 +69,7 @@ namespace AmebaAutomation
             try{
                 int i=0;
                 for(i=0;i<SearchSlotManager.MAX_INFO;i++){
-                    this.slots[i].DtDel();
+                    this.slots[i].Clear();
                 }
                 int j=this.ms_FavoriteList.GetCapacity();
                 for(i=0;i<j;i++)
@@ -82,7 +82,7 @@ namespace AmebaAutomation
                         var sIndex = FindSlotIndex(sKeyWord);
                         if(sIndex > -1)
                         {
-                            this.slots[sIndex].DtAdd(sTitle, sHref);
+                            this.slots[sIndex].Add(sTitle, sHref);
                         }
                     }
                 }
@@ -104,11 +104,11 @@ namespace AmebaAutomation
                 {
                     for(j=0;j<SearchSlotManager.MAX_INFO;j++)
                     {
-                        if(this.slots[i].IsGet(j))
+                        if(this.slots[i].IsOccupied(j))
                         {
-                            var sKeyWord=slots[i].SearchName;
-                            var sTitle=slots[i].Find_Title(j);
-                            var sHref=slots[i].Find_Href(j);
+                            var sKeyWord=slots[i].Name;
+                            var sTitle=slots[i].GetKey(j);
+                            var sHref=slots[i].GetValue(j);
                             this.ms_FavoriteList.SetEntry(kCount,sKeyWord,sTitle,sHref);
                             kCount=kCount+1;
                         }
@@ -128,7 +128,7 @@ namespace AmebaAutomation
             if(indexInfo>=SearchSlotManager.MAX_INFO){
                 return false;
             }
-            this.slots[indexInfo].DtDel();
+            this.slots[indexInfo].Clear();
             return true;
         }
         public int AddSlotEntry(int index,string sTitle,string sHrefUrl)
@@ -143,7 +143,7 @@ namespace AmebaAutomation
                 if(sHrefUrl == ""){
                     return -1;
                 }
-                var iRes = this.slots[index].DtAdd(sTitle,sHrefUrl);
+                var iRes = this.slots[index].Add(sTitle,sHrefUrl);
                 if(iRes < 0){
                     return -1;
                 }
@@ -161,7 +161,7 @@ namespace AmebaAutomation
             if(index>=SearchSlotManager.MAX_INFO){
                 return 0;
             }
-            return this.slots[index].DtGetArticleCount();
+            return this.slots[index].GetCapacity();
         }
         public bool IsEntrySet(int index,int pos)
         {
@@ -171,7 +171,7 @@ namespace AmebaAutomation
             if(index>=SearchSlotManager.MAX_INFO){
                 return false;
             }
-            return this.slots[index].IsGet(pos);
+            return this.slots[index].IsOccupied(pos);
         }
         public string GetEntryTitle(int index,int pos)
         {
@@ -181,7 +181,7 @@ namespace AmebaAutomation
             if(index>=SearchSlotManager.MAX_INFO){
                 return "";
             }
-            return this.slots[index].Find_Title(pos);
+            return this.slots[index].GetKey(pos);
         }
         public string GetEntryUrl(int index,int pos)
         {
@@ -191,12 +191,12 @@ namespace AmebaAutomation
             if(index>=SearchSlotManager.MAX_INFO){
                 return "";
             }
-            return this.slots[index].Find_Href(pos);
+            return this.slots[index].GetValue(pos);
         }
         public void ResetAllSlots()
         {
             for(int i = 0;i<SearchSlotManager.MAX_INFO;i++){
-                this.slots[i].DtReset();
+                this.slots[i].Trim();
             }
         }
 

@@ -80,6 +80,28 @@ namespace App.Interop
         {
         }
 
+        // Navigating を発生させ、取り消しを返す
+        public void RaiseNavigating(string url, string target, out bool cancel)
+        {
+            NavigatingEventArgs e = new NavigatingEventArgs(url, target);
+            if (Navigating != null)
+            {
+                Navigating(this, e);
+            }
+            cancel = e.Cancel;
+        }
+
+        // NewWindow を発生させ、取り消しを返す
+        public void RaiseNewWindow(string url, out bool cancel)
+        {
+            NavigatingEventArgs e = new NavigatingEventArgs(url, null);
+            if (NewWindow != null)
+            {
+                NewWindow(this, e);
+            }
+            cancel = e.Cancel;
+        }
+
         // イベントの受け口
         private class BrowserEventSink : StandardOleMarshalObject, IBrowserEvents
         {

@@ -288,7 +288,7 @@ namespace App.Interop
     // ================
     // ウェッブブラウザ
     // ================
-    public class FilteredWebBrowser : BrowserBase
+    public class FilteredWebBrowser : BrowserControl
     {
         // ページ読込タイムアウト
         private TimeSpan pageTimeout = new TimeSpan(0, 0, 10);
@@ -340,10 +340,10 @@ namespace App.Interop
                 InitializeSettings();
 
                 // イベント登録
-                base.cai += new EventHandler(OnBeforeNavigatePage);
-                base.caj += new EventHandler(OnBeforeNavigateLink);
-                NewWindow += new System.ComponentModel.CancelEventHandler(OnNewWindowRequested);
-                Navigating += new WebBrowserNavigatingEventHandler(OnNavigatingFilter);
+                base.Navigating += new EventHandler(OnBeforeNavigatePage);
+                base.NewWindow += new EventHandler(OnBeforeNavigateLink);
+                ((WebBrowser)this).NewWindow += new System.ComponentModel.CancelEventHandler(OnNewWindowRequested);
+                ((WebBrowser)this).Navigating += new WebBrowserNavigatingEventHandler(OnNavigatingFilter);
             }
             catch (Exception)
             {
@@ -422,7 +422,7 @@ namespace App.Interop
         {
             try
             {
-                var ie = (NavigationEventArgs)e;               // インスタンスを変換
+                var ie = (NavigatingEventArgs)e;               // インスタンスを変換
             }
             catch (Exception)
             {
@@ -434,10 +434,10 @@ namespace App.Interop
         {
             try
             {
-                var ie = (NavigationEventArgs)e;                                   // インスタンスを変換
+                var ie = (NavigatingEventArgs)e;                                   // インスタンスを変換
                 // targetUrl is stored before the block checks, so it holds the last link seen even
                 // when that link is cancelled; OnNewWindowRequested navigates to it.
-                targetUrl = ie.cag;                              // 目的リンクのURLを取得
+                targetUrl = ie.Url;                              // 目的リンクのURLを取得
 
                 // 移動リクエスト禁止URL  ユーザ側の定義で変更できるようにしています
 
@@ -1156,7 +1156,7 @@ namespace App.Interop
             }
         }
 
-        int IDataResolver.__n5feceb66ffc86f38d952786c(IntPtr cmdID, string pchlDesc, uint nCodePage, uint dwMIMEFlags, SizeInfo pInfo, object pUnk)
+        int IDataResolver.CreateItem(IntPtr cmdID, string pchlDesc, uint nCodePage, uint dwMIMEFlags, SizeInfo pInfo, object pUnk)
         {
             return qo(cmdID, pchlDesc, nCodePage, dwMIMEFlags, pInfo, pUnk);
         }
@@ -1164,6 +1164,29 @@ namespace App.Interop
         int IDataResolver.ResolveItem(IntPtr pAppHandle, string pszMimeType, string pszMimeTypeOut, uint dwMimeTypeMaxSize, string pszClassID, uint dwMaxClassID, ref int pnMimeTypeFound)
         {
             return qp(pAppHandle, pszMimeType, pszMimeTypeOut, dwMimeTypeMaxSize, pszClassID, dwMaxClassID, ref pnMimeTypeFound);
+        }
+
+        // ヘルプ表示要求 → ContextMenuShowing
+        private int qo(IntPtr cmdID, string pchlDesc, uint nCodePage, uint dwMIMEFlags, SizeInfo pInfo, object pUnk)
+        {
+            ContextMenuEventArgs e = new ContextMenuEventArgs(cmdID, pchlDesc, nCodePage, dwMIMEFlags, new System.Drawing.Point(pInfo.Width, pInfo.Height), pUnk);
+            if (ContextMenuShowing != null)
+            {
+                ContextMenuShowing(this, e);
+            }
+            return e.Handled ? 0 : 1;
+        }
+
+        // メッセージ表示要求 → NavigationRequested（Cancel でメッセージを表示しない）
+        private int qp(IntPtr pAppHandle, string pszMimeType, string pszMimeTypeOut, uint dwMimeTypeMaxSize, string pszClassID, uint dwMaxClassID, ref int pnMimeTypeFound)
+        {
+            NavigationRequestEventArgs e = new NavigationRequestEventArgs(pAppHandle, pszMimeType, pszMimeTypeOut, dwMimeTypeMaxSize, pszClassID, dwMaxClassID, ref pnMimeTypeFound);
+            if (NavigationRequested != null)
+            {
+                NavigationRequested(this, e);
+            }
+            pnMimeTypeFound = e.Status;
+            return e.Cancel ? 0 : 1;
         }
 
         public void __n5feceb66ffc86f38d952786c(ref object pDoc)

@@ -568,6 +568,12 @@ namespace App.Progress
 		}
 		#endregion
 
+        // タイマーのスレッドから UI スレッドへ渡す
+        private void OnTimeout(object state)
+        {
+            Invoke(new MethodInvoker(innerDialog_Timeout_call));
+        }
+
         /// <summary>
         /// ダイアログ: 一定時間経過後の返答
         /// キャンセル済みなら Cancel, それ以外は OK で閉じる
