@@ -48,58 +48,65 @@ namespace AmebaAutomation
         {
             this.NavigateAndRelease(AmebaNavigationBrowser.CommentListUrl,this.loadTimeout, true);
         }
+        // results の列: タイトル=AmebaID, URL=記事URL, リンク=名前(リンク文字列)
+        // 状態: -1=除外済み(Pinned) 0=未処理 1=開いた(Opened) 10=Skipped 11=Liked 12=Blocked 13=Hidden 14=Locked(両方NG)
         public void ClearResults()
         {
-            this.results.Set_Clear();
+            this.results.ResetAll();
         }
         public int GetResultCount()
         {
-            return this.results.Get_Count();
+            return this.results.GetMaxCount();
         }
         public string GetResultTitle(int iIndex)
         {
-            return this.results.Get_Title(iIndex);
+            return this.results.GetMainTitle(iIndex);
         }
         public string GetResultUrl(int iIndex)
         {
-            return this.results.Get_Url(iIndex);
+            return this.results.GetLink(iIndex);
         }
         public string GetResultText(int iIndex)
         {
-            return this.results.Get_Text(iIndex);
+            return this.results.GetUrl(iIndex);
         }
 
         public bool IsResultPinned(int iPosition)
         {
-            return results.Is_Pinned(iPosition);
+            return results.IsUnset(iPosition);
         }
         public bool IsResultHidden(int iPosition)
         {
-            return results.Is_Hidden(iPosition);
+            return results.IsHidden(iPosition);
         }
         public bool IsResultAvailable(int iPosition)
         {
-            return results.Is_Available(iPosition);
+            return results.IsAvailable(iPosition);
         }
         public bool IsResultSkipped(int iPosition)
         {
-            return results.Is_Skipped(iPosition);
+            return results.IsPending(iPosition);
         }
         public bool IsResultLiked(int iPosition)
         {
-            return results.Is_Liked(iPosition);
+            return results.IsPosted(iPosition);
         }
         public bool IsResultOpened(int iPosition)
         {
-            return results.Is_Opened(iPosition);
+            return results.IsActive(iPosition);
         }
         public bool IsResultBlocked(int iPosition)
         {
-            return results.Is_Blocked(iPosition);
+            return results.IsFailed(iPosition);
         }
         public bool IsResultLocked(int iPosition)
         {
-            return results.Is_Locked(iPosition);
+            return results.IsDeleted(iPosition);
+        }
+        // 除外する(未設定にして PurgeInvalidEntries で消す)
+        public bool SetResultUnset(int iPosition)
+        {
+            return results.SetUnset(iPosition);
         }
 
         public bool AddResult(string sHrefFT ,string sTitle)
@@ -113,8 +120,8 @@ namespace AmebaAutomation
                     zTitle=sHrefFT;
                 }
 
-                int i=this.results.Add_Key(sHrefFT,"");
-                this.results.Set_Title(i,zTitle);
+                int i=this.results.AddEntry(sHrefFT,"");
+                this.results.SetLink(i,zTitle);
 
                 return true;
             }catch(Exception )
@@ -133,9 +140,9 @@ namespace AmebaAutomation
                     zTitle=sHrefFT;
                 }
 
-                int i=this.results.Add_Key(sHrefFT,"");
-                this.results.Set_Title(i,zTitle);
-                this.results.Set_Url(i,sUrl);
+                int i=this.results.AddEntry(sHrefFT,"");
+                this.results.SetLink(i,zTitle);
+                this.results.SetUrl(i,sUrl);
 
                 return true;
             }catch(Exception )
@@ -146,7 +153,7 @@ namespace AmebaAutomation
 
         public bool RemoveResult(int iIndex)
         {
-            return this.results.Del_Key(iIndex);
+            return this.results.RemoveEntry(iIndex);
         }
 
         public void SaveResults()
@@ -166,7 +173,7 @@ namespace AmebaAutomation
 
                 j=0;
                 for(i=0;i<iCount;i++){
-                    if(!this.results.Is_Available(i)){
+                    if(!this.results.IsAvailable(i)){
                         break;
                     }
                     j++;

@@ -481,7 +481,7 @@ namespace AmebaAutomation
             try
             {
                 int i;
-                int n = results.jb();
+                int n = results.GetMaxCount();
 
                 if (n == 0)
                 {
@@ -490,10 +490,10 @@ namespace AmebaAutomation
 
                 for (i = n - 1; i >= 0; i--)
                 {
-                    if (results.jh(i) == -1)
+                    if (results.GetState(i) == -1)
                     {
                         //削除で番地がずれないよう後ろから処理する
-                        results.jd(i);
+                        results.RemoveEntry(i);
                     }
                 }
                 return true;
@@ -515,7 +515,7 @@ namespace AmebaAutomation
             try
             {
                 int i, j;
-                int n = results.jb();
+                int n = results.GetMaxCount();
 
                 if (n == 0)
                 {
@@ -525,17 +525,17 @@ namespace AmebaAutomation
                 string stmp, stmp2;
                 for (i = 0; i < n; i++)
                 {
-                    stmp = results.je(i);
+                    stmp = results.GetMainTitle(i);
                     for (j = i + 1; j < n; j++)
                     {
                         // The first pass calls jm only for indexes after i, so the earliest
                         // occurrence of a value is never the one passed to jm.
-                        if (results.jh(j) == 0)
+                        if (results.GetState(j) == 0)
                         {
-                            stmp2 = results.je(j);
+                            stmp2 = results.GetMainTitle(j);
                             if (Helpers.IsEqual(stmp, stmp2, true) == true)
                             {
-                                results.jm(j);
+                                results.SetUnset(j);
                             }
                         }
                     }
@@ -544,10 +544,10 @@ namespace AmebaAutomation
                 //除外するIDも消す
                 for (i = 0; i < n; i++)
                 {
-                    stmp = results.je(i);
+                    stmp = results.GetMainTitle(i);
                     if (Helpers.IsEqual(stmp, ExcludeId, true) == true)
                     {
-                        results.jm(i);
+                        results.SetUnset(i);
                     }
                 }
                 return true;

@@ -110,8 +110,8 @@ namespace AmebaAutomation
                 tagPageLoading = false;
                 listLoading = false;
 
-                alo("https://blogtag.ameba.jp/");
-                pw(ref topLoading, false, aha);
+                TryNavigate("https://blogtag.ameba.jp/");
+                WaitWhile(ref topLoading, false, waitTimeout);
                 // Flags are reset after each wait so nothing stale carries into the next step if a
                 // completion event never came.
                 topLoading = false;
@@ -123,7 +123,7 @@ namespace AmebaAutomation
 
                 // searchSubmitting is raised inside SubmitSearch just before the click, and only
                 // when a submit input was found.
-                pw(ref searchSubmitting, true, aha);
+                WaitWhile(ref searchSubmitting, true, waitTimeout);
                 searchSubmitting = false;
                 DataTools.Helpers.WaitSeconds(1);
 
@@ -132,7 +132,7 @@ namespace AmebaAutomation
                 // tagPageLoading was raised before this navigation for the same reason as
                 // topLoading.
                 OpenTagPage();
-                pw(ref tagPageLoading, false, aha);
+                WaitWhile(ref tagPageLoading, false, waitTimeout);
                 tagPageLoading = false;
                 DataTools.Helpers.WaitSeconds(1);
 
@@ -142,7 +142,7 @@ namespace AmebaAutomation
                 // At most 50 result pages are read, whatever maxCount is.
                 for (int limit = 0; limit < 50; limit++)
                 {
-                    pw(ref listLoading, true, aha);
+                    WaitWhile(ref listLoading, true, waitTimeout);
 
                     //ページロード後、リストがすべて表示されるまで多めに間隔を開ける
                     DataTools.Helpers.WaitSeconds(3);
@@ -171,7 +171,7 @@ namespace AmebaAutomation
                     DataTools.Helpers.WaitSeconds(1);
                 }
 
-                BlogIdResolver.kc();
+                results.ScanEntries();
 
                 return true;
             }
@@ -280,7 +280,7 @@ namespace AmebaAutomation
 
                 url = TagSearchUrl + s_name;
 
-                alo(url);
+                TryNavigate(url);
             }
             catch (Exception)
             {
@@ -331,7 +331,7 @@ namespace AmebaAutomation
                         if (title.IndexOf("https://ameblo.jp/") >= 0)
                         {
                             //記事が取れるか確認する
-                            url_tag = alp(title);
+                            url_tag = ExtractAmebloBlogId(title);
                             // An empty result skips the link without counting it toward i.
                             if (url_tag == "") continue;
 
@@ -339,7 +339,7 @@ namespace AmebaAutomation
 
                             //記事情報をリストに格納
                             kanren = itm.InnerText;
-                            agn(url_tag, kanren, url_page);
+                            AddTaggedResult(url_tag, kanren, url_page);
 
                             i++;
 

@@ -5,7 +5,7 @@ using DataTools;
 
 namespace AmebaAutomation
 {
-    public class SearchCrawler : BrowserControlBase
+    public class SearchCrawler : BlogTagCrawler
     {
         private bool mbStepStart;
         private bool mbStepSearch;
@@ -14,7 +14,7 @@ namespace AmebaAutomation
         private bool mbStepNextPass;
         private string msSearchNextUrl;
         private int miSearchCount;
-        private RunStatistics moBrowserConfig;
+        private KeywordSettings moBrowserConfig;
         private int miLimitcount;
         private bool mbUseTextBox;
         public bool PreferTextInput {
@@ -66,10 +66,10 @@ namespace AmebaAutomation
             }
         }
 
-        public bool ApplySettings(ref RunStatistics e)
+        public bool ApplySettings(ref KeywordSettings e)
         {
             this.moBrowserConfig=e;
-            this.miLimitcount=this.moBrowserConfig.miMaxCount;
+            this.miLimitcount=this.moBrowserConfig.Limit;
             return true;
         }
 
@@ -100,7 +100,7 @@ namespace AmebaAutomation
                 this.msSearchNextUrl="";
 
                 this.mbStepStart=true;
-                this.Url_Set(sUrl);
+                this.Navigate(sUrl);
                 this.WaitWhile(ref this.mbStepStart,false,this.waitTimeout);
                 if(this.mbStepStart){
                     this.mbStepStart=false;
@@ -145,7 +145,7 @@ namespace AmebaAutomation
                     this.mbStepPastOldTab=false;
                 }
 
-                if(this.moBrowserConfig.miQueryCode>=1){
+                if(this.moBrowserConfig.Level>=1){
                     //最新にする
                     Helpers.WaitSeconds(1);
                     if(!_Step_PassLatestTab()){
@@ -178,7 +178,7 @@ namespace AmebaAutomation
                 foreach( HtmlElement ot in ZD.GetElementsByTagName("input")){
                     if(Helpers.IsEqual(ot.GetAttribute("type"),"text",true)){
                         ot.Focus();
-                        System.Windows.Forms.SendKeys.Send(this.moBrowserConfig.msQuery);
+                        System.Windows.Forms.SendKeys.Send(this.moBrowserConfig.Label);
                         br=true;
 
                         this.mbStepSearch=true;
@@ -207,20 +207,20 @@ namespace AmebaAutomation
 
                 foreach( HtmlElement ot in ZD.GetElementsByTagName("input")){
                     if(Helpers.IsEqual(ot.GetAttribute("type"),"text",true)){
-                    ot.SetAttribute("value",this.moBrowserConfig.msQuery);
+                    ot.SetAttribute("value",this.moBrowserConfig.Label);
                         break;
                     }
                 }
 
                 string zsEncode;
                 string zsHttps;
-                zsEncode=HttpUtility.UrlEncode(this.moBrowserConfig.msQuery);
+                zsEncode=HttpUtility.UrlEncode(this.moBrowserConfig.Label);
                 zsEncode=zsEncode.ToUpper();
                 zsHttps="https://search.ameba.jp/search.html?q=" + zsEncode;
 
                 this.mbStepSearch=true;
 
-                this.Url_Set(zsHttps);
+                this.Navigate(zsHttps);
 
                 return true;
 
@@ -346,7 +346,7 @@ namespace AmebaAutomation
                     }
 
                     this.mbStepNextPass=true;
-                    this.Url_Set(this.msSearchNextUrl);
+                    this.Navigate(this.msSearchNextUrl);
                     Helpers.WaitSeconds(2);
                     this.WaitWhile(ref this.mbStepNextPass,true,this.waitTimeout);
                 }
@@ -382,7 +382,7 @@ namespace AmebaAutomation
 
                             zHREF=ohch.GetAttribute("href");
 
-                            zValue=this.IsFtUrl(zHREF);
+                            zValue=this.ExtractAmebloBlogId(zHREF);
                             if(zValue==""){
                                 break;
                             }

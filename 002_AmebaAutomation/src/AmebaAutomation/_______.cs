@@ -4,21 +4,22 @@ using System.Windows.Forms;
 using DataTools;
 using AccountSettings;
 using App.Interop;
-using i;
+using App.Progress;
+using RaltaLor;
 
 namespace AmebaAutomation
 {
     public class MainForm : BaseForm
     {
-        protected AccountStore Account;
+        protected MyAccountInfo Account;
         protected AppOptions Options;
-        protected ActionSettings Actions;
-        protected TimingSettings Timing;
-        protected RunStatistics Stats;
+        protected BrowserSettings Actions;
+        protected ScheduleSettings Timing;
+        protected KeywordSettings Stats;
         protected SearchSlotManager Proxy;
-        protected PostListView PostList;
+        protected BlogPageCrawler PostList;
         private BrowserSite browserSite;
-        protected IdListView PostIds;
+        protected ResultListView2 PostIds;
         protected NgIdListView NgIds;
         protected bool IsBusy;
 
@@ -44,21 +45,21 @@ namespace AmebaAutomation
                     テスト.EnsureEmulation();
                 }
 
-                this.Account = new AccountStore();
+                this.Account = new MyAccountInfo();
                 this.Options = new AppOptions();
-                this.Actions = new ActionSettings();
-                this.Timing = new TimingSettings();
-                this.Stats = new RunStatistics();
+                this.Actions = new BrowserSettings();
+                this.Timing = new ScheduleSettings();
+                this.Stats = new KeywordSettings();
                 this.Proxy = new SearchSlotManager();
                 this.IsBusy = false;
                 this.DoubleBuffered = true;
                 this.SuspendLayout();
 
-                this.PostList = new PostListView();
+                this.PostList = new BlogPageCrawler();
                 this.PostList.Dock = DockStyle.Fill;
                 this.PostList.Visible = true;
-                this.PostList.qb(Actions.ccj);
-                this.PostIds = new IdListView();
+                this.PostList.SetUserAgent(Actions.UserAgent);
+                this.PostIds = new ResultListView2();
                 this.PostIds.Dock = DockStyle.Fill;
                 this.PostIds.Visible = true;
                 PostIds.DoubleClick += OnPostIdsDoubleClick;
@@ -67,11 +68,11 @@ namespace AmebaAutomation
                 this.NgIds.Visible = false;
                 this.NgIds.SetBackColor(185, 185, 185);
                 NgIds.DoubleClick += OnNgIdsDoubleClick;
-                this.PostList.pz(false);
+                this.PostList.SetScriptErrorsSuppressed(false);
                 this.browserSite = new BrowserSite(PostList);
                 this.browserSite.ContextMenuShowing += OnBrowserContextMenu;
                 this.browserSite.NavigationRequested += OnBrowserNavigation;
-                this.PostList.ps();
+                this.PostList.ClearWaiting();
 
                 this.ResumeLayout(false);
             }
@@ -101,9 +102,9 @@ namespace AmebaAutomation
                 int sel = PostIds.GetCurrentIndex();
                 if (sel >= 0)
                 {
-                    string links = PostIds.bpt(sel);
-                    PostList.py();
-                    PostList.pt(links);
+                    string links = PostIds.GetBlogUrl(sel);
+                    PostList.StopLoading();
+                    PostList.NavigateAndWait(links);
                 }
                 
             }
@@ -124,8 +125,8 @@ namespace AmebaAutomation
                 if (sel >= 0)
                 {
                     string links = NgIds.GetProfileUrlAt(sel);
-                    PostList.py();
-                    PostList.pt(links);
+                    PostList.StopLoading();
+                    PostList.NavigateAndWait(links);
                 }
 
             }
@@ -137,17 +138,17 @@ namespace AmebaAutomation
         protected void ShowAccountDialog()
         {
             AccountSettings.AccountSettingsDialog 画面表示 = new AccountSettings.AccountSettingsDialog(ref Account, "アメーバID");
-            int count = Account.SelectedIndex;
+            int count = Account.nCurSelectedIndex;
             画面表示.ShowDialog();
             if (画面表示.DialogResult == DialogResult.OK)
             {
                 Account.Save();
                 OnAccountChanged();
                 ResetLists();
-                PostList.py();
-                if (count != Account.SelectedIndex)
+                PostList.StopLoading();
+                if (count != Account.nCurSelectedIndex)
                 {
-                    PostList.ahb();
+                    PostList.Logout();
                     Helpers.WaitSeconds(1);
                     Helpers.Sleep(500);
                 }
@@ -172,8 +173,8 @@ namespace AmebaAutomation
         {
             try
             {
-                string mashid = Account.GetSelectedId();
-                string pass = Account.GetSelectedPassword();
+                string mashid = Account.GetSelectedID();
+                string pass = Account.GetSelectedPW();
                 if (mashid.Length < 1)
                 {
                     MessageBox.Show("アカウントが設定されていません.\r\nアカウント設定メニューで入力設定してください.", "未設定", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -185,14 +186,14 @@ namespace AmebaAutomation
                     return false;
                 }
 
-                PostList.py();
-                SetBusy(true, false);
-                if (!PostList.ahc(mashid, pass))
+                PostList.StopLoading();
+                SetBusyState(true, false);
+                if (!PostList.Login(mashid, pass))
                 {
                     MessageBox.Show("ログインできませんでした.\r\nまたは、すでにログイン済みです.\r\n\r\n【このメッセージが表示される場合の対処法】\r\n１．いったん「ログアウト」ボタンで、完全にログアウトします.\r\n２．再度ログインしてみてください.", "ログイン", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return false;
                 }
-                SetBusy(true, false);
+                SetBusyState(true, false);
                 return true;
             }
             catch (Exception)
@@ -202,30 +203,38 @@ namespace AmebaAutomation
         }
         protected void ResetRun()
         {
-            PostList.py();
-            PostList.ahb();
-            PostList.ss();
-            PostList.qf();
+            PostList.StopLoading();
+            PostList.Logout();
+            PostList.ClearAuthCache();
+            PostList.ReleaseMemory();
             Helpers.WaitSeconds(1);
             Helpers.Sleep(500);
         }
         protected virtual void OnAccountChanged()
         {
         }
+        // ログイン中の表示 (ブラウザから呼ばれる)
+        public virtual void IsBrowserWork(bool working)
+        {
+        }
+        // ログアウト中の表示 (ブラウザから呼ばれる)
+        public virtual void IsLogoutWork(bool working)
+        {
+        }
 
         protected int GetPostCount()
         {
-            return PostList.aga();
+            return PostList.GetResultCount();
         }
         protected bool HasPosts()
         {
-            if (PostList.aga() <= 0) { return false; }
+            if (PostList.GetResultCount() <= 0) { return false; }
             return true;
         }
 
         protected void ResetLists()
         {
-            PostList.afz();
+            PostList.ClearResults();
             PostIds.ClearRows();
         }
         protected void CopyPostsToIdList()
@@ -233,13 +242,13 @@ namespace AmebaAutomation
             try
             {
                 int idx = PostIds.GetRowCount();
-                int limit = PostList.aga();
+                int limit = PostList.GetResultCount();
                 for (int pp = idx; pp < limit; pp++)
                 {
-                    string an = PostList.agb(pp);
-                    string bm = PostList.agc(pp);
-                    string cj = PostList.agd(pp);
-                    PostIds.bpn(an, bm, cj);
+                    string an = PostList.GetResultTitle(pp);
+                    string bm = PostList.GetResultUrl(pp);
+                    string cj = PostList.GetResultText(pp);
+                    PostIds.AddRow(an, bm, cj);
                 }
 
             }
@@ -295,7 +304,7 @@ namespace AmebaAutomation
                 }
                 else
                 {
-                    PostIds.bpu();
+                    PostIds.LoadFromText();
                     RebuildPostList();
                 }
                 return true;
@@ -311,16 +320,16 @@ namespace AmebaAutomation
         {
             try
             {
-                PostList.afz();
+                PostList.ClearResults();
 
                 int limit = PostIds.GetRowCount();
 
                 string mash, link;
                 for (int pp = 0; pp < limit; pp++)
                 {
-                    mash = PostIds.bpr(pp);
-                    link = PostIds.bps(pp);
-                    PostList.agm(mash, link);
+                    mash = PostIds.GetAmebaId(pp);
+                    link = PostIds.GetName(pp);
+                    PostList.AddResult(mash, link);
                 }
                 return true;
 
@@ -335,7 +344,7 @@ namespace AmebaAutomation
             int rowCount = PostIds.GetCurrentIndex();
             if (rowCount >= 0)
             {
-                if (PostList.ago(rowCount) == true)
+                if (PostList.RemoveResult(rowCount) == true)
                 {
                     PostIds.RemoveSelectedRow();
                 }
@@ -348,7 +357,7 @@ namespace AmebaAutomation
             if (count <= Startline) { return; }
             for (int rowCount = count - 1; rowCount >= Startline; rowCount--)
             {
-                if (PostList.ago(rowCount) == true)
+                if (PostList.RemoveResult(rowCount) == true)
                 {
                     PostIds.RemoveRow(rowCount);
                 }
@@ -368,10 +377,10 @@ namespace AmebaAutomation
                 for (int itX = max; itX > 1; itX--)
                 {
                     int i = rnd.Next(itX);
-                    string l1 = PostIds.bpr(i);
-                    string l2 = PostIds.bps(i);
-                    PostIds.bpq(i, PostIds.bpr(itX-1), PostIds.bps(itX-1));
-                    PostIds.bpq(itX-1, l1, l2);
+                    string l1 = PostIds.GetAmebaId(i);
+                    string l2 = PostIds.GetName(i);
+                    PostIds.SetIdAndName(i, PostIds.GetAmebaId(itX-1), PostIds.GetName(itX-1));
+                    PostIds.SetIdAndName(itX-1, l1, l2);
                 }
                 RebuildPostList();
                 return true;
@@ -439,8 +448,8 @@ namespace AmebaAutomation
             int rowCount = PostIds.GetCurrentIndex();
             if (rowCount >= 0)
             {
-                string mash = PostIds.bpr(rowCount);
-                string links = PostIds.bps(rowCount);
+                string mash = PostIds.GetAmebaId(rowCount);
+                string links = PostIds.GetName(rowCount);
                 NgIds.AddEntry(mash, links);
             }
 
@@ -451,7 +460,7 @@ namespace AmebaAutomation
         {
             try
             {
-                int limit = PostList.aga();
+                int limit = PostList.GetResultCount();
                 if (limit == 0) { return true; }
                 if (MessageBox.Show("自動ペタがＮＧのIDをすべて NGリストに追加しますか?", "確認", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) != DialogResult.OK)
                 {
@@ -461,13 +470,13 @@ namespace AmebaAutomation
                 int rowCount;
                 for (rowCount = 0; rowCount < limit; rowCount++)
                 {
-                    bool rp = PostList.agh(rowCount);
-                    bool hp = PostList.agj(rowCount);
-                    bool fp = PostList.agl(rowCount);
+                    bool rp = PostList.IsResultSkipped(rowCount);
+                    bool hp = PostList.IsResultOpened(rowCount);
+                    bool fp = PostList.IsResultLocked(rowCount);
                     if ((rp | hp | fp) == true)
                     {
-                        string mash = PostList.agb(rowCount);
-                        string hash = PostList.agc(rowCount);
+                        string mash = PostList.GetResultTitle(rowCount);
+                        string hash = PostList.GetResultUrl(rowCount);
                         NgIds.AddEntry(mash, hash);
                         cx++;
                     }
@@ -488,7 +497,7 @@ namespace AmebaAutomation
         {
             try
             {
-                int limit = PostList.aga();
+                int limit = PostList.GetResultCount();
                 if (limit == 0) { return true; }
                 if (MessageBox.Show("自動いいねがＮＧのIDをすべて NGリストに追加しますか?", "確認", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) != DialogResult.OK)
                 {
@@ -498,13 +507,13 @@ namespace AmebaAutomation
                 int rowCount;
                 for (rowCount = 0; rowCount < limit; rowCount++)
                 {
-                    bool rp = PostList.agi(rowCount);
-                    bool hp = PostList.agk(rowCount);
-                    bool fp = PostList.agl(rowCount);
+                    bool rp = PostList.IsResultLiked(rowCount);
+                    bool hp = PostList.IsResultBlocked(rowCount);
+                    bool fp = PostList.IsResultLocked(rowCount);
                     if ((rp | hp | fp) == true)
                     {
-                        string mash = PostList.agb(rowCount);
-                        string hash = PostList.agc(rowCount);
+                        string mash = PostList.GetResultTitle(rowCount);
+                        string hash = PostList.GetResultUrl(rowCount);
                         NgIds.AddEntry(mash, hash);
                         cx++;
                     }
@@ -526,7 +535,7 @@ namespace AmebaAutomation
         {
             try
             {
-                int limit = PostList.aga();
+                int limit = PostList.GetResultCount();
                 if (limit == 0) { return true; }
                 if (MessageBox.Show("自動ペタといいね両方ＮＧのIDをすべて NGリストに追加しますか?", "確認", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) != DialogResult.OK)
                 {
@@ -536,11 +545,11 @@ namespace AmebaAutomation
                 int rowCount;
                 for (rowCount = 0; rowCount < limit; rowCount++)
                 {
-                    bool fp = PostList.agl(rowCount);
+                    bool fp = PostList.IsResultLocked(rowCount);
                     if (fp == true)
                     {
-                        string mash = PostList.agb(rowCount);
-                        string hash = PostList.agc(rowCount);
+                        string mash = PostList.GetResultTitle(rowCount);
+                        string hash = PostList.GetResultUrl(rowCount);
                         NgIds.AddEntry(mash, hash);
                         cx++;
                     }
@@ -572,13 +581,13 @@ namespace AmebaAutomation
             画面表示.ShowDialog();
             if (画面表示.DialogResult == DialogResult.OK)
             {
-                NgIds.SetIdColumn(rowCount, 画面表示.ccq);
-                NgIds.SetNameColumn(rowCount, 画面表示.ccr);
-                NgIds.SetNoteColumn(rowCount, 画面表示.ccs);
+                NgIds.SetIdColumn(rowCount, 画面表示.AmebaId);
+                NgIds.SetNameColumn(rowCount, 画面表示.EntryName);
+                NgIds.SetNoteColumn(rowCount, 画面表示.Note);
             }
         }
 
-        protected void SetBusy(bool start, bool on)
+        protected virtual void SetBusyState(bool busy, bool lockControls)
         {
         }
         protected void SetMode(bool awake)
@@ -587,13 +596,13 @@ namespace AmebaAutomation
 
         protected void StartRunning()
         {
-            SetBusy(true, true);
-            PostList.qh(1);
+            SetBusyState(true, true);
+            PostList.RefreshAndWait(1);
         }
 
         protected void OpenSpillPage()
         {
-            PostList.pt("http://www.ugtop.com/spill.shtml");
+            PostList.NavigateAndWait("http://www.ugtop.com/spill.shtml");
         }
 
         protected void LogMemoryUsage()
@@ -845,6 +854,8 @@ namespace AmebaAutomation
             playSound = e.playSound;
             showNotifications = e.showNotifications;
             likeIntervalSeconds = e.likeIntervalSeconds;
+            useProxy = e.useProxy;
+            resumeOnStart = e.resumeOnStart;
             reserved1 = e.reserved1;
             reserved2 = e.reserved2;
             reserved3 = e.reserved3;

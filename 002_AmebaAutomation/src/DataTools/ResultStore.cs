@@ -267,6 +267,18 @@ namespace DataTools
         }
 
         /// <summary>
+        /// 処理済み(状態が 1 以上)かどうかを確認する
+        /// </summary>
+        public bool IsAvailable(int index)
+        {
+            if (mj_State.GetValue(index) >= me_Active)
+            {
+                return true;
+            }
+            return false;
+        }
+
+        /// <summary>
         /// 先頭から状態が 1 以上の行数を数える
         /// </summary>
         /// <returns></returns>
@@ -350,6 +362,35 @@ namespace DataTools
 
             for (i = 0; i < n; i++)
             {
+            }
+        }
+
+        /// <summary>
+        /// 全行をファイルに保存する (タイトル,URL,リンク,状態)
+        /// </summary>
+        public bool Save()
+        {
+            try
+            {
+                string path = Helpers.GetAppPath() + "\\result.csv";
+                System.IO.StreamWriter writer = new System.IO.StreamWriter(path, false, System.Text.Encoding.UTF8);
+                try
+                {
+                    int n = GetMaxCount();
+                    for (int i = 0; i < n; i++)
+                    {
+                        writer.WriteLine(GetMainTitle(i) + "," + GetUrl(i) + "," + GetLink(i) + "," + GetState(i).ToString());
+                    }
+                }
+                finally
+                {
+                    writer.Close();
+                }
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
             }
         }
     }
