@@ -31,13 +31,8 @@ namespace AmebaAutomation
 			this.missingBlogCount = 0;
 		}
 
-		protected virtual void SetBusyState(bool busy, bool lockControls)
+		protected override void OnWorkStarted()
 		{
-		}
-
-		protected override void StartWork()
-		{
-			base.StartWork();
 			WorkDelegate work = new WorkDelegate(this.RunCurrentMode);
 			this.Invoke(work);
 		}
@@ -91,7 +86,7 @@ namespace AmebaAutomation
 
 		protected void SelectMode(int mode)
 		{
-			this.bhn(true, false);
+			this.SetBusyState(true, false);
 			DataTools.Helpers.WaitSeconds(1);
 			switch (mode)
 			{
@@ -181,14 +176,14 @@ namespace AmebaAutomation
 					return;
 				}
 			}
-			if (this.bgc.aga() > 0 && MessageBox.Show("リストにAmebaIDがあります. クリアしますか？", "確認", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+			if (this.PostList.GetResultCount() > 0 && MessageBox.Show("リストにAmebaIDがあります. クリアしますか？", "確認", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 			{
-				this.bgv();
+				this.ResetLists();
 			}
 			int added;
-			int countBefore = this.bgc.aga();
-			this.mc(1, this.Left + (this.Width - 375) / 2, this.Top + this.Height / 5, false, true, false);
-			added = this.bgc.aga() - countBefore;
+			int countBefore = this.PostList.GetResultCount();
+			this.ShowProgress(1, this.Left + (this.Width - 375) / 2, this.Top + this.Height / 5, false, true, false);
+			added = this.PostList.GetResultCount() - countBefore;
 			string message;
 			if (added < 1)
 			{
@@ -206,62 +201,62 @@ namespace AmebaAutomation
 			bool flag;
 			try
 			{
-				this.bgc.py();
-				this.bgc.pz(false);
+				this.PostList.StopLoading();
+				this.PostList.SetScriptErrorsSuppressed(false);
 				bool cancelled = false;
 				switch (this.currentMode)
 				{
 					case 1:
 					{
-						if (this.bfx.ccu)
+						if (this.Options.EnablePetaPost)
 						{
-							this.bgc.IncludeAmeblo = this.bfx.cde;
-							this.bgc.IncludeProfile = this.bfx.cdf;
-							this.bgc.IncludeEmptyLinks = this.bfx.cdg;
-							this.bgc.IncludeNow = this.bfx.cdh;
-							this.bgc.CollectPetaPages(this.bfx.cdi);
-							cancelled = this.mj();
+							this.PostList.IncludeAmeblo = this.Options.ConfirmBeforeRun;
+							this.PostList.IncludeProfile = this.Options.MinimizeToTray;
+							this.PostList.IncludeEmptyLinks = this.Options.PlaySound;
+							this.PostList.IncludeNow = this.Options.ShowNotifications;
+							this.PostList.CollectPetaPages(this.Options.LikeIntervalSeconds);
+							cancelled = this.IsCancelRequested();
 						}
-						if (!cancelled && this.bfx.ccv)
+						if (!cancelled && this.Options.EnableLikePost)
 						{
-							this.bgc.RunChecklistScrape();
-							cancelled = this.mj();
+							this.PostList.RunChecklistScrape();
+							cancelled = this.IsCancelRequested();
 						}
-						if (!cancelled && this.bfx.cda)
+						if (!cancelled && this.Options.EnableLogging)
 						{
-							this.bgc.ana(this.bfx.cdb);
-							cancelled = this.mj();
+							this.PostList.CollectIineEntries(this.Options.WaitSeconds);
+							cancelled = this.IsCancelRequested();
 						}
-						if (!cancelled && this.bfx.ccw)
+						if (!cancelled && this.Options.EnableRandomOrder)
 						{
-							this.bgc.CollectFavorites(this.bfx.ccx);
-							cancelled = this.mj();
+							this.PostList.CollectFavorites(this.Options.PetaIntervalSeconds);
+							cancelled = this.IsCancelRequested();
 						}
-						if (!cancelled && this.bfx.ccy)
+						if (!cancelled && this.Options.EnableSkipNg)
 						{
-							this.bgc.CollectOwnerList(this.bfx.ccz);
-							cancelled = this.mj();
+							this.PostList.CollectOwnerList(this.Options.MaxRetryCount);
+							cancelled = this.IsCancelRequested();
 						}
 						break;
 					}
 					case 2:
 					{
-						this.bgc.ana(this.bfx.cdb);
+						this.PostList.CollectIineEntries(this.Options.WaitSeconds);
 						break;
 					}
 					case 3:
 					{
-						this.bgc.aez();
+						this.PostList.RunSearch();
 						break;
 					}
 					case 4:
 					{
-						this.bgc.aok();
+						this.PostList.CollectBlogs();
 						break;
 					}
 					case 7:
 					{
-						this.bgc.aoa(this.bfx.cdb);
+						this.PostList.CollectUserEntries(this.Options.WaitSeconds);
 						break;
 					}
 					case 5:
@@ -270,7 +265,7 @@ namespace AmebaAutomation
 						break;
 					}
 				}
-				this.bgw();
+				this.CopyPostsToIdList();
 				flag = true;
 			}
 			catch (Exception)
@@ -285,7 +280,7 @@ namespace AmebaAutomation
 			bool flag;
 			try
 			{
-				if (!this.bgc.RemoveDuplicateEntries(this.bfw.wg()))
+				if (!this.PostList.RemoveDuplicateEntries(this.Account.GetSelectedID()))
 				{
 					flag = false;
 				}
@@ -297,14 +292,14 @@ namespace AmebaAutomation
 					}
 					else
 					{
-						if (!this.bgc.PurgeInvalidEntries())
+						if (!this.PostList.PurgeInvalidEntries())
 						{
 							flag = false;
 						}
 						else
 						{
-							this.bgf.hg();
-							this.bgw();
+							this.PostIds.ClearRows();
+							this.CopyPostsToIdList();
 							flag = true;
 						}
 					}
@@ -324,14 +319,14 @@ namespace AmebaAutomation
 			{
 				int index;
 				int excludedIndex;
-				int excludedCount = this.bgg.hl();
+				int excludedCount = this.NgIds.GetRowCount();
 				if (excludedCount == 0)
 				{
 					flag = true;
 				}
 				else
 				{
-					int idCount = this.bgc.aga();
+					int idCount = this.PostList.GetResultCount();
 					if (idCount == 0)
 					{
 						flag = true;
@@ -340,15 +335,15 @@ namespace AmebaAutomation
 					{
 						for (index = 0; index < idCount; index++)
 						{
-							if (!this.bgc.age(index))
+							if (!this.PostList.IsResultPinned(index))
 							{
-								string id = this.bgc.agb(index);
+								string id = this.PostList.GetResultTitle(index);
 								for (excludedIndex = 0; excludedIndex < excludedCount; excludedIndex++)
 								{
-									string excludedId = this.bgg.bkf(excludedIndex);
+									string excludedId = this.NgIds.GetIdAt(excludedIndex);
 									if (DataTools.Helpers.IsEqual(id, excludedId, true))
 									{
-										this.bgc.agf(index);
+										this.PostList.SetResultUnset(index);
 										break;
 									}
 								}
@@ -370,18 +365,18 @@ namespace AmebaAutomation
 			bool flag;
 			try
 			{
-				this.bgc.py();
-				this.bhn(true, false);
+				this.PostList.StopLoading();
+				this.SetBusyState(true, false);
 				DataTools.Helpers.WaitSeconds(1);
-				this.bgc.IncludeAmeblo = this.bfx.cde;
-				this.bgc.IncludeProfile = this.bfx.cdf;
-				this.bgc.IncludeEmptyLinks = this.bfx.cdg;
-				this.bgc.IncludeNow = this.bfx.cdh;
-				this.bgc.SetPageUrl(this.bfw.wg());
+				this.PostList.IncludeAmeblo = this.Options.ConfirmBeforeRun;
+				this.PostList.IncludeProfile = this.Options.MinimizeToTray;
+				this.PostList.IncludeEmptyLinks = this.Options.PlaySound;
+				this.PostList.IncludeNow = this.Options.ShowNotifications;
+				this.PostList.SetPageUrl(this.Account.GetSelectedID());
 				this.SetBusyState(true, true);
-				int count = this.bgc.akc();
+				int count = this.PostList.ScrapeCurrentPage();
 				this.SetBusyState(false, false);
-				this.bgw();
+				this.CopyPostsToIdList();
 				string message;
 				if (count == 0)
 				{
@@ -408,7 +403,7 @@ namespace AmebaAutomation
 			{
 				return;
 			}
-			this.mc(0, 0, 0, false, true, true);
+			this.ShowProgress(0, 0, 0, false, true, true);
 			MessageBox.Show("読者登録済みブログのチェック終えました.", "読者登録済みブログのチェック", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 		}
 
@@ -418,8 +413,8 @@ namespace AmebaAutomation
 			{
 				return;
 			}
-			this.bgv();
-			this.mc(0, 0, 0, false, true, true);
+			this.ResetLists();
+			this.ShowProgress(0, 0, 0, false, true, true);
 			MessageBox.Show(string.Concat("有無確認終えました. (見つからないブログ数 : ", this.missingBlogCount.ToString(), " 件)"), "終了", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 		}
 
@@ -428,9 +423,9 @@ namespace AmebaAutomation
 			bool flag;
 			try
 			{
-				this.bgc.py();
-				this.bgc.CollectAllFavorites();
-				this.bgw();
+				this.PostList.StopLoading();
+				this.PostList.CollectAllFavorites();
+				this.CopyPostsToIdList();
 				this.CountMissingBlogs();
 				flag = true;
 			}
@@ -447,32 +442,32 @@ namespace AmebaAutomation
 			{
 				this.missingBlogCount = 0;
 				int index;
-				int total = this.bgc.aga();
+				int total = this.PostList.GetResultCount();
 				if (total <= 0)
 				{
 					return;
 				}
-				this.bgc.pz(false);
-				index = this.bgc.aga();
+				this.PostList.SetScriptErrorsSuppressed(false);
+				index = 0;
 				while (index < total)
 				{
-					if (this.mj())
+					if (this.IsCancelRequested())
 					{
 						break;
 					}
 					else
 					{
 						string progress = string.Concat(index.ToString(), "/", total.ToString(), "件 終えてます...");
-						this.mk(progress);
-						this.bgf.hs(index);
-						if (!this.bgc.ads(index))
+						this.SetDetailText(progress);
+						this.PostIds.SelectRow(index);
+						if (!this.PostList.TryLoadPage(index))
 						{
-							this.bgf.bpo(index, "");
+							this.PostIds.SetStatus(index, "");
 							this.missingBlogCount++;
 						}
 						else
 						{
-							this.bgf.bpo(index, this.bgc.adl());
+							this.PostIds.SetStatus(index, this.PostList.GetPageTitle());
 						}
 						DataTools.Helpers.WaitSeconds(1);
 						index++;
@@ -489,7 +484,7 @@ namespace AmebaAutomation
 			bool flag;
 			try
 			{
-				SearchSettingsDialog dialog = new SearchSettingsDialog(ref this.bga);
+				SearchSettingsDialog dialog = new SearchSettingsDialog(ref this.Stats);
 				dialog.ShowDialog();
 				if (dialog.DialogResult != DialogResult.OK)
 				{
@@ -497,8 +492,8 @@ namespace AmebaAutomation
 				}
 				else
 				{
-					this.bgc.aey(ref this.bga);
-					this.bga.ahw();
+					this.PostList.ApplySettings(ref this.Stats);
+					this.Stats.Save();
 					flag = true;
 				}
 			}
@@ -522,7 +517,7 @@ namespace AmebaAutomation
 				}
 				else
 				{
-					this.bgc.aoj(dialog.SearchTag, dialog.MaxIdCount);
+					this.PostList.SetSearch(dialog.SearchTag, dialog.MaxIdCount);
 					flag = true;
 				}
 			}
@@ -538,20 +533,20 @@ namespace AmebaAutomation
 			bool flag;
 			try
 			{
-				this.bgc.py();
-				this.bgc.IncludeAmeblo = this.bfx.cde;
-				this.bgc.IncludeProfile = this.bfx.cdf;
-				this.bgc.IncludeEmptyLinks = this.bfx.cdg;
-				this.bgc.IncludeNow = this.bfx.cdh;
-				this.bgc.anv();
-				int pageCount = this.bgb.ajc(this.CurrentListIndex);
+				this.PostList.StopLoading();
+				this.PostList.IncludeAmeblo = this.Options.ConfirmBeforeRun;
+				this.PostList.IncludeProfile = this.Options.MinimizeToTray;
+				this.PostList.IncludeEmptyLinks = this.Options.PlaySound;
+				this.PostList.IncludeNow = this.Options.ShowNotifications;
+				this.PostList.ResetState();
+				int pageCount = this.Proxy.GetSlotCount(this.CurrentListIndex);
 				for (int index = 0; index < pageCount; index++)
 				{
-					if (this.bgb.ajd(this.CurrentListIndex, index))
+					if (this.Proxy.IsEntrySet(this.CurrentListIndex, index))
 					{
-						string pageUrl = this.bgb.ajf(this.CurrentListIndex, index);
-						this.bgc.anw(pageUrl);
-						this.bgw();
+						string pageUrl = this.Proxy.GetEntryUrl(this.CurrentListIndex, index);
+						((IineSession)this.PostList).OpenPage(pageUrl);
+						this.CopyPostsToIdList();
 					}
 				}
 				flag = true;
@@ -569,9 +564,9 @@ namespace AmebaAutomation
 			{
 				if (this.ShowSearchSettings())
 				{
-					this.bgc.aez();
-					this.bgw();
-					int count = this.bgc.aga();
+					this.PostList.RunSearch();
+					this.CopyPostsToIdList();
+					int count = this.PostList.GetResultCount();
 					string message;
 					if (count < 1)
 					{

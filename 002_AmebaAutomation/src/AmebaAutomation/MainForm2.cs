@@ -246,7 +246,6 @@ namespace AmebaAutomation
 		public MainForm2()
 		{
 			this.InitializeComponent();
-			this.InitializeLists();
 			this.InitializeView();
 			base.KeyPreview = true;
 			base.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MainForm2_FormClosing);
@@ -265,12 +264,12 @@ namespace AmebaAutomation
 				this.trialExpired = false;
 				this.SetActionButtonsEnabled(false);
 				this.SetListButtonsEnabled(false);
-				this.lblAutoShutdownMsg.Visible = this.appSettings.AutoShutdown;
+				this.lblAutoShutdownMsg.Visible = this.Options.StopOnError;
 				this.menuStrip.CanOverflow = true;
-				if (!this.licenseInfo.IsRegistered())
+				if (!this.Account.IsRegistered())
 				{
-					DataTools.TrialChecker checker = new DataTools.TrialChecker(this.licenseInfo.TrialData);
-					if (checker.CheckTrial(this.licenseInfo.TrialCode))
+					DataTools.TrialChecker checker = new DataTools.TrialChecker(this.Account.TrialData);
+					if (checker.CheckTrial(this.Account.TrialCode))
 					{
 						this.SetActionButtonsEnabled(true);
 					}
@@ -281,7 +280,7 @@ namespace AmebaAutomation
 						this.trialExpired = true;
 					}
 					// Applies to every unregistered copy, whether or not the trial is still valid.
-					this.ngList.LimitCount(5);
+					this.NgIds.SelectItem(5);
 				}
 				else
 				{
@@ -303,14 +302,14 @@ namespace AmebaAutomation
 				DataTools.SystemInfo systemInfo = new DataTools.SystemInfo();
 				if (systemInfo.IsWindows10())
 				{
-					this.browser.SetCompatMode(true);
+					this.PostList.SetCompatMode(true);
 				}
 				else
 				{
-					this.browser.SetCompatMode(false);
+					this.PostList.SetCompatMode(false);
 				}
 				this.CheckResume();
-				this.browser.ApplyOptions(ref this.webOptions);
+				this.PostList.ApplyOptions(ref this.Actions);
 			}
 			catch (Exception)
 			{
@@ -339,7 +338,7 @@ namespace AmebaAutomation
 				{
 					layout.CheckMemory = 0;
 				}
-				if (this.browser.AutoScroll)
+				if (this.PostList.AutoScroll)
 				{
 					layout.Scroll = 1;
 				}
@@ -349,7 +348,7 @@ namespace AmebaAutomation
 				}
 				// The mapping is inverted: KensakuMode 0 means PreferTextInput is true.
 				// InitializeView must use the same mapping.
-				if (this.browser.PreferTextInput)
+				if (this.PostList.PreferTextInput)
 				{
 					layout.KensakuMode = 0;
 				}
@@ -366,7 +365,7 @@ namespace AmebaAutomation
 				{
 					e.Cancel = true;
 				}
-				else if (!this.appSettings.AutoShutdown)
+				else if (!this.Options.StopOnError)
 				{
 					this.Startup();
 					if (MessageBox.Show("終了しますか?", "終了確認", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.Cancel)
@@ -418,11 +417,11 @@ namespace AmebaAutomation
 			try
 			{
 				base.Text = "ペタ支援犬ペーター 4.0.3.1";
-				this.splitContainer.Panel2.Controls.Add(this.browser);
-				this.panelListBody.Controls.Add(this.idList);
-				this.panelListBody.Controls.Add(this.ngList);
-				this.idList.ContextMenuStrip = this.contextMenuStrip1;
-				this.ngList.ContextMenuStrip = this.contextMenuStrip2;
+				this.splitContainer.Panel2.Controls.Add(this.PostList);
+				this.panelListBody.Controls.Add(this.PostIds);
+				this.panelListBody.Controls.Add(this.NgIds);
+				this.PostIds.ContextMenuStrip = this.contextMenuStrip1;
+				this.NgIds.ContextMenuStrip = this.contextMenuStrip2;
 				this.toolTip.SetToolTip(this.btnLogin, "アメーバブログにログインします.");
 				this.toolTip.SetToolTip(this.btnLogout, "アメーバブログからログアウトします.");
 				this.toolTip.SetToolTip(this.btnGetPeta, "ぺたされたページ、チェックリスト\nのAmebaIDを自動で取得");
@@ -438,7 +437,7 @@ namespace AmebaAutomation
 				this.toolTip.SetToolTip(this.btnListDlbCheck, "重複ID, NGリストIDを削除します.");
 				this.toolTip.SetToolTip(this.btnShuffleListData, "巡回AmebaID一覧のIDをランダムに並べ替えます.");
 				// Exactly one of the two peta source items is checked, mirroring PetaFromProfile.
-				if (this.appSettings.PetaFromProfile)
+				if (this.Options.ShowBrowserWindow)
 				{
 					this.menuOptProfilePeta.Checked = true;
 				}
@@ -462,24 +461,24 @@ namespace AmebaAutomation
 				}
 				if (layout.Scroll == 1)
 				{
-					this.browser.AutoScroll = true;
+					this.PostList.AutoScroll = true;
 					this.menuUsePageAutoScrollON.Checked = true;
 				}
 				else
 				{
-					this.browser.AutoScroll = false;
+					this.PostList.AutoScroll = false;
 					this.menuUsePageAutoScrollOFF.Checked = true;
 				}
 				// KensakuMode 0 selects mode 1 (PreferTextInput true). This must agree with the
 				// mapping in MainForm2_FormClosing.
 				if (layout.KensakuMode == 0)
 				{
-					this.browser.PreferTextInput = true;
+					this.PostList.PreferTextInput = true;
 					this.menuAmebaSearchMode1.Checked = true;
 				}
 				else
 				{
-					this.browser.PreferTextInput = false;
+					this.PostList.PreferTextInput = false;
 					this.menuAmebaSearchMode2.Checked = true;
 				}
 			}
@@ -571,12 +570,12 @@ namespace AmebaAutomation
 
 		private void ShowUserAgentDialog()
 		{
-			UserAgentDialog dialog = new UserAgentDialog(this.webOptions.UserAgent);
+			UserAgentDialog dialog = new UserAgentDialog(this.Actions.UserAgent);
 			dialog.ShowDialog();
 			if (dialog.DialogResult == DialogResult.OK)
 			{
-				this.webOptions.UserAgent = dialog.UserAgent;
-				this.webOptions.Save();
+				this.Actions.UserAgent = dialog.UserAgent;
+				this.Actions.Save();
 			}
 		}
 
@@ -624,7 +623,7 @@ namespace AmebaAutomation
 		/// </summary>
 		private void btnListClear_Click(object sender, EventArgs e)
 		{
-			this.ClearIdList();
+			this.ResetLists();
 			this.ClearResume();
 		}
 
@@ -633,24 +632,24 @@ namespace AmebaAutomation
 		/// </summary>
 		private void btnListSave_Click(object sender, EventArgs e)
 		{
-			if (this.ngList.Visible)
+			if (this.NgIds.Visible)
 			{
-				this.ngList.SaveList(false);
+				this.NgIds.ShowSaveDialog(false);
 			}
 			else
 			{
-				this.idList.SaveList(false);
+				this.PostIds.ShowSaveDialog(false);
 			}
 		}
 
 		private void btnListLoad_Click(object sender, EventArgs e)
 		{
-			this.LoadList(this.ngList.Visible);
+			this.SetPostsEnabled(this.NgIds.Visible);
 		}
 
 		private void btnDelListItem_Click(object sender, EventArgs e)
 		{
-			this.DeleteSelectedIds();
+			this.RemoveSelectedPost();
 		}
 
 		private void btnListDlbCheck_Click(object sender, EventArgs e)
@@ -660,12 +659,12 @@ namespace AmebaAutomation
 
 		private void btnAddBKList_Click(object sender, EventArgs e)
 		{
-			this.AddToNgList();
+			this.AddSelectedToNg();
 		}
 
 		private void btnShuffleListData_Click(object sender, EventArgs e)
 		{
-			this.ShuffleIdList();
+			this.ShufflePosts();
 		}
 
 		/// <summary>
@@ -676,19 +675,19 @@ namespace AmebaAutomation
 		{
 			if (showNgList)
 			{
-				if (this.ngList.Visible)
+				if (this.NgIds.Visible)
 				{
 					return;
 				}
-				this.ShowNgList(true);
+				this.SwitchListView(true);
 			}
 			else
 			{
-				if (!this.ngList.Visible)
+				if (!this.NgIds.Visible)
 				{
 					return;
 				}
-				this.ShowNgList(false);
+				this.SwitchListView(false);
 			}
 			this.btnListClear.Visible = !showNgList;
 			this.btnDelListItem.Visible = !showNgList;
@@ -703,12 +702,12 @@ namespace AmebaAutomation
 
 		private void btnBKDel_Click(object sender, EventArgs e)
 		{
-			this.DeleteNgIds();
+			this.RemoveSelectedNg();
 		}
 
 		private void btnBKEdit_Click(object sender, EventArgs e)
 		{
-			this.EditNgList();
+			this.EditNgEntry();
 		}
 
 		/// <summary>
@@ -762,13 +761,13 @@ namespace AmebaAutomation
 			this.StartRun(1, false);
 		}
 
-		protected override void OnSessionReady()
+		protected override void OnAccountChanged()
 		{
 			this.RestoreEntries();
 			this.ApplyToMenu(this.menuStrip);
 		}
 
-		protected override void OnRecentEntriesChanged()
+		protected override void OnEntryAdded()
 		{
 			this.RefreshMenu(this.menuStrip);
 		}
@@ -783,7 +782,7 @@ namespace AmebaAutomation
 			{
 				this.SetDoneMessageVisible(false);
 				this.ShowWaitMessage(false);
-				this.SelectAccount();
+				this.ShowAccountDialog();
 			}
 		}
 
@@ -794,46 +793,46 @@ namespace AmebaAutomation
 		private void menuOptAutoGetAmebaID_Click(object sender, EventArgs e)
 		{
 			AmebaIdFetchSettingsDialog dialog = new AmebaIdFetchSettingsDialog();
-			dialog.PetaHistEnabled = this.appSettings.PetaHistEnabled;
-			dialog.PetaHistCount = this.appSettings.PetaHistCount;
-			dialog.PetaRootBlogEnabled = this.appSettings.PetaRootBlogEnabled;
-			dialog.PetaRootProfileEnabled = this.appSettings.PetaRootProfileEnabled;
-			dialog.PetaRootSpaceEnabled = this.appSettings.PetaRootSpaceEnabled;
-			dialog.PetaRootNowEnabled = this.appSettings.PetaRootNowEnabled;
-			dialog.BlogUpdateEnabled = this.appSettings.BlogUpdateEnabled;
-			dialog.ReaderEnabled = this.appSettings.ReaderEnabled;
-			dialog.AmemberEnabled = this.appSettings.AmemberEnabled;
-			dialog.IineHistEnabled = this.appSettings.IineHistEnabled;
-			dialog.ReaderCount = this.appSettings.ReaderCount;
-			dialog.AmemberCount = this.appSettings.AmemberCount;
-			dialog.IineHistCount = this.appSettings.IineHistCount;
+			dialog.PetaHistEnabled = this.Options.EnablePetaPost;
+			dialog.PetaHistCount = this.Options.LikeIntervalSeconds;
+			dialog.PetaRootBlogEnabled = this.Options.ConfirmBeforeRun;
+			dialog.PetaRootProfileEnabled = this.Options.MinimizeToTray;
+			dialog.PetaRootSpaceEnabled = this.Options.PlaySound;
+			dialog.PetaRootNowEnabled = this.Options.ShowNotifications;
+			dialog.BlogUpdateEnabled = this.Options.EnableLikePost;
+			dialog.ReaderEnabled = this.Options.EnableRandomOrder;
+			dialog.AmemberEnabled = this.Options.EnableSkipNg;
+			dialog.IineHistEnabled = this.Options.EnableLogging;
+			dialog.ReaderCount = this.Options.PetaIntervalSeconds;
+			dialog.AmemberCount = this.Options.MaxRetryCount;
+			dialog.IineHistCount = this.Options.WaitSeconds;
 			dialog.ShowDialog();
 			if (dialog.DialogResult == DialogResult.OK)
 			{
-				this.appSettings.PetaHistCount = dialog.PetaHistCount;
-				this.appSettings.PetaHistEnabled = dialog.PetaHistEnabled;
-				this.appSettings.PetaRootBlogEnabled = dialog.PetaRootBlogEnabled;
-				this.appSettings.PetaRootProfileEnabled = dialog.PetaRootProfileEnabled;
-				this.appSettings.PetaRootSpaceEnabled = dialog.PetaRootSpaceEnabled;
-				this.appSettings.PetaRootNowEnabled = dialog.PetaRootNowEnabled;
-				this.appSettings.IineHistEnabled = dialog.IineHistEnabled;
-				this.appSettings.BlogUpdateEnabled = dialog.BlogUpdateEnabled;
-				this.appSettings.ReaderEnabled = dialog.ReaderEnabled;
-				this.appSettings.AmemberEnabled = dialog.AmemberEnabled;
-				this.appSettings.ReaderCount = dialog.ReaderCount;
-				this.appSettings.AmemberCount = dialog.AmemberCount;
-				this.appSettings.IineHistCount = dialog.IineHistCount;
-				this.appSettings.Save();
+				this.Options.LikeIntervalSeconds = dialog.PetaHistCount;
+				this.Options.EnablePetaPost = dialog.PetaHistEnabled;
+				this.Options.ConfirmBeforeRun = dialog.PetaRootBlogEnabled;
+				this.Options.MinimizeToTray = dialog.PetaRootProfileEnabled;
+				this.Options.PlaySound = dialog.PetaRootSpaceEnabled;
+				this.Options.ShowNotifications = dialog.PetaRootNowEnabled;
+				this.Options.EnableLogging = dialog.IineHistEnabled;
+				this.Options.EnableLikePost = dialog.BlogUpdateEnabled;
+				this.Options.EnableRandomOrder = dialog.ReaderEnabled;
+				this.Options.EnableSkipNg = dialog.AmemberEnabled;
+				this.Options.PetaIntervalSeconds = dialog.ReaderCount;
+				this.Options.MaxRetryCount = dialog.AmemberCount;
+				this.Options.WaitSeconds = dialog.IineHistCount;
+				this.Options.Save();
 			}
 		}
 
 		private void menuWaitTimeOpt_Click(object sender, EventArgs e)
 		{
-			WaitTimeDialog dialog = new WaitTimeDialog(ref this.webOptions);
+			WaitTimeDialog dialog = new WaitTimeDialog(ref this.Actions);
 			dialog.ShowDialog();
 			if (dialog.DialogResult == DialogResult.OK)
 			{
-				this.webOptions.Save();
+				this.Actions.Save();
 			}
 		}
 
@@ -853,28 +852,28 @@ namespace AmebaAutomation
 
 		private void menuUsePageAutoScrollON_Click(object sender, EventArgs e)
 		{
-			this.browser.AutoScroll = true;
+			this.PostList.AutoScroll = true;
 			this.menuUsePageAutoScrollON.Checked = true;
 			this.menuUsePageAutoScrollOFF.Checked = false;
 		}
 
 		private void menuUsePageAutoScrollOFF_Click(object sender, EventArgs e)
 		{
-			this.browser.AutoScroll = false;
+			this.PostList.AutoScroll = false;
 			this.menuUsePageAutoScrollON.Checked = false;
 			this.menuUsePageAutoScrollOFF.Checked = true;
 		}
 
 		private void menuAmebaSearchMode1_Click(object sender, EventArgs e)
 		{
-			this.browser.PreferTextInput = true;
+			this.PostList.PreferTextInput = true;
 			this.menuAmebaSearchMode1.Checked = true;
 			this.menuAmebaSearchMode2.Checked = false;
 		}
 
 		private void menuAmebaSearchMode2_Click(object sender, EventArgs e)
 		{
-			this.browser.PreferTextInput = false;
+			this.PostList.PreferTextInput = false;
 			this.menuAmebaSearchMode1.Checked = false;
 			this.menuAmebaSearchMode2.Checked = true;
 		}
@@ -889,8 +888,8 @@ namespace AmebaAutomation
 			{
 				this.menuOptBlogPeta.Checked = true;
 				this.menuOptProfilePeta.Checked = false;
-				this.appSettings.PetaFromProfile = false;
-				this.appSettings.Save();
+				this.Options.ShowBrowserWindow = false;
+				this.Options.Save();
 			}
 		}
 
@@ -900,8 +899,8 @@ namespace AmebaAutomation
 			{
 				this.menuOptBlogPeta.Checked = false;
 				this.menuOptProfilePeta.Checked = true;
-				this.appSettings.PetaFromProfile = true;
-				this.appSettings.Save();
+				this.Options.ShowBrowserWindow = true;
+				this.Options.Save();
 			}
 		}
 
@@ -912,19 +911,19 @@ namespace AmebaAutomation
 
 		private void menuOptAutoShutdown_Click(object sender, EventArgs e)
 		{
-			ShutdownSettingsDialog dialog = new ShutdownSettingsDialog(this.appSettings.AutoShutdown);
+			ShutdownSettingsDialog dialog = new ShutdownSettingsDialog(this.Options.StopOnError);
 			dialog.ShowDialog();
 			if (dialog.DialogResult == DialogResult.OK)
 			{
-				this.appSettings.AutoShutdown = dialog.ShutdownSelected;
-				this.appSettings.Save();
-				this.lblAutoShutdownMsg.Visible = this.appSettings.AutoShutdown;
+				this.Options.StopOnError = dialog.ShutdownSelected;
+				this.Options.Save();
+				this.lblAutoShutdownMsg.Visible = this.Options.StopOnError;
 			}
 		}
 
 		private void menuShowBKList_Click(object sender, EventArgs e)
 		{
-			if (!this.ngList.Visible)
+			if (!this.NgIds.Visible)
 			{
 				this.SetNgListView(true);
 			}
@@ -944,29 +943,29 @@ namespace AmebaAutomation
 
 		private void menuItemLogout_Click(object sender, EventArgs e)
 		{
-			this.Logout();
+			this.ResetRun();
 		}
 
 		private void menuItemHome_Click(object sender, EventArgs e)
 		{
 			this.SetDoneMessageVisible(false);
-			this.ShowHomePage(true, false);
-			this.browser.ShowMyPage();
+			this.SetBusyState(true, false);
+			this.PostList.OpenMypage();
 		}
 
 		private void menuItemReLoad_Click(object sender, EventArgs e)
 		{
-			this.ReloadPage();
+			this.StartRunning();
 		}
 
 		private void menuItemBack_Click(object sender, EventArgs e)
 		{
-			this.browser.GoBack();
+			this.PostList.GoBack();
 		}
 
 		private void menuItemForward_Click(object sender, EventArgs e)
 		{
-			this.browser.GoForward();
+			this.PostList.GoForward();
 		}
 
 		private void menuAddMyFavorite_Click(object sender, EventArgs e)
@@ -987,22 +986,22 @@ namespace AmebaAutomation
 
 		private void rankingMenuItem_Click(object sender, EventArgs e)
 		{
-			this.browser.ShowRanking();
+			this.PostList.OpenTop();
 		}
 
 		private void genreListMenuItem_Click(object sender, EventArgs e)
 		{
-			this.browser.ShowGenreList();
+			this.PostList.OpenBlogger();
 		}
 
 		private void menuItemMvSearch_Click(object sender, EventArgs e)
 		{
-			this.browser.ShowSearch();
+			this.PostList.OpenSearch();
 		}
 
 		private void menuItemCommentMng_Click(object sender, EventArgs e)
 		{
-			this.browser.ShowCommentManager();
+			this.PostList.OpenCommentList();
 		}
 
 		private void menuItemTimerAct_Click(object sender, EventArgs e)
@@ -1017,52 +1016,52 @@ namespace AmebaAutomation
 
 		private void menuRegLic_Click(object sender, EventArgs e)
 		{
-			this.RegisterLicense();
+			this.ShowLicenseDialog();
 		}
 
 		private void menuPasteAmebaID_Click(object sender, EventArgs e)
 		{
-			this.PasteIds(false);
+			this.ApplyIdSource(false);
 		}
 
 		private void menuCopyIDTab_Click(object sender, EventArgs e)
 		{
-			this.idList.CopyIds(true);
+			this.PostIds.SaveAsCsv(true);
 		}
 
 		private void menuCopyIDComma_Click(object sender, EventArgs e)
 		{
-			this.idList.CopyIds(false);
+			this.PostIds.SaveAsCsv(false);
 		}
 
 		private void menuAddPackNGIDPeta_Click(object sender, EventArgs e)
 		{
-			this.AddPetaNgIds();
+			this.AddAutoPetaNg();
 		}
 
 		private void menuAddPackNGIDIine_Click(object sender, EventArgs e)
 		{
-			this.AddIineNgIds();
+			this.AddAutoLikeNg();
 		}
 
 		private void menuAddPackNGIDPetaIine_Click(object sender, EventArgs e)
 		{
-			this.AddBothNgIds();
+			this.AddBothNg();
 		}
 
 		private void menuPasteAmebaID2_Click(object sender, EventArgs e)
 		{
-			this.PasteIds(true);
+			this.ApplyIdSource(true);
 		}
 
 		private void menuCopyIDTab2_Click(object sender, EventArgs e)
 		{
-			this.ngList.CopyIds(true);
+			this.NgIds.ExportCsv(true);
 		}
 
 		private void menuCopyIDComma2_Click(object sender, EventArgs e)
 		{
-			this.ngList.CopyIds(false);
+			this.NgIds.ExportCsv(false);
 		}
 
 		/// <summary>
@@ -1095,6 +1094,17 @@ namespace AmebaAutomation
 			{
 				this.pnlWaitMsg.Visible = false;
 			}
+		}
+
+		// ブラウザのログイン中・ログアウト中の表示
+		public override void IsBrowserWork(bool show)
+		{
+			this.ShowWaitMessage(show);
+		}
+
+		public override void IsLogoutWork(bool show)
+		{
+			this.ShowLogoutMessage(show);
 		}
 
 		private void pnlWaitMsg_Click(object sender, EventArgs e)
@@ -1171,7 +1181,7 @@ namespace AmebaAutomation
 			{
 				this.SetDoneMessageVisible(false);
 				this.ShowWaitMessage(false);
-				if (this.Login())
+				if (this.TryLogin())
 				{
 					this.ApplyToMenu(this.menuStrip);
 				}
@@ -1181,7 +1191,7 @@ namespace AmebaAutomation
 		private void btnLogout_Click(object sender, EventArgs e)
 		{
 			this.ShowWaitMessage(false);
-			this.Logout();
+			this.ResetRun();
 		}
 
 		private void btnGetPeta_Click(object sender, EventArgs e)
@@ -1295,12 +1305,12 @@ namespace AmebaAutomation
 
 		private void btnOutputHtml_Click(object sender, EventArgs e)
 		{
-			this.browser.SaveSource();
+			this.PostList.SaveSource();
 		}
 
 		private void btnTest_Click(object sender, EventArgs e)
 		{
-			this.browser.RunTest();
+			this.PostList.NavigateToSpillPage();
 		}
 
 		protected override void Dispose(bool disposing)

@@ -15,7 +15,7 @@ namespace AmebaAutomation
       Application.EnableVisualStyles();
       // Must run before any window is created.
       Application.SetCompatibleTextRenderingDefault(false);
-      Application.Run(new MainForm());
+      Application.Run(new MainForm2());
     }
   }
 }

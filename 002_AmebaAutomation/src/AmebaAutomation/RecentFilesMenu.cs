@@ -24,8 +24,8 @@ namespace AmebaAutomation
             try
             {
                 // If any step throws, the later steps are skipped without notice.
-                Bootstrapper.bkl();
-                AppLoader.bjy();
+                NgIds.SaveNgList();
+                Options.Save();
                 this.SaveEntries();
             }
             catch (System.Exception)
@@ -35,17 +35,17 @@ namespace AmebaAutomation
         private bool LoadEntries()
         {
             int e;
-            e = RecentSettings.wf();
+            e = Account.GetAccountNum();
             try
             {
                 int i;
                 string s;
                 for (i = 0; i < e; i++)
                 {
-                    s = RecentSettings.wi(i);
-                    RecentList.aiv(i, s);
+                    s = Account.GetID(i);
+                    Proxy.SetSlotName(i, s);
                 }
-                RecentList.aiy();
+                Proxy.LoadFavorites();
                 return true;
             }
             catch (System.Exception)
@@ -55,23 +55,23 @@ namespace AmebaAutomation
         }
         public void SaveEntries()
         {
-            RecentList.aiw();
+            Proxy.SaveFavorites();
         }
         protected void RestoreEntries()
         {
             try
             {
                 string s;
-                s = RecentSettings.wg();
-                if (RecentList.aix(s) < 0)
+                s = Account.GetSelectedID();
+                if (Proxy.FindSlotIndex(s) < 0)
                 {
                     int n;
                     string name;
-                    n = RecentSettings.wf();
+                    n = Account.GetAccountNum();
                     for (int i = 0; i < n; i++)
                     {
-                        name = RecentSettings.wi(i);
-                        RecentList.aiv(i, name);
+                        name = Account.GetID(i);
+                        Proxy.SetSlotName(i, name);
                     }
                 }
             }
@@ -86,8 +86,8 @@ namespace AmebaAutomation
                 int num, i;
                 string s;
                 ToolStripMenuItem e2;
-                s = RecentSettings.wg();
-                num = RecentList.aix(s);
+                s = Account.GetSelectedID();
+                num = Proxy.FindSlotIndex(s);
                 // A negative result leaves listIndex and the current menu items unchanged.
                 if (num < 0)
                 {
@@ -96,9 +96,9 @@ namespace AmebaAutomation
                 this.listIndex = num;
                 this.ClearMenu(e);
                 e2 = (ToolStripMenuItem)e.Items[7];
-                for (num = RecentList.ajc(this.listIndex), i = 0; i < num; i++)
+                for (num = Proxy.GetSlotCount(this.listIndex), i = 0; i < num; i++)
                 {
-                    if (RecentList.ajd(this.listIndex, i))
+                    if (Proxy.IsEntrySet(this.listIndex, i))
                     {
                         this.AddMenuItem(e2, this.listIndex, i);
                     }
@@ -131,17 +131,17 @@ namespace AmebaAutomation
                 string s;
                 int num2;
                 string menuName, itemName;
-                s = RecentSettings.wg();
-                num2 = RecentList.aix(s);
+                s = Account.GetSelectedID();
+                num2 = Proxy.FindSlotIndex(s);
                 if (num2 < 0)
                 {
                     return;
                 }
-                menuName = ShellHelper.ans();
-                itemName = ShellHelper.ant();
+                menuName = ((IineSession)PostList).GetPageTitle();
+                itemName = PostList.GetPageUrl();
                 // listIndex, entryIndex and the hook change only when ajb returns a non-negative
                 // index.
-                num = RecentList.ajb(num2, menuName, itemName);
+                num = Proxy.AddSlotEntry(num2, menuName, itemName);
                 if (num < 0)
                 {
                     return;
@@ -210,22 +210,22 @@ namespace AmebaAutomation
         }
         private string GetEntryName(int num, int num2)
         {
-            return RecentList.aje(num, num2);
+            return Proxy.GetEntryTitle(num, num2);
         }
         private string GetEntryValue(int num, int num2)
         {
-            return RecentList.ajf(num, num2);
+            return Proxy.GetEntryUrl(num, num2);
         }
         protected void OpenEntry(int e)
         {
             string menuValue;
             // listIndex stays -1 until ApplyToMenu or SelectEntry finds a list, so entries are
             // looked up in whatever list was last applied.
-            menuValue = RecentList.ajf(this.listIndex, e);
+            menuValue = Proxy.GetEntryUrl(this.listIndex, e);
             // An entry with an empty value opens nothing.
             if (menuValue != "")
             {
-                ShellHelper.sr(menuValue, ProcessWindowStyle.Maximized, true);
+                PostList.NavigateAndRelease(menuValue, (int)ProcessWindowStyle.Maximized, true);
             }
         }
         protected void EditEntries(MenuStrip e)
@@ -233,16 +233,16 @@ namespace AmebaAutomation
             RecentListDialog window;
             window = new RecentListDialog();
             int n;
-            n = window.avc.ail();
+            n = window.Slots.GetCapacity();
             int i;
             for (i = 0; i < n; i++)
             {
-                if (RecentList.ajd(this.listIndex, i))
+                if (Proxy.IsEntrySet(this.listIndex, i))
                 {
                     string itemName, itemValue;
                     itemName = this.GetEntryName(this.listIndex, i);
                     itemValue = this.GetEntryValue(this.listIndex, i);
-                    window.avc.aii(itemName, itemValue);
+                    window.Slots.Add(itemName, itemValue);
                 }
             }
             window.ShowDialog();
@@ -250,15 +250,15 @@ namespace AmebaAutomation
             // were.
             if (window.DialogResult == DialogResult.OK)
             {
-                RecentList.aja(this.listIndex);
+                Proxy.ResetSlot(this.listIndex);
                 for (i = 0; i < n; i++)
                 {
-                    if (window.avc.ain(i))
+                    if (window.Slots.IsOccupied(i))
                     {
                         string itemName, itemValue; 
-                        itemName = window.avc.aio(i);
-                        itemValue = window.avc.aip(i);
-                        RecentList.ajb(this.listIndex, itemName, itemValue);
+                        itemName = window.Slots.GetKey(i);
+                        itemValue = window.Slots.GetValue(i);
+                        Proxy.AddSlotEntry(this.listIndex, itemName, itemValue);
                     }
                 }
                 // The menu is rebuilt so its items and their Name indices match the list just

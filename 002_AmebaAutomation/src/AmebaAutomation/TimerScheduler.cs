@@ -36,7 +36,7 @@ namespace AmebaAutomation
 		{
 			try
 			{
-				HelpVersionDialog ver = new HelpVersionDialog("ペタ支援犬ペーター, Version " + AppVersion, "Copyright (C) 2017 sample-vendor.example", "https://sample-vendor.example/", "Shibainu");
+				Forms.VersionDialog ver = new Forms.VersionDialog("ペタ支援犬ペーター, Version " + AppVersion, "Copyright (C) 2017 sample-vendor.example", "https://sample-vendor.example/", "Shibainu");
 				ver.ShowDialog();
 			}
 			catch (Exception)
@@ -54,19 +54,19 @@ namespace AmebaAutomation
 		{
 			bool ret = false;
 
-			if (!bgu())
+			if (!HasPosts())
 			{
 				// This returns false whichever button is pressed.
 				MessageBox.Show("AmebaIDが取得されていません. IDを取得してからタイマー設定をしてください.", "確認", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning);
 				return ret;
 			}
 
-			AutoProcTimerDialog frm = new AutoProcTimerDialog(ref bfz);
+			AutoProcTimerDialog frm = new AutoProcTimerDialog(ref Timing);
 			frm.ShowDialog();
 
 			if (frm.DialogResult == DialogResult.OK)
 			{
-				bfz.aqp();
+				Timing.Save();
 
 				// 時刻に日付を付加
 				SetScheduledTime();
@@ -88,14 +88,14 @@ namespace AmebaAutomation
                 // An out-of-range hour, minute or second throws here, and the catch leaves the
                 // previous scheduledTime and isNextDay unchanged.
                 scheduledTime = new DateTime(nowDate.Year, nowDate.Month, nowDate.Day,
-                                                                    bfz.ccl, bfz.ccm, bfz.ccn);
+                                                                    Timing.Mode, Timing.Minutes, Timing.Repeat);
 
 				// 現在時刻と比較
 				TimeSpan nowTime = nowDate.TimeOfDay;
 				isNextDay = false;
 				// The cutoff is checked against cck, and a time equal to now already counts as
 				// passed. For example, at 14:00 a setting of 9:30:00 moves to 9:30:00 tomorrow.
-				if (TimeSpan.Compare(nowTime, bfz.cck) >= 0)
+				if (TimeSpan.Compare(nowTime, Timing.Interval) >= 0)
 				{
 					// 翌日に設定
 					scheduledTime = scheduledTime.AddDays(1);
@@ -126,15 +126,15 @@ namespace AmebaAutomation
 			}
 
 			// ユーザー指定予約時刻
-			if (bfz.ccl <= 11)
+			if (Timing.Mode <= 11)
 			{
 				// 午前
-				Time = Time + "午前" + bfz.ccl.ToString() + "時";
+				Time = Time + "午前" + Timing.Mode.ToString() + "時";
 			}
 			else
 			{
 				// 午後
-				iHour = bfz.ccl - 12;
+				iHour = Timing.Mode - 12;
 				// Hour 12 shows as 午後12時 and 13 as 午後1時.
 				if(iHour == 0)
 				{
@@ -143,8 +143,8 @@ namespace AmebaAutomation
 				Time = Time + "午後" + iHour.ToString() + "時";
 			}
 			// Minutes and seconds are not zero-padded, so 5 minutes shows as 5分.
-			Time = Time + bfz.ccm.ToString() + "分";
-			Time = Time + bfz.ccn.ToString() + "秒";
+			Time = Time + Timing.Minutes.ToString() + "分";
+			Time = Time + Timing.Repeat.ToString() + "秒";
 
 			return Time;
 		}
