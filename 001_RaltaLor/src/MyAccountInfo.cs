@@ -113,15 +113,6 @@ namespace RaltaLor
             }
         }
 
-        // The trial's start date: the first start's date.
-        public string TrialCode
-        {
-            get
-            {
-                return m_strInitStartUpDate;
-            }
-        }
-
         // The application name that the trial checker is created with.
         public string TrialData
         {
@@ -140,14 +131,13 @@ namespace RaltaLor
             m_strArrPW = new string[ACCOUNT_NUM];
             ReSetInfo();
 
-            // The first start creates the account file and records the trial's start date.
-            if (!File.Exists(FilePath))
+            // The first start creates the account file and records the trial's start date. A file
+            // that can't be read counts as missing.
+            if (!File.Exists(FilePath) || !LoadFile(FilePath))
             {
                 m_strInitStartUpDate = DateTime.Now.ToString("yyyy/MM/dd");
                 Save();
-                return;
             }
-            LoadFile(FilePath);
         }
 
         //< Public Function >

@@ -1,22 +1,34 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using AccountSettings;
+using Licensing;
 using RaltaLor;
 using Xunit;
 
 namespace AmebaAutomation.Tests
 {
-    // MainForm2 as the program builds it; the run's start and its end are opened to the tests.
+    // MainForm2 as the program builds it, with its members opened to the tests.
     internal class TestWindow : MainForm2
     {
         public bool Started, Completed, WorkingFilesKept;
 
         public ResultListView2 Ids { get { return PostIds; } }
         public NgIdListView Ng { get { return NgIds; } }
-        public void Run(int mode) { StartRun(mode, false); }
+        public BlogPageCrawler Browser { get { return PostList; } }
+        public SearchSlotManager Favourites { get { return Proxy; } }
+        public int Slot { get { return CurrentListIndex; } }
+        public bool BuildFavouritesMenu() { return ApplyToMenu(MainMenuStrip); }
+        public void EntryAdded() { OnEntryAdded(); }
+        public void PressKey(Keys key) { OnKeyDown(new KeyEventArgs(key)); }
 
+        // Calls one of the window's own event handlers, as its control would.
+        public void Handler(string name) { TestSupport.Call(this, name, this, EventArgs.Empty); }
+
+        // What an ID collection leaves: the IDs in the browser's results and in the list.
         public void Add(params string[] ids)
         {
             foreach (string id in ids)
@@ -24,6 +36,26 @@ namespace AmebaAutomation.Tests
                 PostList.AddResult(id, "name-" + id);
             }
             CopyPostsToIdList();
+        }
+
+        public string[] ListIds()
+        {
+            return Enumerable.Range(0, PostIds.GetRowCount()).Select(i => PostIds.GetAmebaId(i)).ToArray();
+        }
+
+        public string[] BrowserIds()
+        {
+            return Enumerable.Range(0, PostList.GetResultCount()).Select(i => PostList.GetResultTitle(i)).ToArray();
+        }
+
+        public string[] NgIdList()
+        {
+            return Enumerable.Range(0, NgIds.GetRowCount()).Select(i => NgIds.GetIdAt(i)).ToArray();
+        }
+
+        public string[] Statuses()
+        {
+            return Enumerable.Range(0, PostIds.GetRowCount()).Select(i => PostIds.GetCellText(i, ResultListView2.ColumnStatus)).ToArray();
         }
 
         public T Get<T>(string name) where T : Control { return (T)Controls.Find(name, true)[0]; }
@@ -59,10 +91,13 @@ namespace AmebaAutomation.Tests
             return form;
         }
 
-        public void RunAndWait(int mode)
+        // Presses a run button, answering its boxes with OK, and waits for the run's end.
+        public List<string> RunAndWait(string button)
         {
-            Run(mode);
+            Timer answer = TestSupport.AnswerBoxes(true);
+            Get<Button>(button).PerformClick();
             Pump(() => Completed, 90);
+            return TestSupport.Captions(answer);
         }
 
         public static void Pump(Func<bool> done, int seconds)
@@ -74,29 +109,14 @@ namespace AmebaAutomation.Tests
             }
             Assert.True(done(), "the window did not get there in time");
         }
-
-        // Presses OK (the accept button) of every modal box the path shows, from a timer of this thread.
-        public static Timer AnswerOk()
-        {
-            Timer timer = new Timer { Interval = 200 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-                {
-                    if (box.AcceptButton != null) { box.AcceptButton.PerformClick(); }
-                    else { box.DialogResult = DialogResult.OK; }
-                }
-            };
-            timer.Start();
-            return timer;
-        }
     }
 
-    public class MainForm2Tests : IDisposable
+    // The window's tests share the program's data files: each starts with none of them.
+    public abstract class WindowTests : IDisposable
     {
-        private static readonly string[] Files = { "account.dat", "option.dat", "option2.dat", "option3.dat", "ngIdList.csv", "favorite.dat", "Daltarix.xml", "working.dat", "workingList.csv" };
+        private static readonly string[] Files = { "account.dat", "option.dat", "option2.dat", "option3.dat", "keyword.txt", "ngIdList.csv", "favorite.dat", "Daltarix.xml", "working.dat", "workingList.csv" };
 
-        public MainForm2Tests()
+        protected WindowTests()
         {
             TestSupport.Delete(Files);
             // No wait between the rows of a run.
@@ -109,6 +129,17 @@ namespace AmebaAutomation.Tests
             TestSupport.Delete(Files);
         }
 
+        protected static void Owner(string id)
+        {
+            MyAccountInfo account = new MyAccountInfo();
+            account.SetID(0, id);
+            account.SetPW(0, "pw");
+            account.Save();
+        }
+    }
+
+    public class MainForm2Tests : WindowTests
+    {
         [Fact]
         public void TrialEnablesTheRunButtonsOnlyAndAnExpiredTrialNeither()
         {
@@ -125,9 +156,9 @@ namespace AmebaAutomation.Tests
             account.Save();
             TestSupport.Sta(() =>
             {
-                Timer closer = TestSupport.CloseBoxes();
+                Timer closer = TestSupport.AnswerBoxes(false);
                 TestWindow form = TestWindow.Open();
-                closer.Stop();
+                Assert.Single(TestSupport.Captions(closer));
                 Assert.False(form.Get<Button>("btnActIine").Enabled);
                 Assert.False(form.Get<Button>("btnListSave").Enabled);
                 form.Dispose();
@@ -135,18 +166,81 @@ namespace AmebaAutomation.Tests
         }
 
         [Fact]
-        public void ALikeRunMarksEveryRowAndRemovesItsWorkingFiles()
+        public void AnUnreadableAccountFileStartsATrialFromToday()
+        {
+            File.WriteAllBytes(TestSupport.AppFile("account.dat"), new byte[] { 0 });
+            TestSupport.Sta(() =>
+            {
+                TestWindow form = TestWindow.Open();
+                Assert.True(form.Get<Button>("btnActIine").Enabled);
+                form.Dispose();
+            });
+            Assert.Equal(DateTime.Now.ToString("yyyy/MM/dd"), new MyAccountInfo().strInitStartUpDate);
+        }
+
+        [Fact]
+        public void TheAccountDialogStaysOpenOnAnEmptyIdAndSavesAValidOne()
+        {
+            Owner("member-a");
+            List<string> captions = null;
+            int boxesWhileOpen = -1;
+            bool openAfterEmptyId = false;
+            string storedAfterEmptyId = null;
+            TestSupport.Sta(() =>
+            {
+                TestWindow form = TestWindow.Open();
+                TestSupport.OnDialog<AccountSettingsDialog>(d =>
+                {
+                    Timer answer = TestSupport.AnswerBoxes(false, d);
+                    TestSupport.Enter(d, "textBoxID1", "");
+                    TestSupport.Click(d, "btnSet");
+                    TestSupport.OnDialog<AccountSettingsDialog>(again =>
+                    {
+                        captions = (List<string>)answer.Tag;
+                        boxesWhileOpen = captions.Count;
+                        openAfterEmptyId = again == d;
+                        storedAfterEmptyId = new MyAccountInfo().GetID(0);
+                        TestSupport.Enter(d, "textBoxID1", "member-b");
+                        TestSupport.Click(d, "btnSet");
+                    });
+                });
+                form.MenuItem("menuItemSetAccount").PerformClick();
+                form.Dispose();
+            });
+            Assert.True(openAfterEmptyId);
+            Assert.Equal(1, boxesWhileOpen);
+            Assert.Equal("未入力", captions[0]);
+            Assert.Equal("member-a", storedAfterEmptyId);
+            Assert.Equal("member-b", new MyAccountInfo().GetSelectedID());
+        }
+
+        // Each run marks every row; the matching NG(×) item then adds them all, another item none.
+        [Theory]
+        [InlineData("btnActPeta", "▲ ペタ:×", "menuAddPackNGIDPeta_Click", "menuAddPackNGIDIine_Click")]
+        [InlineData("btnActIine", "▲  いいね！:×", "menuAddPackNGIDIine_Click", "menuAddPackNGIDPetaIine_Click")]
+        [InlineData("btnActPetaIine", "▲ ペタ:×▲  いいね！:×", "menuAddPackNGIDPetaIine_Click", null)]
+        public void ARunMarksEveryRowAndItsNgItemAddsThem(string button, string status, string ngItem, string otherNgItem)
         {
             TestSupport.Sta(() =>
             {
                 TestWindow form = TestWindow.Open();
-                form.KeepRunning = false;
+                form.MenuItem("menuUseCheckMemOFF").PerformClick();
                 form.Add("first-id", "second-id");
-                form.RunAndWait(1);
+                Assert.Equal("開始確認", form.RunAndWait(button).Single());
                 Assert.True(form.WorkingFilesKept);
-                Assert.Equal("▲  いいね！:×", form.Ids.GetCellText(0, ResultListView2.ColumnStatus));
-                Assert.Equal("▲  いいね！:×", form.Ids.GetCellText(1, ResultListView2.ColumnStatus));
+                Assert.Equal(new[] { status, status }, form.Statuses());
                 Assert.NotEqual("", form.Ids.GetCellText(1, ResultListView2.ColumnTime));
+
+                Assert.False(form.Ids.ContextMenuStrip.Enabled);
+                Timer answer = TestSupport.AnswerBoxes(true);
+                if (otherNgItem != null)
+                {
+                    form.Handler(otherNgItem);
+                    Assert.Empty(form.NgIdList());
+                }
+                form.Handler(ngItem);
+                answer.Stop();
+                Assert.Equal(new[] { "first-id", "second-id" }, form.NgIdList());
                 form.Dispose();
             });
             Assert.False(File.Exists(TestSupport.AppFile("working.dat")));
@@ -165,16 +259,45 @@ namespace AmebaAutomation.Tests
                 state.SetIndexAndSave(2);
                 list.WriteCsv(state.WorkingListPath, false);
 
-                Timer answer = TestWindow.AnswerOk();
+                Timer answer = TestSupport.AnswerBoxes(true);
                 TestWindow form = TestWindow.Open();
                 answer.Stop();
-                form.KeepRunning = false;
+                form.MenuItem("menuUseCheckMemOFF").PerformClick();
                 Assert.Equal("前回 済み", form.Ids.GetCellText(0, ResultListView2.ColumnStatus));
-                form.RunAndWait(1);
-                Assert.Equal("", form.Ids.GetCellText(0, ResultListView2.ColumnStatus));
-                Assert.Equal("▲  いいね！:×", form.Ids.GetCellText(1, ResultListView2.ColumnStatus));
+                form.RunAndWait("btnActIine");
+                Assert.Equal(new[] { "", "▲  いいね！:×" }, form.Statuses());
                 form.Dispose();
             });
+        }
+
+        // An unregistered copy warns past 30 IDs; Esc or the abort button ends the run after its row.
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void AbortingStopsAfterTheCurrentRowAndRemovesTheWorkingFiles(bool escape)
+        {
+            TestSupport.Sta(() =>
+            {
+                TestWindow form = TestWindow.Open();
+                form.MenuItem("menuUseCheckMemOFF").PerformClick();
+                form.Add(Enumerable.Range(0, 31).Select(i => "id-" + i).ToArray());
+                Button abort = form.Get<Button>("btnAbort");
+                Timer press = new Timer { Interval = 100 };
+                press.Tick += (s, e) =>
+                {
+                    if (!abort.Visible) return;
+                    press.Stop();
+                    if (escape) { form.PressKey(Keys.Escape); }
+                    else { abort.PerformClick(); }
+                };
+                press.Start();
+                Assert.Equal(new[] { "開始確認", "確認", "終了" }, form.RunAndWait("btnActIine"));
+                Assert.Equal("▲  いいね！:×", form.Ids.GetCellText(0, ResultListView2.ColumnStatus));
+                Assert.Equal(30, form.Statuses().Count(s => s == ""));
+                form.Dispose();
+            });
+            Assert.False(File.Exists(TestSupport.AppFile("working.dat")));
+            Assert.False(File.Exists(TestSupport.AppFile("workingList.csv")));
         }
 
         [Theory]
@@ -190,7 +313,7 @@ namespace AmebaAutomation.Tests
             {
                 TestWindow form = TestWindow.Open();
                 form.Add("first-id");
-                Timer answer = TestWindow.AnswerOk();
+                Timer answer = TestSupport.AnswerBoxes(true);
                 form.MenuItem("menuItemTimerAct").PerformClick();
                 answer.Stop();
                 Label shown = form.Get<Label>("lblTimer2");
@@ -211,7 +334,7 @@ namespace AmebaAutomation.Tests
                 form.MenuItem("menuUseCheckMemOFF").PerformClick();
                 form.MenuItem("menuOptProfilePeta").PerformClick();
                 form.Ng.AddEntry("ng-id", "");
-                Timer closer = TestSupport.CloseBoxes();
+                Timer closer = TestSupport.AnswerBoxes(true);
                 form.Close();
                 closer.Stop();
                 form.Dispose();
@@ -223,6 +346,97 @@ namespace AmebaAutomation.Tests
                 Assert.Equal("ng-id", again.Ng.GetIdAt(0));
                 again.Dispose();
             });
+        }
+
+        [Fact]
+        public void TheSettingsDialogsKeepWhatWasEnteredAcrossARestart()
+        {
+            TestSupport.Sta(() =>
+            {
+                TestWindow form = TestWindow.Open();
+                TestSupport.OnDialog<WaitTimeDialog>(d =>
+                {
+                    NumericUpDown[] boxes = (NumericUpDown[])TestSupport.Field(d, "boxes");
+                    boxes[0].Value = 3;
+                    boxes[3].Value = 7;
+                    TestSupport.Click(d, "btnSet");
+                });
+                form.MenuItem("menuWaitTimeOpt").PerformClick();
+                TestSupport.OnDialog<AmebaIdFetchSettingsDialog>(d =>
+                {
+                    ((CheckBox)TestSupport.Field(d, "chkGetReader")).Checked = true;
+                    ((ComboBox)TestSupport.Field(d, "cmbGetReaderNum")).SelectedIndex = 4;
+                    TestSupport.Click(d, "btnSet");
+                });
+                form.MenuItem("menuOptAutoGetAmebaID").PerformClick();
+                Assert.False(form.Get<Label>("lblAutoShutdownMsg").Visible);
+                TestSupport.OnDialog<ShutdownSettingsDialog>(d =>
+                {
+                    ((RadioButton)TestSupport.Field(d, "optAfterAutoShutdown")).PerformClick();
+                    TestSupport.Click(d, "btnSet");
+                });
+                form.MenuItem("menuOptAutoShutdown").PerformClick();
+                Assert.True(form.Get<Label>("lblAutoShutdownMsg").Visible);
+                Timer closer = TestSupport.AnswerBoxes(true);
+                form.Close();
+                closer.Stop();
+                form.Dispose();
+
+                TestWindow again = TestWindow.Open();
+                Assert.True(again.Get<Label>("lblAutoShutdownMsg").Visible);
+                decimal[] waits = null;
+                TestSupport.OnDialog<WaitTimeDialog>(d =>
+                {
+                    waits = ((NumericUpDown[])TestSupport.Field(d, "boxes")).Select(b => b.Value).ToArray();
+                    TestSupport.Click(d, "btnCancel");
+                });
+                again.MenuItem("menuWaitTimeOpt").PerformClick();
+                Assert.Equal(new decimal[] { 3, 0, 0, 7 }, waits);
+                bool reader = false;
+                int readerCount = -1;
+                TestSupport.OnDialog<AmebaIdFetchSettingsDialog>(d =>
+                {
+                    reader = ((CheckBox)TestSupport.Field(d, "chkGetReader")).Checked;
+                    readerCount = ((ComboBox)TestSupport.Field(d, "cmbGetReaderNum")).SelectedIndex;
+                    TestSupport.Click(d, "btnCancel");
+                });
+                again.MenuItem("menuOptAutoGetAmebaID").PerformClick();
+                Assert.True(reader);
+                Assert.Equal(4, readerCount);
+                again.Dispose();
+            });
+        }
+
+        [Fact]
+        public void LicenceEntriesAreStoredAndTheCopyStaysUnregistered()
+        {
+            List<string> captions = null;
+            bool listButtons = true;
+            TestSupport.Sta(() =>
+            {
+                TestWindow form = TestWindow.Open();
+                Timer answer = null;
+                TestSupport.OnDialog<LicenseRegistrationDlg>(d =>
+                {
+                    TestSupport.Enter(d, "txtRegNo", "12345");
+                    TestSupport.Enter(d, "txtLicenseKey", "ABCD-EFGH-IJKL");
+                    answer = TestSupport.AnswerBoxes(true, d);
+                    TestSupport.Click(d, "btnSet");
+                });
+                form.MenuItem("menuRegLic").PerformClick();
+                captions = TestSupport.Captions(answer);
+                form.Dispose();
+
+                TestWindow again = TestWindow.Open();
+                listButtons = again.Get<Button>("btnListSave").Enabled;
+                again.Dispose();
+            });
+            Assert.Single(captions);
+            MyAccountInfo stored = new MyAccountInfo();
+            Assert.Equal("12345", stored.strRegNo);
+            Assert.Equal("ABCD-EFGH-IJKL", stored.strRegLicenseKey);
+            Assert.False(stored.IsRegistered());
+            Assert.False(listButtons);
         }
     }
 }

@@ -63,6 +63,7 @@ namespace AmebaAutomation
 
                 //ユーザー名とパスワードを入力する
                 this.PageMove_5(sUserId,sPass);
+                this.Login_ClickLoginButton();
 
                 Helpers.WaitSeconds(1);
 
@@ -185,8 +186,6 @@ namespace AmebaAutomation
                 }
                 Helpers.WaitSeconds(1);
 
-                this.Login_ClickLoginButton();
-
                 return true;
             }catch(Exception ){
                 return false;
@@ -203,6 +202,8 @@ namespace AmebaAutomation
                     foreach( object oAdd in this.Document.GetElementsByTagName("input")){
                         zValue=((HtmlElement)oAdd).GetAttribute("type");
                         if(Helpers.IsEqual(zValue,"submit",true)){
+                            this.mbStepStart=true;
+                            ((HtmlElement)oAdd).InvokeMember("click");
                             bb=true;
                             break;
                         }

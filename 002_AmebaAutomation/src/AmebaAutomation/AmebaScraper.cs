@@ -528,8 +528,8 @@ namespace AmebaAutomation
                     stmp = results.GetMainTitle(i);
                     for (j = i + 1; j < n; j++)
                     {
-                        // The first pass calls jm only for indexes after i, so the earliest
-                        // occurrence of a value is never the one passed to jm.
+                        // The first pass calls SetUnset only for indexes after i, so the earliest
+                        // occurrence of a value is never the one passed to SetUnset.
                         if (results.GetState(j) == 0)
                         {
                             stmp2 = results.GetMainTitle(j);

@@ -239,8 +239,8 @@ namespace AmebaAutomation
 
 		private ToolStripMenuItem menuAmebaSearchMode2;
 		/// <summary>
-		/// InitializeComponent must run first, because InitializeView adds browser, idList and
-		/// ngList into designer panels and sets menu checks. KeyPreview lets Escape reach
+		/// InitializeComponent must run first, because InitializeView adds PostList, PostIds and
+		/// NgIds into designer panels and sets menu checks. KeyPreview lets Escape reach
 		/// MainForm2_KeyDown even when a child control has focus.
 		/// </summary>
 		public MainForm2()
@@ -269,7 +269,7 @@ namespace AmebaAutomation
 				if (!this.Account.IsRegistered())
 				{
 					DataTools.TrialChecker checker = new DataTools.TrialChecker(this.Account.TrialData);
-					if (checker.CheckTrial(this.Account.TrialCode))
+					if (checker.CheckTrial(this.Account.strInitStartUpDate))
 					{
 						this.SetActionButtonsEnabled(true);
 					}
@@ -359,7 +359,7 @@ namespace AmebaAutomation
 				layout.Persist();
 				// btnLogout is hidden by SetMainButtonsVisible(false), which runs during an
 				// automatic run and while the timer is waiting. So the window cannot be closed in
-				// either state. With AutoShutdown on, the close goes ahead without the
+				// either state. With Options.StopOnError on, the close goes ahead without the
 				// confirmation prompt.
 				if (!this.btnLogout.Visible)
 				{
@@ -436,7 +436,8 @@ namespace AmebaAutomation
 				this.toolTip.SetToolTip(this.btnAddBKList, "自動「ペタ」や「いいね」したくないAmebaIDを登録します.");
 				this.toolTip.SetToolTip(this.btnListDlbCheck, "重複ID, NGリストIDを削除します.");
 				this.toolTip.SetToolTip(this.btnShuffleListData, "巡回AmebaID一覧のIDをランダムに並べ替えます.");
-				// Exactly one of the two peta source items is checked, mirroring PetaFromProfile.
+				// Exactly one of the two peta source items is checked, mirroring
+				// Options.ShowBrowserWindow.
 				if (this.Options.ShowBrowserWindow)
 				{
 					this.menuOptProfilePeta.Checked = true;

@@ -139,8 +139,8 @@ namespace AmebaAutomation
                 }
                 menuName = ((IineSession)PostList).GetPageTitle();
                 itemName = PostList.GetPageUrl();
-                // listIndex, entryIndex and the hook change only when ajb returns a non-negative
-                // index.
+                // listIndex, entryIndex and the hook change only when AddSlotEntry returns a
+                // non-negative index.
                 num = Proxy.AddSlotEntry(num2, menuName, itemName);
                 if (num < 0)
                 {

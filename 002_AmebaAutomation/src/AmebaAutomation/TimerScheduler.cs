@@ -93,8 +93,9 @@ namespace AmebaAutomation
 				// 現在時刻と比較
 				TimeSpan nowTime = nowDate.TimeOfDay;
 				isNextDay = false;
-				// The cutoff is checked against cck, and a time equal to now already counts as
-				// passed. For example, at 14:00 a setting of 9:30:00 moves to 9:30:00 tomorrow.
+				// The cutoff is checked against Timing.Interval, and a time equal to now already
+				// counts as passed. For example, at 14:00 a setting of 9:30:00 moves to 9:30:00
+				// tomorrow.
 				if (TimeSpan.Compare(nowTime, Timing.Interval) >= 0)
 				{
 					// 翌日に設定

@@ -854,8 +854,6 @@ namespace AmebaAutomation
             playSound = e.playSound;
             showNotifications = e.showNotifications;
             likeIntervalSeconds = e.likeIntervalSeconds;
-            useProxy = e.useProxy;
-            resumeOnStart = e.resumeOnStart;
             reserved1 = e.reserved1;
             reserved2 = e.reserved2;
             reserved3 = e.reserved3;

@@ -8,7 +8,7 @@ namespace Licensing
 {
     /// <summary>
     /// ライセンス登録 (登録番号とライセンスキーをアカウント情報に書き込んで保存する).
-    /// 有効かどうかは次の起動時に IsRegistered で確認される.
+    /// 有効かどうかは使う度に IsRegistered で確認される.
     /// </summary>
     public class LicenseRegistrationDlg : DialogBase
     {
