@@ -30,7 +30,7 @@ namespace RaltaLor
         private const int ACCOUNT_NUM = 11;
 
         // The account file in the program's folder.
-        private static string FilePath
+        internal static string FilePath
         {
             get
             {
@@ -185,11 +185,12 @@ namespace RaltaLor
             {
                 // FileMode.Create truncates an existing file, so the previous contents are
                 // replaced.
-                FileStream myStream     = new FileStream(strFilePath, FileMode.Create, FileAccess.Write);
-                BinaryFormatter myFormat = new BinaryFormatter();
-                // Writes all instance fields, including both account arrays.
-                myFormat.Serialize(myStream, this);
-                myStream.Close();
+                using (FileStream myStream = new FileStream(strFilePath, FileMode.Create, FileAccess.Write))
+                {
+                    BinaryFormatter myFormat = new BinaryFormatter();
+                    // Writes all instance fields, including both account arrays.
+                    myFormat.Serialize(myStream, this);
+                }
                 return true;
             }
             catch (Exception eE)

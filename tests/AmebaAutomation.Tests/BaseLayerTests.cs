@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using RaltaLor;
 using Xunit;
@@ -34,7 +35,7 @@ namespace AmebaAutomation.Tests
             {
                 ResultListView2 list = new ResultListView2();
                 list.AddRow("alpha", "Alpha", "https://ameblo.jp/alpha/");
-                list.AddRow("beta", "Beta", "");
+                list.AddRow("beta", "Beta, \"the\" second", "");
                 string path = TestSupport.AppFile("ids-test.csv");
                 Assert.True(list.WriteCsv(path, false));
 
@@ -42,6 +43,7 @@ namespace AmebaAutomation.Tests
                 Assert.True(read.ReadCsv(path, false));
                 Assert.Equal(2, read.GetRowCount());
                 Assert.Equal("beta", read.GetAmebaId(1));
+                Assert.Equal("Beta, \"the\" second", read.GetName(1));
                 Assert.Equal("https://ameblo.jp/beta/", read.GetBlogUrl(1));
             });
         }
@@ -51,13 +53,35 @@ namespace AmebaAutomation.Tests
         {
             TestSupport.Sta(() =>
             {
-                Clipboard.SetText("alpha,Alpha" + Environment.NewLine + "beta" + Environment.NewLine);
+                Clipboard.SetText("alpha,\"Alpha, A\"" + Environment.NewLine + "beta" + Environment.NewLine);
                 ResultListView2 list = new ResultListView2();
                 Assert.True(list.LoadFromText());
                 Assert.Equal(2, list.GetRowCount());
-                Assert.Equal("Alpha", list.GetName(0));
+                Assert.Equal("Alpha, A", list.GetName(0));
                 Assert.Equal("beta", list.GetAmebaId(1));
             });
+        }
+    }
+
+    public class WorkerTests
+    {
+        // What the progress dialog's pause button does to the work behind it, pressed twice.
+        [Fact]
+        public void APausedWorkerResumes()
+        {
+            int ticks = 0;
+            App.Progress.WorkerThread worker = new App.Progress.WorkerThread();
+            Assert.True(worker.Start(() => { while (true) { ticks++; Thread.Sleep(10); } }));
+            Thread.Sleep(100);
+            worker.Pause();
+            Thread.Sleep(100);
+            int paused = ticks;
+            Thread.Sleep(200);
+            Assert.Equal(paused, ticks);
+            worker.Resume();
+            Thread.Sleep(200);
+            Assert.True(ticks > paused);
+            worker.Stop();
         }
     }
 

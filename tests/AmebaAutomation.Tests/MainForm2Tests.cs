@@ -20,6 +20,7 @@ namespace AmebaAutomation.Tests
         public NgIdListView Ng { get { return NgIds; } }
         public BlogPageCrawler Browser { get { return PostList; } }
         public SearchSlotManager Favourites { get { return Proxy; } }
+        public MyAccountInfo Accounts { get { return Account; } }
         public int Slot { get { return CurrentListIndex; } }
         public bool BuildFavouritesMenu() { return ApplyToMenu(MainMenuStrip); }
         public void EntryAdded() { OnEntryAdded(); }
@@ -178,40 +179,51 @@ namespace AmebaAutomation.Tests
             Assert.Equal(DateTime.Now.ToString("yyyy/MM/dd"), new MyAccountInfo().strInitStartUpDate);
         }
 
+        // An empty slot chosen and then cancelled leaves the accounts as they were; a valid one is
+        // saved, and a login whose page never shows its form is reported.
         [Fact]
-        public void TheAccountDialogStaysOpenOnAnEmptyIdAndSavesAValidOne()
+        public void TheAccountDialogStaysOpenOnAnEmptySlotCancelsItAndSavesAValidOne()
         {
             Owner("member-a");
-            List<string> captions = null;
-            int boxesWhileOpen = -1;
-            bool openAfterEmptyId = false;
-            string storedAfterEmptyId = null;
+            List<string> warnings = null, loginBoxes = null;
+            bool openAfterEmptySlot = false;
+            string storedAfterEmptySlot = null, selectedAfterCancel = null;
             TestSupport.Sta(() =>
             {
                 TestWindow form = TestWindow.Open();
                 TestSupport.OnDialog<AccountSettingsDialog>(d =>
                 {
                     Timer answer = TestSupport.AnswerBoxes(false, d);
-                    TestSupport.Enter(d, "textBoxID1", "");
+                    ((RadioButton)TestSupport.Field(d, "radioButton2")).Checked = true;
                     TestSupport.Click(d, "btnSet");
                     TestSupport.OnDialog<AccountSettingsDialog>(again =>
                     {
-                        captions = (List<string>)answer.Tag;
-                        boxesWhileOpen = captions.Count;
-                        openAfterEmptyId = again == d;
-                        storedAfterEmptyId = new MyAccountInfo().GetID(0);
-                        TestSupport.Enter(d, "textBoxID1", "member-b");
-                        TestSupport.Click(d, "btnSet");
+                        warnings = TestSupport.Captions(answer);
+                        openAfterEmptySlot = again == d;
+                        storedAfterEmptySlot = new MyAccountInfo().GetSelectedID();
+                        TestSupport.Click(d, "btnCancel");
                     });
                 });
                 form.MenuItem("menuItemSetAccount").PerformClick();
+                selectedAfterCancel = form.Accounts.GetSelectedID();
+
+                Timer login = null;
+                TestSupport.OnDialog<AccountSettingsDialog>(d =>
+                {
+                    login = TestSupport.AnswerBoxes(false, d);
+                    TestSupport.Enter(d, "textBoxID1", "member-b");
+                    TestSupport.Click(d, "btnSet");
+                });
+                form.MenuItem("menuItemSetAccount").PerformClick();
+                loginBoxes = TestSupport.Captions(login);
                 form.Dispose();
             });
-            Assert.True(openAfterEmptyId);
-            Assert.Equal(1, boxesWhileOpen);
-            Assert.Equal("未入力", captions[0]);
-            Assert.Equal("member-a", storedAfterEmptyId);
+            Assert.True(openAfterEmptySlot);
+            Assert.Equal(new[] { "未入力" }, warnings);
+            Assert.Equal("member-a", storedAfterEmptySlot);
+            Assert.Equal("member-a", selectedAfterCancel);
             Assert.Equal("member-b", new MyAccountInfo().GetSelectedID());
+            Assert.Equal(new[] { "ログイン" }, loginBoxes);
         }
 
         // Each run marks every row; the matching NG(×) item then adds them all, another item none.

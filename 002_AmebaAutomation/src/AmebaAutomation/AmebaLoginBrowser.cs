@@ -62,13 +62,12 @@ namespace AmebaAutomation
                 this.NavigateToLogin();
 
                 //ユーザー名とパスワードを入力する
-                this.PageMove_5(sUserId,sPass);
-                this.Login_ClickLoginButton();
+                bool bSent=this.PageMove_5(sUserId,sPass) && this.Login_ClickLoginButton();
 
                 Helpers.WaitSeconds(1);
 
                 ((MainForm)this.Parent.Parent.Parent).IsBrowserWork(false);
-                return true;
+                return bSent;
             }catch(Exception ){
                 return false;
             }
@@ -215,7 +214,7 @@ namespace AmebaAutomation
                     Helpers.WaitSeconds(1);
                 }
 
-                return true;
+                return bb;
 
             }catch(Exception ){
                 return false;

@@ -239,7 +239,7 @@ namespace AmebaAutomation
                     Helpers.WaitSeconds(3);
 
                 }else{
-                    this.NavigateBlank();
+                    this.NavigateAndRelease(AmebaNavigationBrowser.SearchUrl,3,false);
                     Helpers.WaitSeconds(3);
                     this.Refresh();
                     Helpers.WaitSeconds(3);

@@ -112,7 +112,7 @@ namespace AmebaAutomation
             {
                 // Clearing the flag when a load completes is what lets the WaitWhile in
                 // CollectPetaPages return before waitTimeout.
-                if (Helpers.ContainsText(e.Url.ToString(), e.Url.ToString()) == true)
+                if (Helpers.ContainsText(this.Url.ToString(), e.Url.ToString()) == true)
                 {
                     //読み込み完了にしておく
                     m_bClean = false;

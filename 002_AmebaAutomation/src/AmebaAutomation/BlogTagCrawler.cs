@@ -147,10 +147,8 @@ namespace AmebaAutomation
                     //ページロード後、リストがすべて表示されるまで多めに間隔を開ける
                     DataTools.Helpers.WaitSeconds(3);
                     count = 0;
-                    count = CollectListItems();
-                    // Each page is capped at maxCount on its own, so total can pass maxCount
-                    // before the check stops the loop. For example, with maxCount 50, pages of 30
-                    // and 30 end with total 60.
+                    count = CollectListItems(total);
+                    // Each page stops at what is left of maxCount, so total never passes it.
                     total += count;
 
                     //  検索情報を最大取得記事数まで取って終了
@@ -293,7 +291,7 @@ namespace AmebaAutomation
         /// リストビューの表示リストに取得したデータをセットする
         /// </summary>
         /// <returns></returns>
-        private int CollectListItems()
+        private int CollectListItems(int collected)
         {
             try
             {
@@ -343,9 +341,8 @@ namespace AmebaAutomation
 
                             i++;
 
-                            // i counts only rows from this call, so the cap limits one page, not
-                            // the running total.
-                            if (i >= maxCount)
+                            // The cap applies to the running total: earlier pages' rows plus i.
+                            if (collected + i >= maxCount)
                             {
                                 over_max = true;
                                 break;
@@ -410,7 +407,7 @@ namespace AmebaAutomation
 
         public void CollectCurrentPage()
         {
-            CollectListItems();
+            CollectListItems(0);
         }
     }
 }

@@ -156,7 +156,7 @@ namespace AmebaAutomation
             if(iIndex >=FavoriteStore.iCountMax){
                 return "";
             }
-            return this.asTitle[iIndex];
+            return this.asHref[iIndex];
         }
         public string GetEntryTitle(int iIndex)
         {
@@ -166,7 +166,7 @@ namespace AmebaAutomation
             if(iIndex >=FavoriteStore.iCountMax){
                 return "";
             }
-            return this.asHref[iIndex];
+            return this.asTitle[iIndex];
         }
 
         public bool SetEntry(int iIndex,string sKeyWord,string sTitle,string sHref)

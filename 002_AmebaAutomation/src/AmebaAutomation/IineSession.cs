@@ -110,7 +110,7 @@ namespace AmebaAutomation
                 isLoading = false;
 
                 // いいねを実行する
-                ExecuteIine();
+                bool done = ExecuteIine();
 
                 // 1秒待つ
                 DataTools.Helpers.WaitSeconds(1);
@@ -122,7 +122,7 @@ namespace AmebaAutomation
                 DataTools.Helpers.WaitSeconds(1);
 
                 // 終了
-                return true;
+                return done;
             }
             catch (Exception)
             {

@@ -326,10 +326,12 @@ namespace AmebaAutomation
 			try
 			{
 				WindowLayout layout = new WindowLayout();
-				layout.WindowLeft = base.Location.X;
-				layout.WindowTop = base.Location.Y;
-				layout.WindowWidth = base.Width;
-				layout.WindowHeight = base.Height;
+				// A minimized or maximized window keeps its normal bounds in RestoreBounds.
+				System.Drawing.Rectangle bounds = (base.WindowState == FormWindowState.Normal) ? base.Bounds : base.RestoreBounds;
+				layout.WindowLeft = bounds.X;
+				layout.WindowTop = bounds.Y;
+				layout.WindowWidth = bounds.Width;
+				layout.WindowHeight = bounds.Height;
 				if (this.KeepRunning)
 				{
 					layout.CheckMemory = 1;
@@ -571,7 +573,7 @@ namespace AmebaAutomation
 
 		private void ShowUserAgentDialog()
 		{
-			UserAgentDialog dialog = new UserAgentDialog(this.Actions.UserAgent);
+			using UserAgentDialog dialog = new UserAgentDialog(this.Actions.UserAgent);
 			dialog.ShowDialog();
 			if (dialog.DialogResult == DialogResult.OK)
 			{
@@ -737,6 +739,7 @@ namespace AmebaAutomation
 		{
 			if (this.ShowSettingsDialog())
 			{
+				this.SetNgListView(false);
 				this.SetTimerView(true);
 				this.timerAutoStart.Enabled = true;
 				this.timerAutoStart.Start();
@@ -793,7 +796,7 @@ namespace AmebaAutomation
 		/// </summary>
 		private void menuOptAutoGetAmebaID_Click(object sender, EventArgs e)
 		{
-			AmebaIdFetchSettingsDialog dialog = new AmebaIdFetchSettingsDialog();
+			using AmebaIdFetchSettingsDialog dialog = new AmebaIdFetchSettingsDialog();
 			dialog.PetaHistEnabled = this.Options.EnablePetaPost;
 			dialog.PetaHistCount = this.Options.LikeIntervalSeconds;
 			dialog.PetaRootBlogEnabled = this.Options.ConfirmBeforeRun;
@@ -829,7 +832,7 @@ namespace AmebaAutomation
 
 		private void menuWaitTimeOpt_Click(object sender, EventArgs e)
 		{
-			WaitTimeDialog dialog = new WaitTimeDialog(ref this.Actions);
+			using WaitTimeDialog dialog = new WaitTimeDialog(ref this.Actions);
 			dialog.ShowDialog();
 			if (dialog.DialogResult == DialogResult.OK)
 			{
@@ -912,7 +915,7 @@ namespace AmebaAutomation
 
 		private void menuOptAutoShutdown_Click(object sender, EventArgs e)
 		{
-			ShutdownSettingsDialog dialog = new ShutdownSettingsDialog(this.Options.StopOnError);
+			using ShutdownSettingsDialog dialog = new ShutdownSettingsDialog(this.Options.StopOnError);
 			dialog.ShowDialog();
 			if (dialog.DialogResult == DialogResult.OK)
 			{

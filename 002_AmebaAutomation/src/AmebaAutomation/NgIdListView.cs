@@ -141,7 +141,7 @@ namespace AmebaAutomation
         public bool ImportCsv()
         {
             string text;
-            string[] separator = new string[] { System.Environment.NewLine };
+            string[] separator = new string[] { System.Environment.NewLine, "\n" };
             char[] separator2 = new char[] {',','\t'};
             try
             {
@@ -154,7 +154,7 @@ namespace AmebaAutomation
                 if (limit <= 0) { return true; }
                 for (int pp = 0; pp < limit; pp++)
                 {
-                    string[] fields = lines[pp].Trim().Split(separator2);
+                    string[] fields = SplitCsvLine(lines[pp].Trim(), separator2);
                     if (fields.Count() <= 0) { continue; }
                     if (fields.Count() > 1)
                     {
@@ -219,7 +219,7 @@ namespace AmebaAutomation
                 string csv = "";
                 for(int pp = 0; pp< limit; pp++)
                 {
-                    csv = csv + GetIdAt(pp) + separator + GetNameAt(pp) + "\n";
+                    csv = csv + GetIdAt(pp) + separator + CsvField(GetNameAt(pp)) + "\n";
                 }
                 Helpers.CopyToClipboard(csv);
 

@@ -265,6 +265,7 @@ namespace AmebaAutomation
                 // written back.
                 this.ApplyToMenu(e);
             }
+            window.Dispose();
         }
     }
 }

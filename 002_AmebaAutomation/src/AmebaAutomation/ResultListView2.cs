@@ -159,7 +159,8 @@ namespace AmebaAutomation
 			string text;
 			string[] separators = new string[]
 			{
-				System.Environment.NewLine
+				System.Environment.NewLine,
+				"\n"
 			};
 			char[] delimiters = new char[]
 			{
@@ -180,7 +181,7 @@ namespace AmebaAutomation
 					{
 						for (lineIndex = 0; lineIndex < lines.Count<string>(); lineIndex++)
 						{
-							string[] fields = lines[lineIndex].Trim().Split(delimiters);
+							string[] fields = SplitCsvLine(lines[lineIndex].Trim(), delimiters);
 							fieldCount = fields.Count<string>();
 							if (fieldCount > 0)
 							{
@@ -247,7 +248,7 @@ namespace AmebaAutomation
 				string text = "";
 				for (row = 0; row < count; row++)
 				{
-					text = text + GetAmebaId(row) + separator + GetName(row) + "\n";
+					text = text + GetAmebaId(row) + separator + CsvField(GetName(row)) + "\n";
 				}
 				DataTools.Helpers.CopyToClipboard(text);
 				return true;

@@ -104,7 +104,7 @@ namespace AmebaAutomation
         {
             try
             {
-                System.IO.FileStream fs = new System.IO.FileStream(settingsPath,
+                using System.IO.FileStream fs = new System.IO.FileStream(settingsPath,
                     System.IO.FileMode.Create,
                     System.IO.FileAccess.Write);
                 System.IO.BinaryWriter writer = new System.IO.BinaryWriter(fs);
@@ -165,7 +165,7 @@ namespace AmebaAutomation
                     return null;
                 }
 
-                System.IO.FileStream fs = new System.IO.FileStream(path,
+                using System.IO.FileStream fs = new System.IO.FileStream(path,
                     System.IO.FileMode.Open,
                     System.IO.FileAccess.Read);
                 System.IO.BinaryReader reader = new System.IO.BinaryReader(fs);

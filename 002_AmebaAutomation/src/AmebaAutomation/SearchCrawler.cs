@@ -129,7 +129,7 @@ namespace AmebaAutomation
                     return false;
                 }
 
-                if(_Step_CheckSearchpage()){
+                if(!_Step_CheckSearchpage()){
                 return false;
                 }
 

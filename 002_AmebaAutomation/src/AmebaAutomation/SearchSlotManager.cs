@@ -77,8 +77,8 @@ namespace AmebaAutomation
                     var sKeyWord = this.ms_FavoriteList.GetSlotName(i);
                     if(sKeyWord != "")
                     {
-                        var sTitle=this.ms_FavoriteList.GetEntryUrl(i);
-                        var sHref=this.ms_FavoriteList.GetEntryTitle(i);
+                        var sTitle=this.ms_FavoriteList.GetEntryTitle(i);
+                        var sHref=this.ms_FavoriteList.GetEntryUrl(i);
                         var sIndex = FindSlotIndex(sKeyWord);
                         if(sIndex > -1)
                         {

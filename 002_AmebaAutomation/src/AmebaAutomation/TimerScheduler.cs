@@ -61,7 +61,7 @@ namespace AmebaAutomation
 				return ret;
 			}
 
-			AutoProcTimerDialog frm = new AutoProcTimerDialog(ref Timing);
+			using AutoProcTimerDialog frm = new AutoProcTimerDialog(ref Timing);
 			frm.ShowDialog();
 
 			if (frm.DialogResult == DialogResult.OK)

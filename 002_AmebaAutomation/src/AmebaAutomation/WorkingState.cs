@@ -161,7 +161,7 @@ namespace AmebaAutomation
                     return null;
                 }
 
-                System.IO.FileStream fs = new System.IO.FileStream(path,
+                using System.IO.FileStream fs = new System.IO.FileStream(path,
                     System.IO.FileMode.Open,
                     System.IO.FileAccess.Read);
                 System.IO.BinaryReader reader = new System.IO.BinaryReader(fs);

@@ -78,7 +78,8 @@ namespace AmebaAutomation
             }
             catch (Exception)
             {
-                
+                // A window without its browser and lists cannot work: the failure goes to the caller.
+                throw;
             }
         }
         private void OnBrowserContextMenu(object sender, BrowserSite.ContextMenuEventArgs e)
@@ -153,6 +154,11 @@ namespace AmebaAutomation
                     Helpers.Sleep(500);
                 }
                 TryLogin();
+            }
+            else
+            {
+                // The dialog edits the store directly: a cancel goes back to what was saved.
+                Account.LoadFile(MyAccountInfo.FilePath);
             }
 
         }
@@ -611,7 +617,7 @@ namespace AmebaAutomation
             {
                 long wst = System.Environment.WorkingSet / 1024;
 
-                System.Diagnostics.Process myProccess = System.Diagnostics.Process.GetCurrentProcess();
+                using System.Diagnostics.Process myProccess = System.Diagnostics.Process.GetCurrentProcess();
                 int maxws = (int)myProccess.MaxWorkingSet  / 1024;
                 int minws = (int)myProccess.MinWorkingSet / 1024;
 
@@ -633,6 +639,7 @@ namespace AmebaAutomation
                 counter[0].CategoryName = "Memory";
                 counter[0].CounterName = "Available KBytes";
                 counter[0].NextValue();
+                counter[0].Dispose();
 
             }
             catch (Exception)
@@ -821,7 +828,7 @@ namespace AmebaAutomation
         {
             try
             {
-                System.IO.FileStream fs = new System.IO.FileStream(filePath, System.IO.FileMode.Create, System.IO.FileAccess.Write);
+                using System.IO.FileStream fs = new System.IO.FileStream(filePath, System.IO.FileMode.Create, System.IO.FileAccess.Write);
                 System.Runtime.Serialization.DataContractSerializer f = new System.Runtime.Serialization.DataContractSerializer(typeof(AppOptions));
                 f.WriteObject(fs, this);
                 fs.Close();
@@ -854,6 +861,8 @@ namespace AmebaAutomation
             playSound = e.playSound;
             showNotifications = e.showNotifications;
             likeIntervalSeconds = e.likeIntervalSeconds;
+            useProxy = e.useProxy;
+            resumeOnStart = e.resumeOnStart;
             reserved1 = e.reserved1;
             reserved2 = e.reserved2;
             reserved3 = e.reserved3;
@@ -869,7 +878,7 @@ namespace AmebaAutomation
             {
                 if (Helpers.FileExists(path) == false) { return null; }
 
-                System.IO.FileStream fs = new System.IO.FileStream(path, System.IO.FileMode.Open, System.IO.FileAccess.Read);
+                using System.IO.FileStream fs = new System.IO.FileStream(path, System.IO.FileMode.Open, System.IO.FileAccess.Read);
                 System.Runtime.Serialization.DataContractSerializer f = new System.Runtime.Serialization.DataContractSerializer(typeof(AppOptions));
                 object o = (object)f.ReadObject(fs);
                 fs.Close();

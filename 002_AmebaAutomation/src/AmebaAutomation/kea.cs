@@ -64,7 +64,7 @@ namespace AmebaAutomation
                 {
                     return false;
                 }
-                using (StreamReader ApiCustomFileReader = new StreamReader(filepath, System.Text.Encoding.Default))
+                using (StreamReader ApiCustomFileReader = new StreamReader(filepath, System.Text.Encoding.GetEncoding(932)))
                 {
                     while (ApiCustomFileReader.Peek() != -1)
                     {

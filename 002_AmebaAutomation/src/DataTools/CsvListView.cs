@@ -206,13 +206,14 @@ namespace DataTools
 			int index = GetCurrentIndex();
 			//--------------------------
 			// 削除
-			if ( RemoveRow( index ) == true )
+			bool removed = RemoveRow( index );
+			if ( removed == true )
 			{
 				// 削除できた場合
 				if ( SelectRow( index ) == false )	{
 				// After a removal the next row has moved into index, so it is tried first. If the
 				// last row went, the row above is chosen. With no rows left the selection becomes
-				// -1. True is returned even when nothing was removed.
+				// -1. False is returned when nothing was removed.
 				if ( SelectRow( index - 1 ) == false ) {
 
 					// 選択位置の初期化
@@ -220,7 +221,7 @@ namespace DataTools
 				}}
 			}
 			//--------------------------
-			return true;
+			return removed;
 		}
 
 
@@ -610,15 +611,15 @@ namespace DataTools
 						// ヘッダ部 のフィールド名作成
 						line = "";
 
-						// Values are joined with commas and never quoted, so a comma in a title or
-						// cell adds a column when read back.
+						// Values are joined with commas; one holding a comma, tab or quote is
+						// quoted (CsvField), so it reads back as one column.
 						for ( int column = 0; column < this.GetColumnCount() ; column++ )
 						{
 							// 2項目目以降はカンマで区切る
 							if ( line.Length > 0 )	line += ",";
 
 							// ヘッダ部 のフィールド名を追加
-							line += this.Columns[column].Text;
+							line += CsvField( this.Columns[column].Text );
 						}
 
 						// ファイルに書き込む
@@ -642,7 +643,7 @@ namespace DataTools
 							if ( line.Length > 0 )	line += ",";
 
 							// フィールド値を追加
-							line += subItem.Text;
+							line += CsvField( subItem.Text );
 						}
 
 						//--------------------------
@@ -666,6 +667,36 @@ namespace DataTools
 			//--------------------------
 		}
 
+
+		// CSVの値: カンマ・タブ・引用符を含む値は引用符で囲む
+		protected static string CsvField( string value )
+		{
+			if ( value.IndexOfAny( new char[] { ',', '\t', '"' } ) < 0 ) return value;
+			return "\"" + value.Replace( "\"", "\"\"" ) + "\"";
+		}
+
+		// CSVの一行を区切る: 引用符で囲まれた値はそのまま一つの値にする
+		protected static string[] SplitCsvLine( string line, char[] delimiters )
+		{
+			List<string> fields = new List<string>();
+			StringBuilder field = new StringBuilder();
+			bool quoted = false;
+			for ( int i = 0; i < line.Length; i++ )
+			{
+				char c = line[ i ];
+				if ( quoted )
+				{
+					if ( c != '"' )								field.Append( c );
+					else if ( i + 1 < line.Length && line[ i + 1 ] == '"' )	{ field.Append( c ); i++; }
+					else										quoted = false;
+				}
+				else if ( c == '"' && field.ToString().Trim().Length == 0 )	{ field.Clear(); quoted = true; }
+				else if ( Array.IndexOf( delimiters, c ) >= 0 )	{ fields.Add( field.ToString() ); field.Clear(); }
+				else											field.Append( c );
+			}
+			fields.Add( field.ToString() );
+			return fields.ToArray();
+		}
 
 		// リストビューのCSVデータ読込
 		public virtual bool ReadCsv( string path , bool append )
@@ -697,7 +728,7 @@ namespace DataTools
 
 				//--------------------------
 				// ファイルからの読込
-				System.IO.StreamReader reader = new System.IO.StreamReader( path , System.Text.Encoding.Default );
+				System.IO.StreamReader reader = new System.IO.StreamReader( path , System.Text.Encoding.GetEncoding(932) );
 
 				try
 				{
@@ -713,7 +744,7 @@ namespace DataTools
 						if( string.IsNullOrEmpty( line ) == true || line.Trim().Length == 0 ) continue;
 
 						// カンマ・タブで区切って文字列配列にします
-						fields = line.Split( delimiters );
+						fields = SplitCsvLine( line, delimiters );
 
 						// リストビューの新規行
 						ListViewItem item = new ListViewItem();
@@ -782,19 +813,19 @@ namespace DataTools
 				dialog.CreatePrompt = false;									// ファイルが無いとき新規作成の確認をしない
 				//--------------------------
 				//ユーザーがＯＫボタンをクリックするとDialogResult.OKが返される
+				bool saved = true;
 				if( dialog.ShowDialog() == DialogResult.OK )
 				{
 					// CSV保存
-					WriteCsv( dialog.FileName , withHeader );
+					saved = WriteCsv( dialog.FileName , withHeader );
 				}
 
 				//--------------------------
 				//後始末
 				dialog.Dispose();
 
-				// True here only means no exception was raised. A cancelled dialog also returns
-				// true.
-				return true;
+				// False when the file could not be written. A cancelled dialog returns true.
+				return saved;
 			}
 			catch( Exception em )
 			{

@@ -30,6 +30,9 @@ namespace DataTools
 
 		#region 演算関係
 
+		// 乱数のインスタンス: 呼び出しごとに作ると同じ時刻の種から同じ値が続く
+		private static System.Random random = new System.Random();
+
 		// 整数値の乱数を取得する
 		public static int RandomInt( int min, int max )
 		{
@@ -37,9 +40,6 @@ namespace DataTools
 			// max, or max is int.MaxValue so max + 1 overflows, Next throws and min is returned.
 			try
 			{
-				// 乱数のインスタンスを生成
-				System.Random random = new System.Random();
-
 				// 乱数を生成する ( min〜max の範囲 )
 				return random.Next( min, max + 1 );
 			}
@@ -113,7 +113,7 @@ namespace DataTools
 
 			foreach( char c in text )
 			{
-				if( !char.IsLetterOrDigit( c ) )	return false;
+				if( c > 0x7F || !char.IsLetterOrDigit( c ) )	return false;
 			}
 
 			return true;
@@ -134,7 +134,7 @@ namespace DataTools
 
 			foreach ( char c in work )
 			{
-				if( !char.IsLetterOrDigit( c ) )	return false;
+				if( c > 0x7F || !char.IsLetterOrDigit( c ) )	return false;
 			}
 
 			return true;
@@ -148,7 +148,7 @@ namespace DataTools
 
 			foreach ( char c in text )
 			{
-				if( !char.IsLetter( c ) )		return false;
+				if( c > 0x7F || !char.IsLetter( c ) )		return false;
 			}
 
 			return true;
@@ -774,7 +774,7 @@ namespace DataTools
 			try
 			{
 				//--------------------------
-				ColorDialog dialog = new ColorDialog();
+				using ColorDialog dialog = new ColorDialog();
 
 				// 色の作成（ユーザー）も可能とする
 				dialog.FullOpen = true;

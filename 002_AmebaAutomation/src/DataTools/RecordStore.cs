@@ -132,7 +132,7 @@ namespace DataTools
 				//--------------------------
 				// ファイルからの読込
 
-				System.IO.StreamReader reader = new System.IO.StreamReader( path, System.Text.Encoding.Default );
+				System.IO.StreamReader reader = new System.IO.StreamReader( path, System.Text.Encoding.GetEncoding( 932 ) );
 
 				string line;
 				string[] fields;

@@ -135,7 +135,7 @@ namespace DataTools
             try
             {
                 // プロセスのメモリー使用状況を取得する
-                Process p = System.Diagnostics.Process.GetCurrentProcess();
+                using Process p = System.Diagnostics.Process.GetCurrentProcess();
                 // Refresh discards cached process data, so the sizes read below are current.
                 p.Refresh();
 
@@ -260,7 +260,7 @@ namespace DataTools
                 long virtualFree = System.Environment.WorkingSet / 1024;
 
 
-                System.Diagnostics.Process p = System.Diagnostics.Process.GetCurrentProcess();
+                using System.Diagnostics.Process p = System.Diagnostics.Process.GetCurrentProcess();
 
                 int maxSizeMB = (int) p.MaxWorkingSet / 1024;
                 int minSizeMB = (int) p.MinWorkingSet / 1024;
@@ -278,6 +278,7 @@ namespace DataTools
                 myCounters[n].CategoryName = "Memory";
                 myCounters[n].CounterName = "Available KBytes";
                 myCounters[n].NextValue();
+                myCounters[n].Dispose();
 
                 
             }

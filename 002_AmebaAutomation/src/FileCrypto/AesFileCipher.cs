@@ -28,7 +28,7 @@ namespace FileCrypto
 			try
 			{
 				// AESのオブジェクトを作成
-				AesCryptoServiceProvider aes = new AesCryptoServiceProvider();
+				using AesCryptoServiceProvider aes = new AesCryptoServiceProvider();
 
 				// プロパティを設定
 				aes.BlockSize = 128;
@@ -107,7 +107,7 @@ namespace FileCrypto
 			try
 			{
 				// AESのオブジェクトを作成
-				AesCryptoServiceProvider aes = new AesCryptoServiceProvider();
+				using AesCryptoServiceProvider aes = new AesCryptoServiceProvider();
 
 				// プロパティを設定
 				aes.BlockSize = 128;
@@ -222,6 +222,8 @@ namespace FileCrypto
 		/// <returns></returns>
 		public string CreateTempPath()
 		{
+			// 前回のテンポラリファイルを削除してから作成
+			ClearPlainTemp();
 			plainTempPath = Path.GetTempFileName();
 			return plainTempPath;
 		}

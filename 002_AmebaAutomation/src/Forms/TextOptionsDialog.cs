@@ -430,6 +430,7 @@ namespace Forms
 				{
 					fnt.Dispose();
 				}
+				fmt.Dispose();
 
 				// グラフィックスを解放
 				gra.Dispose();
@@ -476,6 +477,11 @@ namespace Forms
 			if (disposing && (components != null))
 			{
 				components.Dispose();
+			}
+			// プレビュー画像を解放
+			if (disposing && (this.picText != null) && (this.picText.Image != null))
+			{
+				this.picText.Image.Dispose();
 			}
 			base.Dispose(disposing);
 		}

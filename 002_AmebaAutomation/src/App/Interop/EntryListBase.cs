@@ -92,6 +92,9 @@ namespace App.Interop
           {
             s = s + "\t" + " ";
           }
+
+          // 一行ずつ表示
+          System.Diagnostics.Trace.WriteLine(s);
         }
       }
     }

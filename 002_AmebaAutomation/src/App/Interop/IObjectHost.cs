@@ -24,10 +24,12 @@ namespace App.Interop
         void DoVerb(int p0, int p1, object p2, int p3, int p4, int p5);
         void EnumVerbs([In] [Out] ref object p0);
         void Update();
-        void IsUpToDate();
+        [PreserveSig]
+        int IsUpToDate();
         void GetUserClassId(int p0);
-        void SetExtent(int p0, int p1);
-        void GetExtent(int p0, int p1);
+        void GetUserType(int p0, int p1);
+        void SetExtent(int p0, [In] ref System.Drawing.Size p1);
+        void GetExtent(int p0, out System.Drawing.Size p1);
         void Advise(int p0, int p1);
         void Unadvise(object p0, int p1);
         void EnumAdvise(int p0);

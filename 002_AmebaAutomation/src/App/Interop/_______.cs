@@ -621,7 +621,6 @@ namespace App.Interop
                                 Helpers.WaitSeconds(afterMode);  // 画像待ち
                             }
                             isDocumentCompleted = true;  // ページ読込完了フラグをONに設定
-                            rt = true;
                             break;
                         }
                     }
@@ -629,10 +628,9 @@ namespace App.Interop
                     Application.DoEvents();
                 }
 
-                // rt is set both on timeout and when polling finds a ready page, and both paths
-                // return false. The method returns true only when isDocumentCompleted is set from
-                // outside this loop, by OnDocumentCompleted or StopLoading while DoEvents pumps
-                // messages.
+                // rt is set only on timeout, which returns false. A ready page found by polling,
+                // or isDocumentCompleted set from outside this loop (OnDocumentCompleted or
+                // StopLoading while DoEvents pumps messages), returns true.
                 if (rt == true)
                 {
                     return false;
@@ -713,8 +711,8 @@ namespace App.Interop
             try
             {
                 DateTime st = DateTime.Now;
-                // Unlike NavigateWithTimeout, a ready state found by polling returns true here;
-                // only a timeout returns false.
+                // As in NavigateWithTimeout, a ready state found by polling returns true; only a
+                // timeout returns false.
                 while (true)
                 {
                     // 待ち時間を判定
@@ -1429,7 +1427,7 @@ namespace App.Interop
                 string fileUrl, fileName, filePath;
                 string imgAlt, imgWidth, imgHeight;
                 FileDownloader obj = new FileDownloader(); // Webパケット通信オブジェクト
-                SynchronousBrowser docWk = new SynchronousBrowser();
+                using SynchronousBrowser docWk = new SynchronousBrowser();
 
                 // After the 10-second limit the code goes on with whatever Document holds at that
                 // point. The browser is never placed on a form.
@@ -1505,7 +1503,7 @@ namespace App.Interop
                 string wk1;
                 string fileUrl, filePath;
                 FileDownloader obj = new FileDownloader(); // Webパケット通信オブジェクト
-                SynchronousBrowser docWk = new SynchronousBrowser();
+                using SynchronousBrowser docWk = new SynchronousBrowser();
 
                 docWk.NavigateAndWait(url);
 
@@ -1641,11 +1639,11 @@ namespace App.Interop
         // ドキュメント読込
         public bool NavigateAndWait(string doc)
         {
+            // td is cleared before Navigate, so a completion raised during the call still counts.
+            // A false result means 10 seconds passed without one.
+            td = false;
             this.Navigate(doc);
 
-            // td is cleared after Navigate, so only completions raised while DoEvents pumps below
-            // count. A false result means 10 seconds passed without one.
-            td = false;
             DateTime st = DateTime.Now;
             while (td == false)
             {
@@ -1685,6 +1683,7 @@ namespace App.Interop
         private bool autoFileName;    // ファイル名自動生成1、固定名0
         private bool isCaptured;    // レンダリング完了1
         private string saveFolder;  // ファイル保存場所
+        private string captureFile; // 固定名で保存する場合のファイル名
         private int imageFormatIndex;     // 保存形式 0:bmp 1:png 2:jpg
 
         // コンストラクタ
@@ -1716,6 +1715,7 @@ namespace App.Interop
             {
                 this.Capture();//キャプチャ
                 this.isCaptured = true;
+                this.renderStarted = true;
             }
         }
 
@@ -1744,6 +1744,7 @@ namespace App.Interop
         public bool CaptureToPath(string uri, string file)
         {
             this.autoFileName = false;
+            this.captureFile = file;
             this.NavigateAndRender(uri);
             return true;
         }
@@ -1752,8 +1753,8 @@ namespace App.Interop
         private bool NavigateAndRender(string uri)
         {
             this.isCaptured = false;
-            this.Navigate(uri);
             renderStarted = false;
+            this.Navigate(uri);
             DateTime st = DateTime.Now;
             while (renderStarted == false)
             {
@@ -1786,9 +1787,8 @@ namespace App.Interop
                 }
                 else   // 名前が付けられない場合お代行の策
                 {
-                    // The fixed name has no folder, so the file is written relative to the current
-                    // working directory, not saveFolder.
-                    dex = "CaptureImg";
+                    // The name given to CaptureToPath.
+                    dex = this.captureFile;
                 }
                 // 画像生成
                 this.SaveBitmap(dex);

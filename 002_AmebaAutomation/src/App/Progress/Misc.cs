@@ -150,6 +150,12 @@ namespace App.Progress
             try
             {
                 // Any exception from setting the label is swallowed, leaving the previous text.
+                // Called from the worker thread, the text is set on the dialog's thread.
+                if (label3.InvokeRequired)
+                {
+                    label3.Invoke(new Action<string>(SetDetailText), s);
+                    return;
+                }
                 label3.Text = s;
             }
             catch (Exception ex)
@@ -468,6 +474,7 @@ namespace App.Progress
     {
         public bool KeepOpen;
         private CompletedEventArgs mm;         // 外部へ連絡するための情報
+        private System.Threading.Timer timeoutTimer; // 発火まで参照を保持する
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Label label2;
@@ -503,7 +510,7 @@ namespace App.Progress
             mm = new CompletedEventArgs();
 
             // 1秒後にタイムアウト処理
-            new System.Threading.Timer(OnTimeout, null, 1000, -1);
+            timeoutTimer = new System.Threading.Timer(OnTimeout, null, 1000, -1);
         }
 
 

@@ -33,8 +33,9 @@ namespace App.Progress
                 if (tb != null)
                 {
                     // A new thread is created only when there is none yet or the previous one has
-                    // stopped. Otherwise Start returns false.
-                    if (tb.ThreadState != System.Threading.ThreadState.Stopped)
+                    // stopped (a background thread reports Stopped together with Background).
+                    // Otherwise Start returns false.
+                    if ((tb.ThreadState & System.Threading.ThreadState.Stopped) == 0)
                     {
                         return false;
                     }
@@ -82,7 +83,7 @@ namespace App.Progress
             {
                 // Suspending a thread that has already stopped would throw, so that case is
                 // skipped.
-                if (tb.ThreadState != System.Threading.ThreadState.Stopped)
+                if ((tb.ThreadState & System.Threading.ThreadState.Stopped) == 0)
                 {
                     tb.Suspend();
                 }                
@@ -98,7 +99,7 @@ namespace App.Progress
             if (tb != null)
             {
                 // 一時停止中
-                if (tb.ThreadState == System.Threading.ThreadState.Suspended)
+                if ((tb.ThreadState & System.Threading.ThreadState.Suspended) != 0)
                 {
                     tb.Resume();
                 }
