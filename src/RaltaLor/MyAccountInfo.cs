@@ -315,17 +315,14 @@ namespace RaltaLor
         {
             try
             {
-                Object ResultObj;
                 using (FileStream myStream = new FileStream(strFilePath, FileMode.Open, FileAccess.Read))
                 {
                     BinaryFormatter myFormat    = new BinaryFormatter();
                     // Only the types accepted by AccountInfoBinder can be rebuilt. Any other type
                     // throws SerializationException, which the catch below turns into null.
                     myFormat.Binder             = new AccountInfoBinder();
-                    ResultObj                   = myFormat.Deserialize(myStream);
-                    myStream.Close();
+                    return myFormat.Deserialize(myStream);
                 }
-                return ResultObj;
             }
             catch (Exception eE)
             {
