@@ -12,41 +12,41 @@ namespace App.Progress
         // ------------------------------------------------------------
         // スレッド
         // ------------------------------------------------------------
-        private System.Threading.Thread tb;
+        private System.Threading.Thread thread;
 
         /// <summary>
         /// Holds at most one thread at a time.
         /// </summary>
         public WorkerThread()
         {
-            tb = null;
+            thread = null;
         }
 
         /// <summary>
         /// スレッドを意味付けるオブジェクトの作成、開始
         /// </summary>
         /// <returns></returns>
-        public bool Start(ThreadStart td)
+        public bool Start(ThreadStart start)
         {
             try
             {
-                if (tb != null)
+                if (thread != null)
                 {
                     // A new thread is created only when there is none yet or the previous one has
                     // stopped (a background thread reports Stopped together with Background).
                     // Otherwise Start returns false.
-                    if ((tb.ThreadState & System.Threading.ThreadState.Stopped) == 0)
+                    if ((thread.ThreadState & System.Threading.ThreadState.Stopped) == 0)
                     {
                         return false;
                     }
                 }
 
                 // new obj
-                tb = new System.Threading.Thread(td);
+                thread = new System.Threading.Thread(start);
 
                 // Background, so the thread does not keep the process alive at exit.
-                tb.IsBackground = true;
-                tb.Start();
+                thread.IsBackground = true;
+                thread.Start();
 
                 return true;
             }
@@ -61,15 +61,15 @@ namespace App.Progress
         public void Stop()
         {
             // NULLでない
-            if (tb != null)
+            if (thread != null)
             {
                 // A suspended thread cannot take an abort, so it is resumed first. Join then waits
                 // until the thread has actually ended.
                 Resume(); //ワークスレッド一時停止を解除
-                tb.Abort();
-                tb.Join();
+                thread.Abort();
+                thread.Join();
 
-                tb = null;
+                thread = null;
             }
         }
 
@@ -79,13 +79,13 @@ namespace App.Progress
         public void Pause()
         {
             // 起動済み
-            if (tb != null)
+            if (thread != null)
             {
                 // Suspending a thread that has already stopped would throw, so that case is
                 // skipped.
-                if ((tb.ThreadState & System.Threading.ThreadState.Stopped) == 0)
+                if ((thread.ThreadState & System.Threading.ThreadState.Stopped) == 0)
                 {
-                    tb.Suspend();
+                    thread.Suspend();
                 }                
             }
         }
@@ -96,12 +96,12 @@ namespace App.Progress
         public void Resume()
         {
             // NULLでない
-            if (tb != null)
+            if (thread != null)
             {
                 // 一時停止中
-                if ((tb.ThreadState & System.Threading.ThreadState.Suspended) != 0)
+                if ((thread.ThreadState & System.Threading.ThreadState.Suspended) != 0)
                 {
-                    tb.Resume();
+                    thread.Resume();
                 }
             }
         }
@@ -115,7 +115,7 @@ namespace App.Progress
         {
             // This reports only that a thread object is held. A thread that has finished still
             // counts until Stop clears it.
-            if (tb != null)
+            if (thread != null)
             {
                 return true;
             }
@@ -125,7 +125,7 @@ namespace App.Progress
         public void ReadThreadHandle()
         {
             {
-                if (tb != null)
+                if (thread != null)
                 {
 
                 }
@@ -139,11 +139,11 @@ namespace App.Progress
         /// <summary>
         /// OnWork runs on the worker thread, so it must reach the form's controls through Invoke.
         /// </summary>
-        WorkerThread nj; // workers thread
+        WorkerThread worker; // workers thread
 
         public ThreadedForm()
         {
-            nj = new WorkerThread();           // Worker1;
+            worker = new WorkerThread();           // Worker1;
         }
 
         // 呼び元フォームのサブスレッドで行われる処理
@@ -155,21 +155,21 @@ namespace App.Progress
         {
             // The result of Start is ignored, so calling this again while OnWork is still running
             // does nothing.
-            nj.Start(new System.Threading.ThreadStart(this.OnWork));
+            worker.Start(new System.Threading.ThreadStart(this.OnWork));
         }
 
         public void StopWork()
         {
-            nj.Stop();
+            worker.Stop();
         }
 
         public void PauseWork()
         {
-            nj.Pause();
+            worker.Pause();
         }
         public void ResumeWork()
         {
-            nj.Resume();
+            worker.Resume();
         }
     }
 
@@ -181,11 +181,11 @@ namespace App.Progress
         /// <summary>
         /// The same start, stop and pause pattern as ThreadedForm, for classes that are not forms.
         /// </summary>
-        WorkerThread no; // workers thread
+        WorkerThread worker; // workers thread
 
         public ThreadedHost()
         {
-            no = new WorkerThread();           // Worker1;
+            worker = new WorkerThread();           // Worker1;
         }
 
         // 呼び元のサブスレッドで行われる処理
@@ -195,27 +195,27 @@ namespace App.Progress
 
         public void StartWork()
         {
-            no.Start(new System.Threading.ThreadStart(this.OnWork));
+            worker.Start(new System.Threading.ThreadStart(this.OnWork));
         }
 
         public void StopWork()
         {
-            no.Stop();
+            worker.Stop();
         }
 
         public void PauseWork()
         {
-            no.Pause();
+            worker.Pause();
         }
         public void ResumeWork()
         {
-            no.Resume();
+            worker.Resume();
         }
 
         public bool IsRunning()
         {
             // thread 状態判定
-            return no.IsRunning();
+            return worker.IsRunning();
         }
     }
 }
