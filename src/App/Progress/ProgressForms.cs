@@ -23,7 +23,7 @@ namespace App.Progress
         // 表示位置
         public const int ModeCenterParent = 0;	// center with parent
         /// <summary>
-        /// Values for sloc. Any other value falls to the default branch and is centered on the
+        /// Values for positionMode. Any other value falls to the default branch and is centered on the
         /// parent.
         /// </summary>
         public const int ModeManual = 1;	// any position
@@ -44,7 +44,7 @@ namespace App.Progress
         /// <summary>
         /// Init
         /// </summary>
-        public ProgressDialog(int sloc, int mx, int my )
+        public ProgressDialog(int positionMode, int x, int y )
         {
             //
             // Windows フォーム デザイナ サポートに必要です。
@@ -57,7 +57,7 @@ namespace App.Progress
             //
             // 開始時に移動制御
             //
-            switch (sloc)
+            switch (positionMode)
             {
                 default:
                 // 表示位置
@@ -72,7 +72,7 @@ namespace App.Progress
                 {
                     // 位置指定
                     StartPosition = FormStartPosition.Manual;
-                    Location = new System.Drawing.Point(mx, my);
+                    Location = new System.Drawing.Point(x, y);
                     // サイズ
                     this.Size = new System.Drawing.Size(375, 135);
                     break;
@@ -318,20 +318,20 @@ namespace App.Progress
         /// ブロッキング型関数を開始し、外観を制御する
         /// </summary>
         /// <returns></returns>
-        protected void ShowProgress(int index, int x, int y, bool bA, bool bS, bool bL)
+        protected void ShowProgress(int positionMode, int x, int y, bool pauseVisible, bool abortVisible, bool detailVisible)
         {
             // ProgressDlg クラスインスタンスを生成( )
-            ProgressWindow = new ProgressDialog(index, x, y);
+            ProgressWindow = new ProgressDialog(positionMode, x, y);
 
             // 位置制御
-            ProgressWindow.SetSuspendVisible(bA);   // 一時停止可能
-            // bS drives the cancel button here, while bA on the line above drives the pause
-            // button.
-            ProgressWindow.SetAbortVisible(bS);  // 中止可能
+            ProgressWindow.SetSuspendVisible(pauseVisible);   // 一時停止可能
+            // abortVisible drives the cancel button here, while pauseVisible on the line above
+            // drives the pause button.
+            ProgressWindow.SetAbortVisible(abortVisible);  // 中止可能
             // The Owner must be set before ShowDialog, because the dialog's Load casts it to
             // BaseForm to start the work.
             ProgressWindow.Owner = this;
-            ProgressWindow.SetDetailVisible(bL); // detail info.
+            ProgressWindow.SetDetailVisible(detailVisible); // detail info.
 
             // インスタンスを参照してブロック
             // Dialogの終了まで、以下の行へは制御がもどらない
@@ -473,7 +473,7 @@ namespace App.Progress
     public partial class SimpleProgressDialog : Form
     {
         public bool KeepOpen;
-        private CompletedEventArgs mm;         // 外部へ連絡するための情報
+        private CompletedEventArgs completedArgs;         // 外部へ連絡するための情報
         private System.Threading.Timer timeoutTimer; // 発火まで参照を保持する
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.Label label1;
@@ -507,7 +507,7 @@ namespace App.Progress
         {
             // Created in Load, before the timer below can fire, because the timeout handler reads
             // it.
-            mm = new CompletedEventArgs();
+            completedArgs = new CompletedEventArgs();
 
             // 1秒後にタイムアウト処理
             timeoutTimer = new System.Threading.Timer(OnTimeout, null, 1000, -1);
@@ -588,7 +588,7 @@ namespace App.Progress
         private void innerDialog_Timeout_call()
         {
             // The caller's ShowDialog returns Cancel when a cancel was recorded and OK otherwise.
-            if (mm.Cancelled)
+            if (completedArgs.Cancelled)
             {
                 DialogResult = DialogResult.Cancel;
             }
