@@ -41,12 +41,12 @@ namespace App.Interop
     protected int GetRowCount()
     {
       // The row count is the longer of Names and Titles. Links and Counts may be shorter.
-      int z = Names.Count;
-      if (z < Titles.Count)
+      int rowCount = Names.Count;
+      if (rowCount < Titles.Count)
       {
-        z = Titles.Count;
+        rowCount = Titles.Count;
       }
-      return z;
+      return rowCount;
     }
 
     /// <summary>
@@ -60,33 +60,31 @@ namespace App.Interop
         int n = GetRowCount();
         string s;
                 
-        // z is 1-based, hence the z - 1 indexing. A list shorter than z contributes a single
+        // row is 1-based, hence the row - 1 indexing. A list shorter than row contributes a single
         // space. For example, Names ["a","b"], Links ["u"] and Counts [] give "a\tu\t " and "b\t
         // \t ".
-        for (int z = 1; z <= n; z++)
+        for (int row = 1; row <= n; row++)
         {
-          int zz = z;
-          int zn = Titles.Count;
           s = "";
-          if ((z > (Names.Count)) == false)
+          if ((row > (Names.Count)) == false)
           {
-            s = s + Names[z - 1];
+            s = s + Names[row - 1];
           }
           else
           {
             s = s + " ";
           }
-          if ((z > (Links.Count)) == false)
+          if ((row > (Links.Count)) == false)
           {
-            s = s + "\t" + Links[z - 1];
+            s = s + "\t" + Links[row - 1];
           }
           else
           {
             s = s + "\t" + " ";
           }
-          if ((z > (Counts.Count)) == false)
+          if ((row > (Counts.Count)) == false)
           {
-            s = s + "\t" + Counts[z - 1];
+            s = s + "\t" + Counts[row - 1];
           }
           else
           {
