@@ -364,7 +364,7 @@ namespace App.Interop
                 // 移動リクエスト禁止URL  ユーザ側の定義で変更できるようにしています
 
                 // あるパスを含むURL指定禁止ループ
-                for (int i = 0; i < 1; i++)        // constのindex数-1までチェック
+                for (int i = 0; i < UrlBlockCount; i++)        // constのindex数-1までチェック
                 {
                     // The enabled test must come first. An unset slot holds null, and
                     // Contains(null) throws, which lets the navigation through. An empty path
@@ -442,10 +442,10 @@ namespace App.Interop
                 // 移動リクエスト禁止URL  ユーザ側の定義で変更できるようにしています
 
                 // あるパスを含むURL指定禁止ループ
-                for (int i = 0; i < 2; i++)        // constのindex数-1までチェック
+                for (int i = 0; i < ScriptBlockCount; i++)        // constのindex数-1までチェック
                 {
-                    // The bound 2 in the loop above must match the size of scriptBlockEnabled and
-                    // the range accepted by SetScriptBlock.
+                    // The bound ScriptBlockCount in the loop above must match the size of
+                    // scriptBlockEnabled and the range accepted by SetScriptBlock.
                     if ((scriptBlockEnabled[i] == true) && (targetUrl.Contains(scriptBlockPaths[i]))) // 機能ONで禁止パスを含む
                     {
                         ie.Cancel = true;                       // ナビゲート拒否
@@ -521,12 +521,12 @@ namespace App.Interop
                 targetUrl = "";
 
                 // ナビゲーション禁止URL（リンク単位）
-                scriptBlockEnabled = new bool[2] { false, false };
-                scriptBlockPaths = new string[2];
+                scriptBlockEnabled = new bool[ScriptBlockCount] { false, false };
+                scriptBlockPaths = new string[ScriptBlockCount];
 
                 // ナビゲーション禁止URL（ナビゲート前）
-                urlBlockEnabled = new bool[1] { false };
-                urlBlockPaths = new string[1];
+                urlBlockEnabled = new bool[UrlBlockCount] { false };
+                urlBlockPaths = new string[UrlBlockCount];
 
                 // タイムアウト
                 waitTimeouts = new TimeSpan[11];
@@ -538,11 +538,11 @@ namespace App.Interop
                 }
 
                 // URLナビゲーション禁止はすべて禁止プロパティfalse
-                for (int i = 0; i < 2; i++)
+                for (int i = 0; i < ScriptBlockCount; i++)
                 {
                     scriptBlockEnabled[i] = false;
                 }
-                for (int i = 0; i < 1; i++)
+                for (int i = 0; i < UrlBlockCount; i++)
                 {
                     urlBlockEnabled[i] = false;
                 }
@@ -823,7 +823,7 @@ namespace App.Interop
                 }
 
                 // Valid slots are 0 and 1, the two entries checked in OnBeforeNavigateLink.
-                if (no >= 2)
+                if (no >= ScriptBlockCount)
                 {
                     return false;
                 }
@@ -862,7 +862,7 @@ namespace App.Interop
                 }
 
                 // Only slot 0 exists.
-                if (no >= 1)
+                if (no >= UrlBlockCount)
                 {
                     return false;
                 }
