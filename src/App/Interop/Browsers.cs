@@ -161,15 +161,12 @@ namespace App.Interop
         public string GetInstalledIeVersion()
         {
             Microsoft.Win32.RegistryKey rk = null;
-            string dr, ds;
-            string pt = "";
+            string version = "";
             try
             {
                 try
                 {
-                    dr = @"Software\Microsoft\Internet Explorer";
-                    ds = "Version";
-                    rk = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(dr, false);	// 読込専用で開く
+                    rk = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\Internet Explorer", false);	// 読込専用で開く
                     if (rk == null)
                     {
                         return "";
@@ -177,7 +174,7 @@ namespace App.Interop
 
                     // A value that is not a string makes the cast throw and gives "", the same
                     // result as a missing key.
-                    pt = (String)rk.GetValue(ds, "");									// 値を取得
+                    version = (String)rk.GetValue("Version", "");									// 値を取得
                 }
                 finally
                 {
@@ -187,7 +184,7 @@ namespace App.Interop
                     }
                 }
 
-                return pt;
+                return version;
             }
             catch (Exception)
             {
@@ -220,16 +217,16 @@ namespace App.Interop
         public bool EnsureEmulation()
         {
             Microsoft.Win32.RegistryKey rk = null;
-            bool fg = false;
+            bool needsWrite = false;
             try
             {
                 try
                 {
-                    fg = false;
+                    needsWrite = false;
                     rk = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(keyPath, false);
                     if (rk == null)
                     {
-                        fg = true;  // 書込が必要
+                        needsWrite = true;  // 書込が必要
                     }
                     else
                     {
@@ -241,7 +238,7 @@ namespace App.Interop
                         // is rewritten.
                         if (vl != emulationVersion)
                         {
-                            fg = true;  // 書込が必要
+                            needsWrite = true;  // 書込が必要
                         }
                     }
                 }
@@ -255,7 +252,7 @@ namespace App.Interop
                 }
 
                 // 指定値の値更新
-                if (fg == true)
+                if (needsWrite == true)
                 {
                     try
                     {
@@ -359,7 +356,7 @@ namespace App.Interop
                 // The whole URL text is matched, so a pattern can hit the host, path or query. The
                 // fixed patterns start with // so they match right after the scheme, for http and
                 // https alike.
-                string tg0 = e.Url.ToString();                    // URL取得
+                string url = e.Url.ToString();                    // URL取得
 
                 // 移動リクエスト禁止URL  ユーザ側の定義で変更できるようにしています
 
@@ -369,7 +366,7 @@ namespace App.Interop
                     // The enabled test must come first. An unset slot holds null, and
                     // Contains(null) throws, which lets the navigation through. An empty path
                     // matches every URL.
-                    if ((urlBlockEnabled[i] == true) && (tg0.Contains(urlBlockPaths[i]))) // 機能ONで禁止パスを含む
+                    if ((urlBlockEnabled[i] == true) && (url.Contains(urlBlockPaths[i]))) // 機能ONで禁止パスを含む
                     {
                         e.Cancel = true;  // ナビゲート拒否
                         return;
@@ -377,37 +374,37 @@ namespace App.Interop
                 }
 
                 // あるパスを含むURL指定禁止
-                if (Helpers.ContainsText(tg0, @"//www.facebook.com/tr/"))                // Facebookスクリプト
+                if (Helpers.ContainsText(url, @"//www.facebook.com/tr/"))                // Facebookスクリプト
                 {
                     e.Cancel = true;  // ナビゲート拒否
                     return;
                 }
-                else if (Helpers.ContainsText(tg0, @"//connect.facebook.net"))       // Facebookスクリプト
+                else if (Helpers.ContainsText(url, @"//connect.facebook.net"))       // Facebookスクリプト
                 {
                     e.Cancel = true;  // ナビゲート拒否
                     return;
                 }
-                else if (Helpers.ContainsText(tg0, @"//staticxx.facebook.com/connect"))   // Facebookスクリプト
+                else if (Helpers.ContainsText(url, @"//staticxx.facebook.com/connect"))   // Facebookスクリプト
                 {
                     e.Cancel = true;  // ナビゲート拒否
                     return;
                 }
-                else if (Helpers.ContainsText(tg0, @"//www.youtube.com"))   // youtube｜動画のところで「動画」表示がつくので、Youtube禁止
+                else if (Helpers.ContainsText(url, @"//www.youtube.com"))   // youtube｜動画のところで「動画」表示がつくので、Youtube禁止
                 {
                     e.Cancel = true;  // ナビゲート拒否
                     return;
                 }
-                else if (Helpers.ContainsText(tg0, @"//static.blog-video.jp"))   // youtube｜同上
+                else if (Helpers.ContainsText(url, @"//static.blog-video.jp"))   // youtube｜同上
                 {
                     e.Cancel = true;  // ナビゲート拒否
                     return;
                 }
-                else if (Helpers.ContainsText(tg0, @"//ameblo.jp/s/embed/reblog-card"))   // youtube｜同上
+                else if (Helpers.ContainsText(url, @"//ameblo.jp/s/embed/reblog-card"))   // youtube｜同上
                 {
                     e.Cancel = true;  // ナビゲート拒否
                     return;
                 }
-                else if (Helpers.ContainsText(tg0, @"//www.instagram.com/"))   // instagram｜同上
+                else if (Helpers.ContainsText(url, @"//www.instagram.com/"))   // instagram｜同上
                 {
                     e.Cancel = true;  // ナビゲート拒否
                 }
@@ -422,7 +419,7 @@ namespace App.Interop
         {
             try
             {
-                var ie = (NavigatingEventArgs)e;               // インスタンスを変換
+                var args = (NavigatingEventArgs)e;               // インスタンスを変換
             }
             catch (Exception)
             {
@@ -434,10 +431,10 @@ namespace App.Interop
         {
             try
             {
-                var ie = (NavigatingEventArgs)e;                                   // インスタンスを変換
+                var args = (NavigatingEventArgs)e;                                   // インスタンスを変換
                 // targetUrl is stored before the block checks, so it holds the last link seen even
                 // when that link is cancelled; OnNewWindowRequested navigates to it.
-                targetUrl = ie.Url;                              // 目的リンクのURLを取得
+                targetUrl = args.Url;                              // 目的リンクのURLを取得
 
                 // 移動リクエスト禁止URL  ユーザ側の定義で変更できるようにしています
 
@@ -448,7 +445,7 @@ namespace App.Interop
                     // scriptBlockEnabled and the range accepted by SetScriptBlock.
                     if ((scriptBlockEnabled[i] == true) && (targetUrl.Contains(scriptBlockPaths[i]))) // 機能ONで禁止パスを含む
                     {
-                        ie.Cancel = true;                       // ナビゲート拒否
+                        args.Cancel = true;                       // ナビゲート拒否
                         return;
                     }
                 }
@@ -456,22 +453,22 @@ namespace App.Interop
                 // あるパスを含むURL指定禁止
                 if (Helpers.ContainsText(targetUrl, "about:blank") == true)          // 空白BLANK画面になるスクリプト
                 {
-                    ie.Cancel = true;                           // ナビゲート拒否
+                    args.Cancel = true;                           // ナビゲート拒否
                     return;
                 }
                 else if (Helpers.ContainsText(targetUrl, "//api.b.st-hatena.com"))   // はてなスクリプト
                 {
-                    ie.Cancel = true;  // ナビゲート拒否
+                    args.Cancel = true;  // ナビゲート拒否
                     return;
                 }
                 else if (Helpers.ContainsText(targetUrl, @"//www.facebook.com/tr/"))                // Facebookスクリプト
                 {
-                    ie.Cancel = true;  // ナビゲート拒否
+                    args.Cancel = true;  // ナビゲート拒否
                     return;
                 }
                 else if (Helpers.ContainsText(targetUrl, @"//connect.facebook.net"))       // Facebookスクリプト
                 {
-                    ie.Cancel = true;  // ナビゲート拒否
+                    args.Cancel = true;  // ナビゲート拒否
                 }
             }
             catch (Exception)
@@ -559,12 +556,12 @@ namespace App.Interop
         }
 
         // ページ移動して同期待ち
-        public bool NavigateAndWait(string html)
+        public bool NavigateAndWait(string url)
         {
             try
             {
                 isWaitingEnabled = false;
-                if (NavigateWithTimeout(html, 2) == false)  // 同期待ち
+                if (NavigateWithTimeout(url, 2) == false)  // 同期待ち
                 {
                     return false;
                 }
@@ -578,11 +575,11 @@ namespace App.Interop
         }
 
         // DOMのページ読込完了まで待機
-        // html      ：URL
+        // url       ：URL
         // afterMode ：読込完了後に待機する秒数
-        public bool NavigateWithTimeout(string html, int afterMode)
+        public bool NavigateWithTimeout(string url, int afterMode)
         {
-            bool rt = false;
+            bool timedOut = false;
 
             try
             {
@@ -591,10 +588,10 @@ namespace App.Interop
                 // The flag is cleared before Navigate so that a completion raised during the call
                 // is still seen by the loop below.
                 isDocumentCompleted = false;
-                Navigate(html);
+                Navigate(url);
 
                 // ページの完了を待機する
-                rt = false;
+                timedOut = false;
 
                 DateTime st = DateTime.Now;
                 while (isDocumentCompleted == false)
@@ -604,7 +601,7 @@ namespace App.Interop
                     {
                         isDocumentCompleted = true;  // ページ読込完了フラグをONに設定
                         StopLoading();       // ページ移動停止
-                        rt = true;
+                        timedOut = true;
                         break;
                     }
 
@@ -628,10 +625,10 @@ namespace App.Interop
                     Application.DoEvents();
                 }
 
-                // rt is set only on timeout, which returns false. A ready page found by polling,
+                // Only a timeout returns false. A ready page found by polling,
                 // or isDocumentCompleted set from outside this loop (OnDocumentCompleted or
                 // StopLoading while DoEvents pumps messages), returns true.
-                if (rt == true)
+                if (timedOut == true)
                 {
                     return false;
                 }
@@ -663,7 +660,7 @@ namespace App.Interop
         // timeIndex    ：待ち時間
         public bool WaitWhile(ref bool fg, bool off, int timeIndex)
         {
-            bool rt = false;
+            bool timedOut = false;
             try
             {
                 // timeIndex must be 0 to 10, otherwise indexing throws and false is returned. fg
@@ -676,7 +673,7 @@ namespace App.Interop
                     if (DateTime.Now - st > waitTimeouts[timeIndex])
                     {
                         StopLoading();       // ページ移動停止
-                        rt = true;
+                        timedOut = true;
                         break;
                     }
 
@@ -689,7 +686,7 @@ namespace App.Interop
                     StopLoading();       // ページ移動停止
                 }
 
-                if (rt == true)
+                if (timedOut == true)
                 {
                     return false;
                 }
@@ -707,7 +704,7 @@ namespace App.Interop
         // afterMode    ：完了後に待機する秒数
         public bool WaitUntilReady(int timeIndex, int afterMode)
         {
-            bool rt = false;
+            bool timedOut = false;
             try
             {
                 DateTime st = DateTime.Now;
@@ -719,7 +716,7 @@ namespace App.Interop
                     if (DateTime.Now - st > waitTimeouts[timeIndex])
                     {
                         StopLoading();       // ページ移動停止
-                        rt = true;
+                        timedOut = true;
                         break;
                     }
 
@@ -742,7 +739,7 @@ namespace App.Interop
                     Application.DoEvents();
                 }
 
-                if (rt == true)
+                if (timedOut == true)
                 {
                     return false;
                 }
@@ -765,9 +762,9 @@ namespace App.Interop
         }
 
         // スクリプトエラーダイアログの表示設定
-        public void SetScriptErrorsSuppressed(bool fg)
+        public void SetScriptErrorsSuppressed(bool show)
         {
-            if (fg == true)
+            if (show == true)
             {
                 // The argument is inverted: true lets script error dialogs show, false hides them.
                 ScriptErrorsSuppressed = false;
@@ -799,12 +796,12 @@ namespace App.Interop
         }
 
         // UserAgent設定
-        public void SetUserAgent(string tg)
+        public void SetUserAgent(string userAgent)
         {
             try
             {
-                // A null tg throws inside the try and the agent is left unchanged.
-                UrlMkSetSessionOption(0x10000001, tg, tg.Length, 0);
+                // A null userAgent throws inside the try and the agent is left unchanged.
+                UrlMkSetSessionOption(0x10000001, userAgent, userAgent.Length, 0);
             }
             catch (Exception)
             {
@@ -812,7 +809,7 @@ namespace App.Interop
         }
 
         // 禁止URL設定（リンク単位）
-        public bool SetScriptBlock(int no, bool onoff, string pass)
+        public bool SetScriptBlock(int no, bool onoff, string path)
         {
             try
             {
@@ -832,9 +829,9 @@ namespace App.Interop
                 if (onoff == true)
                 {
                     scriptBlockEnabled[no] = true;
-                    // An empty pass blocks every link because Contains("") is true. A null pass
+                    // An empty path blocks every link because Contains("") is true. A null path
                     // makes the check throw, and the link is then allowed.
-                    scriptBlockPaths[no] = pass;
+                    scriptBlockPaths[no] = path;
                 }
                 else
                 {
@@ -851,7 +848,7 @@ namespace App.Interop
         }
 
         // 禁止URL設定（ナビゲート前）
-        public bool SetUrlBlock(int no, bool onoff, string pass)
+        public bool SetUrlBlock(int no, bool onoff, string path)
         {
             try
             {
@@ -871,9 +868,9 @@ namespace App.Interop
                 if (onoff == true)
                 {
                     urlBlockEnabled[no] = true;
-                    // An empty pass blocks every URL; a null pass makes the check throw and lets
+                    // An empty path blocks every URL; a null path makes the check throw and lets
                     // the URL through.
-                    urlBlockPaths[no] = pass;
+                    urlBlockPaths[no] = path;
                 }
                 else
                 {
@@ -1256,7 +1253,7 @@ namespace App.Interop
         }
 
         // ページ移動して完了を待機（指定時はメモリ解放）
-        public void NavigateAndRelease(string linkUrl, int afterMode, bool ineffective)
+        public void NavigateAndRelease(string linkUrl, int afterMode, bool releaseMemory)
         {
             try
             {
@@ -1287,7 +1284,7 @@ namespace App.Interop
             finally
             {
                 // This runs in finally, so memory is released even when a wait throws.
-                if (ineffective == true)
+                if (releaseMemory == true)
                 {
                     this.ReleaseMemory();
                 }
