@@ -1153,16 +1153,16 @@ namespace App.Interop
 
         int IDataResolver.CreateItem(IntPtr cmdID, string pchlDesc, uint nCodePage, uint dwMIMEFlags, SizeInfo pInfo, object pUnk)
         {
-            return qo(cmdID, pchlDesc, nCodePage, dwMIMEFlags, pInfo, pUnk);
+            return RaiseContextMenuShowing(cmdID, pchlDesc, nCodePage, dwMIMEFlags, pInfo, pUnk);
         }
 
         int IDataResolver.ResolveItem(IntPtr pAppHandle, string pszMimeType, string pszMimeTypeOut, uint dwMimeTypeMaxSize, string pszClassID, uint dwMaxClassID, ref int pnMimeTypeFound)
         {
-            return qp(pAppHandle, pszMimeType, pszMimeTypeOut, dwMimeTypeMaxSize, pszClassID, dwMaxClassID, ref pnMimeTypeFound);
+            return RaiseNavigationRequested(pAppHandle, pszMimeType, pszMimeTypeOut, dwMimeTypeMaxSize, pszClassID, dwMaxClassID, ref pnMimeTypeFound);
         }
 
         // ヘルプ表示要求 → ContextMenuShowing
-        private int qo(IntPtr cmdID, string pchlDesc, uint nCodePage, uint dwMIMEFlags, SizeInfo pInfo, object pUnk)
+        private int RaiseContextMenuShowing(IntPtr cmdID, string pchlDesc, uint nCodePage, uint dwMIMEFlags, SizeInfo pInfo, object pUnk)
         {
             ContextMenuEventArgs e = new ContextMenuEventArgs(cmdID, pchlDesc, nCodePage, dwMIMEFlags, new System.Drawing.Point(pInfo.Width, pInfo.Height), pUnk);
             if (ContextMenuShowing != null)
@@ -1173,7 +1173,7 @@ namespace App.Interop
         }
 
         // メッセージ表示要求 → NavigationRequested（Cancel でメッセージを表示しない）
-        private int qp(IntPtr pAppHandle, string pszMimeType, string pszMimeTypeOut, uint dwMimeTypeMaxSize, string pszClassID, uint dwMaxClassID, ref int pnMimeTypeFound)
+        private int RaiseNavigationRequested(IntPtr pAppHandle, string pszMimeType, string pszMimeTypeOut, uint dwMimeTypeMaxSize, string pszClassID, uint dwMaxClassID, ref int pnMimeTypeFound)
         {
             NavigationRequestEventArgs e = new NavigationRequestEventArgs(pAppHandle, pszMimeType, pszMimeTypeOut, dwMimeTypeMaxSize, pszClassID, dwMaxClassID, ref pnMimeTypeFound);
             if (NavigationRequested != null)
