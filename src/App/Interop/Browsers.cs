@@ -1423,14 +1423,14 @@ namespace App.Interop
                 string wk1;
                 string fileUrl, fileName, filePath;
                 string imgAlt, imgWidth, imgHeight;
-                FileDownloader obj = new FileDownloader(); // Webパケット通信オブジェクト
-                using SynchronousBrowser docWk = new SynchronousBrowser();
+                FileDownloader downloader = new FileDownloader(); // Webパケット通信オブジェクト
+                using SynchronousBrowser browser = new SynchronousBrowser();
 
                 // After the 10-second limit the code goes on with whatever Document holds at that
                 // point. The browser is never placed on a form.
-                docWk.NavigateAndWait(url);
+                browser.NavigateAndWait(url);
 
-                HtmlDocument html = docWk.Document;
+                HtmlDocument html = browser.Document;
 
                 // 画像読込
                 tmp = 0;
@@ -1454,7 +1454,7 @@ namespace App.Interop
                         // rt is overwritten by each download, so the return value reflects only
                         // the last attempt. An exception anywhere stops all remaining downloads
                         // and returns false.
-                        rt = obj.DownloadFile(fileUrl, filePath, false);
+                        rt = downloader.DownloadFile(fileUrl, filePath, false);
                     }
                 }
 
@@ -1473,7 +1473,7 @@ namespace App.Interop
                             wk1 = Path.GetFileName(fileUrl);
                             filePath = imageFolder + "\\" + wk1;
 
-                            rt = obj.DownloadFile(fileUrl, filePath, false);
+                            rt = downloader.DownloadFile(fileUrl, filePath, false);
                         }
                     }
                 }
@@ -1499,12 +1499,12 @@ namespace App.Interop
                 int tmp;
                 string wk1;
                 string fileUrl, filePath;
-                FileDownloader obj = new FileDownloader(); // Webパケット通信オブジェクト
-                using SynchronousBrowser docWk = new SynchronousBrowser();
+                FileDownloader downloader = new FileDownloader(); // Webパケット通信オブジェクト
+                using SynchronousBrowser browser = new SynchronousBrowser();
 
-                docWk.NavigateAndWait(url);
+                browser.NavigateAndWait(url);
 
-                HtmlDocument html = docWk.Document;
+                HtmlDocument html = browser.Document;
 
                 // リンク先読込
                 tmp = 0;
@@ -1523,7 +1523,7 @@ namespace App.Interop
 
                             // rt keeps only the last download's result; an exception ends the loop
                             // and returns false.
-                            rt = obj.DownloadFile(fileUrl, filePath, false);
+                            rt = downloader.DownloadFile(fileUrl, filePath, false);
                         }
                     }
                 }
@@ -1544,7 +1544,7 @@ namespace App.Interop
         public bool DownloadFile(string url, string filePath, bool renameMode)
         {
             bool rt = true;
-            string epg1 = filePath;
+            string savePath = filePath;
             Stream st = null;
             FileStream fs = null;
 
@@ -1556,13 +1556,13 @@ namespace App.Interop
                     return false;
                 }
 
-                if (Helpers.IsNotBlank(epg1) == false)
+                if (Helpers.IsNotBlank(savePath) == false)
                 {
                     return false;
                 }
 
                 // 保存先ファイル名の重複を回避
-                Helpers.MakeUniqueFilePath(ref epg1, renameMode);
+                Helpers.MakeUniqueFilePath(ref savePath, renameMode);
 
                 // MakeUniqueFilePath may have changed the path by now. GetResponse throws on an
                 // error status before the file is created, so no file is left behind; a failure
@@ -1570,16 +1570,16 @@ namespace App.Interop
                 HttpWebResponse res = (HttpWebResponse)HttpWebRequest.Create(url).GetResponse();
                 st = res.GetResponseStream();
                 // FileMode.Create overwrites any file already at the final path.
-                fs = new FileStream(epg1, FileMode.Create, FileAccess.Write);
+                fs = new FileStream(savePath, FileMode.Create, FileAccess.Write);
                 //ファイルに書き込む
-                byte[] bf = new byte[1024];
+                byte[] buffer = new byte[1024];
                 int readSize = 0;
 
                 // Read returns 0 only at end of stream, and each pass writes only readSize bytes,
                 // not the whole 1 KB buffer.
-                while ((readSize = st.Read(bf, 0, bf.Length)) > 0)
+                while ((readSize = st.Read(buffer, 0, buffer.Length)) > 0)
                 {
-                    fs.Write(bf, 0, readSize);
+                    fs.Write(buffer, 0, readSize);
                 }
             }
             catch (Exception)
@@ -1607,16 +1607,16 @@ namespace App.Interop
     public class SynchronousBrowser : WebBrowser
     {
         // ページ読込タイムアウト
-        private TimeSpan te = new TimeSpan(0, 0, 10);
+        private TimeSpan pageTimeout = new TimeSpan(0, 0, 10);
 
-        private bool td;
+        private bool documentCompleted;
         protected override void OnDocumentCompleted(WebBrowserDocumentCompletedEventArgs e)
         {
             // base is not called, so the DocumentCompleted event is never raised for subscribers
-            // of this control. Only completion of the top-level page sets td.
+            // of this control. Only completion of the top-level page sets documentCompleted.
             if (e.Url == this.Url)
             {
-                td = true;
+                documentCompleted = true;
             }
         }
 
@@ -1636,15 +1636,15 @@ namespace App.Interop
         // ドキュメント読込
         public bool NavigateAndWait(string doc)
         {
-            // td is cleared before Navigate, so a completion raised during the call still counts.
-            // A false result means 10 seconds passed without one.
-            td = false;
+            // documentCompleted is cleared before Navigate, so a completion raised during the call
+            // still counts. A false result means 10 seconds passed without one.
+            documentCompleted = false;
             this.Navigate(doc);
 
             DateTime st = DateTime.Now;
-            while (td == false)
+            while (documentCompleted == false)
             {
-                if (DateTime.Now - st > te)
+                if (DateTime.Now - st > pageTimeout)
                 {
                     return false;
                 }
@@ -1710,7 +1710,7 @@ namespace App.Interop
             // or page, triggers the capture. isCaptured limits it to one capture per navigation.
             if (this.isCaptured == false)
             {
-                this.Capture();//キャプチャ
+                this.CapturePage();//キャプチャ
                 this.isCaptured = true;
                 this.renderStarted = true;
             }
@@ -1730,7 +1730,7 @@ namespace App.Interop
         // ファイル名自動生成
         public bool CaptureTitled(string uri)
         {
-            // autoFileName must be set before NavigateAndRender, because Capture reads it while
+            // autoFileName must be set before NavigateAndRender, because CapturePage reads it while
             // that call pumps messages.
             this.autoFileName = true;
             this.NavigateAndRender(uri);
@@ -1767,28 +1767,27 @@ namespace App.Interop
         }
 
         //キャプチャを取る
-        private bool Capture()
+        private bool CapturePage()
         {
             bool rt = true;
             try
             {
-                string dex;
+                string basePath;
                 // ファイル名自動生成
                 if (this.autoFileName == true)
                 {
-                    string wk = "";
-                    wk = Document.Title;//HTMLのタイトル
-                    Helpers.ReplaceInvalidFileNameChars(ref wk);//ファイル名がつけられない文字を_に置換
-                    dex = this.saveFolder + "\\" + wk;
-                    Helpers.MakeUniqueFilePath(ref dex, false);
+                    string title = Document.Title;//HTMLのタイトル
+                    Helpers.ReplaceInvalidFileNameChars(ref title);//ファイル名がつけられない文字を_に置換
+                    basePath = this.saveFolder + "\\" + title;
+                    Helpers.MakeUniqueFilePath(ref basePath, false);
                 }
                 else   // 名前が付けられない場合お代行の策
                 {
                     // The name given to CaptureToPath.
-                    dex = this.captureFile;
+                    basePath = this.captureFile;
                 }
                 // 画像生成
-                this.SaveBitmap(dex);
+                this.SaveBitmap(basePath);
             }
             catch
             {
@@ -1798,12 +1797,12 @@ namespace App.Interop
         }
 
         // Webページをbitmapの形式で指定フォルダに保存
-        private bool SaveBitmap(string dex)
+        private bool SaveBitmap(string basePath)
         {
             bool rt = true;
             try
             {
-                string exP;
+                string filePath;
                 int width = Document.Body.ScrollRectangle.Width;
                 int height = Document.Body.ScrollRectangle.Height;
                 // The control is resized to the full scroll size so DrawToBitmap covers the whole
@@ -1812,24 +1811,24 @@ namespace App.Interop
                 this.Size = new Size(width, height);
                 Bitmap bmp = new Bitmap(width, height);
                 this.DrawToBitmap(bmp, new Rectangle(0, 0, bmp.Width, bmp.Height));
-                // Any index other than 1 or 2 saves a bmp; the extension is added to dex here.
+                // Any index other than 1 or 2 saves a bmp; the extension is added to basePath here.
                 switch (this.imageFormatIndex)
                 {
                     case 0:
-                        exP = dex + ".bmp";
-                        bmp.Save(exP, System.Drawing.Imaging.ImageFormat.Bmp);
+                        filePath = basePath + ".bmp";
+                        bmp.Save(filePath, System.Drawing.Imaging.ImageFormat.Bmp);
                         break;
                     case 1:
-                        exP = dex + ".png";
-                        bmp.Save(exP, System.Drawing.Imaging.ImageFormat.Png);
+                        filePath = basePath + ".png";
+                        bmp.Save(filePath, System.Drawing.Imaging.ImageFormat.Png);
                         break;
                     case 2:
-                        exP = dex + ".jpg";
-                        bmp.Save(exP, System.Drawing.Imaging.ImageFormat.Jpeg);
+                        filePath = basePath + ".jpg";
+                        bmp.Save(filePath, System.Drawing.Imaging.ImageFormat.Jpeg);
                         break;
                     default:
-                        exP = dex + ".bmp";
-                        bmp.Save(exP, System.Drawing.Imaging.ImageFormat.Bmp);
+                        filePath = basePath + ".bmp";
+                        bmp.Save(filePath, System.Drawing.Imaging.ImageFormat.Bmp);
                         break;
                 }
                 bmp.Dispose();
@@ -1842,10 +1841,10 @@ namespace App.Interop
         }
 
         // OleDrawでWebページを描画してJPEGで保存
-        private bool DrawWithOle(string dex)
+        private bool DrawWithOle(string filePath)
         {
-            // Unlike SaveBitmap, dex is used as given with no extension added, and the format is
-            // always JPEG.
+            // Unlike SaveBitmap, filePath is used as given with no extension added, and the format
+            // is always JPEG.
             bool rt = true;
             try
             {
@@ -1854,10 +1853,10 @@ namespace App.Interop
                 this.Size = new Size(width, height);
                 using (Bitmap bmp = new Bitmap(width, height))
                 {
-                    using (Graphics gam = Graphics.FromImage(bmp))
+                    using (Graphics graphics = Graphics.FromImage(bmp))
                     {
                         // IntPtr形式でGraphicsオブジェクトのデバイスコンテキストハンドル(HDC)取得
-                        IntPtr gamHdc = gam.GetHdc();
+                        IntPtr hdc = graphics.GetHdc();
                         // GetIUnknownForObject adds a reference that Marshal.Release in finally
                         // must balance. ReleaseHdc hands the device context back before the bitmap
                         // is saved.
@@ -1865,17 +1864,17 @@ namespace App.Interop
                         try
                         {
                             Rectangle drawRC = new Rectangle(0, 0, width, height);
-                            OleDraw(ptrUnknown, DrawAspect.Content, gamHdc, ref drawRC);
+                            OleDraw(ptrUnknown, DrawAspect.Content, hdc, ref drawRC);
                         }
                         finally
                         {
                             Marshal.Release(ptrUnknown);
-                            gam.ReleaseHdc(gamHdc);
+                            graphics.ReleaseHdc(hdc);
                         }
                         // jpgで保存
-                        bmp.Save(dex, System.Drawing.Imaging.ImageFormat.Jpeg);
+                        bmp.Save(filePath, System.Drawing.Imaging.ImageFormat.Jpeg);
                         ImageResizer dx = new ImageResizer();
-                        gam.Dispose();
+                        graphics.Dispose();
                     }
                     bmp.Dispose();
                 }
@@ -1917,19 +1916,19 @@ namespace App.Interop
             // always saved as JPEG, whatever the path's extension.
             using (var bmp = new Bitmap(width, height))
             {
-                using (var cav = Graphics.FromImage(bmp))
+                using (var graphics = Graphics.FromImage(bmp))
                 {
                     // 非線形処理：高画質なJPEGを保存
-                    cav.SmoothingMode = SmoothingMode.HighQuality;
-                    cav.PixelOffsetMode = PixelOffsetMode.HighQuality;
-                    cav.InterpolationMode = InterpolationMode.HighQualityBicubic;
+                    graphics.SmoothingMode = SmoothingMode.HighQuality;
+                    graphics.PixelOffsetMode = PixelOffsetMode.HighQuality;
+                    graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
 
-                    cav.DrawImage(img, 0, 0, width, height);
+                    graphics.DrawImage(img, 0, 0, width, height);
 
                     //jpg(そのままファイル保存)のとき
                     bmp.Save(wkPath, System.Drawing.Imaging.ImageFormat.Jpeg);
 
-                    cav.Dispose();
+                    graphics.Dispose();
                 }
                 bmp.Dispose();
             }
