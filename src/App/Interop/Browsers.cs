@@ -1419,8 +1419,6 @@ namespace App.Interop
 
             try
             {
-                int tmp;
-                string wk1;
                 string fileUrl, fileName, filePath;
                 string imgAlt, imgWidth, imgHeight;
                 FileDownloader downloader = new FileDownloader(); // Webパケット通信オブジェクト
@@ -1433,7 +1431,6 @@ namespace App.Interop
                 HtmlDocument html = browser.Document;
 
                 // 画像読込
-                tmp = 0;
                 foreach (HtmlElement ele in html.GetElementsByTagName("img"))
                 {
                     fileUrl = ele.GetAttribute("src");
@@ -1449,7 +1446,6 @@ namespace App.Interop
                     // 画像のダウンロード
                     if (!string.IsNullOrEmpty(fileUrl))
                     {
-                        tmp++;
                         filePath = imageFolder + "\\" + fileName;
                         // rt is overwritten by each download, so the return value reflects only
                         // the last attempt. An exception anywhere stops all remaining downloads
@@ -1459,7 +1455,6 @@ namespace App.Interop
                 }
 
                 // リンク先読込
-                tmp = 0;
                 foreach (HtmlElement ele in html.GetElementsByTagName("A"))
                 {
                     fileUrl = ele.GetAttribute("href");
@@ -1469,9 +1464,7 @@ namespace App.Interop
                     {
                         if (Helpers.IsImageFile(fileUrl) == true)     // 画像の拡張子のときだけ結ぶ
                         {
-                            tmp++;
-                            wk1 = Path.GetFileName(fileUrl);
-                            filePath = imageFolder + "\\" + wk1;
+                            filePath = imageFolder + "\\" + Path.GetFileName(fileUrl);
 
                             rt = downloader.DownloadFile(fileUrl, filePath, false);
                         }
@@ -1496,8 +1489,6 @@ namespace App.Interop
 
             try
             {
-                int tmp;
-                string wk1;
                 string fileUrl, filePath;
                 FileDownloader downloader = new FileDownloader(); // Webパケット通信オブジェクト
                 using SynchronousBrowser browser = new SynchronousBrowser();
@@ -1507,7 +1498,6 @@ namespace App.Interop
                 HtmlDocument html = browser.Document;
 
                 // リンク先読込
-                tmp = 0;
                 foreach (HtmlElement ele in html.GetElementsByTagName("A"))
                 {
                     fileUrl = ele.GetAttribute("href");
@@ -1517,9 +1507,7 @@ namespace App.Interop
                     {
                         if (Helpers.IsImageFile(fileUrl) == true)     // 画像の拡張子のときだけ結ぶ
                         {
-                            tmp++;
-                            wk1 = Path.GetFileName(fileUrl);
-                            filePath = imageFolder + "\\" + wk1;
+                            filePath = imageFolder + "\\" + Path.GetFileName(fileUrl);
 
                             // rt keeps only the last download's result; an exception ends the loop
                             // and returns false.
@@ -1873,7 +1861,6 @@ namespace App.Interop
                         }
                         // jpgで保存
                         bmp.Save(filePath, System.Drawing.Imaging.ImageFormat.Jpeg);
-                        ImageResizer dx = new ImageResizer();
                         graphics.Dispose();
                     }
                     bmp.Dispose();

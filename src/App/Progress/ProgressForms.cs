@@ -397,10 +397,9 @@ namespace App.Progress
                 {
                     // delegate
                     OnWorkStarted();
-                    CloseCallback mydelegate = new CloseCallback(innerDialog_fin);
                     // Invoke blocks this thread until the close has finished on the dialog's
                     // thread.
-                    ProgressWindow.Invoke(mydelegate);
+                    ProgressWindow.Invoke(new CloseCallback(innerDialog_fin));
                 }
                 return;
             }
