@@ -1034,14 +1034,14 @@ namespace App.Interop
                 set { target = value; }
             }
 
-            public ContextMenuEventArgs(IntPtr obj, string pszMimeType, uint dwID, uint dwOrder, System.Drawing.Point ptClientCoordinates, object pIMoniker)
+            public ContextMenuEventArgs(IntPtr handle, string text, uint contextId, uint commandId, System.Drawing.Point location, object target)
             {
-                this.Handle = obj;
-                this.Text = pszMimeType;
-                this.ContextId = dwID;
-                this.CommandId = dwOrder;
-                this.Location = ptClientCoordinates;
-                this.Target = pIMoniker;
+                this.Handle = handle;
+                this.Text = text;
+                this.ContextId = contextId;
+                this.CommandId = commandId;
+                this.Location = location;
+                this.Target = target;
             }
         }
 
@@ -1109,20 +1109,17 @@ namespace App.Interop
                 set { status = value; }
             }
 
-            public NavigationRequestEventArgs(IntPtr pAppHandle, string pszMimeType, string pszMimeTypeOut, uint dwMimeTypeMaxSize, string pszClassID, uint dwMaxClassID, ref int pnMimeTypeFound)
+            public NavigationRequestEventArgs(IntPtr handle, string url, string targetFrame, uint flags, string postData, uint headers, ref int status)
             {
-                // Parameters fill properties by position, not by name: pszMimeType becomes Url,
-                // pszMimeTypeOut TargetFrame, dwMimeTypeMaxSize Flags, pszClassID PostData and
-                // dwMaxClassID Headers.
-                this.Handle = pAppHandle;
-                this.Url = pszMimeType;
-                this.TargetFrame = pszMimeTypeOut;
-                this.Flags = dwMimeTypeMaxSize;
-                this.PostData = pszClassID;
-                this.Headers = dwMaxClassID;
-                // Status takes a copy of pnMimeTypeFound. Setting Status later does not change the
+                this.Handle = handle;
+                this.Url = url;
+                this.TargetFrame = targetFrame;
+                this.Flags = flags;
+                this.PostData = postData;
+                this.Headers = headers;
+                // Status takes a copy of the ref argument. Setting Status later does not change the
                 // caller's variable by itself.
-                this.Status = pnMimeTypeFound;
+                this.Status = status;
             }
         }
 
@@ -1151,20 +1148,20 @@ namespace App.Interop
             }
         }
 
-        int IDataResolver.CreateItem(IntPtr cmdID, string pchlDesc, uint nCodePage, uint dwMIMEFlags, SizeInfo pInfo, object pUnk)
+        int IDataResolver.CreateItem(IntPtr handle, string text, uint contextId, uint commandId, SizeInfo location, object target)
         {
-            return RaiseContextMenuShowing(cmdID, pchlDesc, nCodePage, dwMIMEFlags, pInfo, pUnk);
+            return RaiseContextMenuShowing(handle, text, contextId, commandId, location, target);
         }
 
-        int IDataResolver.ResolveItem(IntPtr pAppHandle, string pszMimeType, string pszMimeTypeOut, uint dwMimeTypeMaxSize, string pszClassID, uint dwMaxClassID, ref int pnMimeTypeFound)
+        int IDataResolver.ResolveItem(IntPtr handle, string url, string targetFrame, uint flags, string postData, uint headers, ref int status)
         {
-            return RaiseNavigationRequested(pAppHandle, pszMimeType, pszMimeTypeOut, dwMimeTypeMaxSize, pszClassID, dwMaxClassID, ref pnMimeTypeFound);
+            return RaiseNavigationRequested(handle, url, targetFrame, flags, postData, headers, ref status);
         }
 
         // ヘルプ表示要求 → ContextMenuShowing
-        private int RaiseContextMenuShowing(IntPtr cmdID, string pchlDesc, uint nCodePage, uint dwMIMEFlags, SizeInfo pInfo, object pUnk)
+        private int RaiseContextMenuShowing(IntPtr handle, string text, uint contextId, uint commandId, SizeInfo location, object target)
         {
-            ContextMenuEventArgs e = new ContextMenuEventArgs(cmdID, pchlDesc, nCodePage, dwMIMEFlags, new System.Drawing.Point(pInfo.Width, pInfo.Height), pUnk);
+            ContextMenuEventArgs e = new ContextMenuEventArgs(handle, text, contextId, commandId, new System.Drawing.Point(location.Width, location.Height), target);
             if (ContextMenuShowing != null)
             {
                 ContextMenuShowing(this, e);
@@ -1173,14 +1170,14 @@ namespace App.Interop
         }
 
         // メッセージ表示要求 → NavigationRequested（Cancel でメッセージを表示しない）
-        private int RaiseNavigationRequested(IntPtr pAppHandle, string pszMimeType, string pszMimeTypeOut, uint dwMimeTypeMaxSize, string pszClassID, uint dwMaxClassID, ref int pnMimeTypeFound)
+        private int RaiseNavigationRequested(IntPtr handle, string url, string targetFrame, uint flags, string postData, uint headers, ref int status)
         {
-            NavigationRequestEventArgs e = new NavigationRequestEventArgs(pAppHandle, pszMimeType, pszMimeTypeOut, dwMimeTypeMaxSize, pszClassID, dwMaxClassID, ref pnMimeTypeFound);
+            NavigationRequestEventArgs e = new NavigationRequestEventArgs(handle, url, targetFrame, flags, postData, headers, ref status);
             if (NavigationRequested != null)
             {
                 NavigationRequested(this, e);
             }
-            pnMimeTypeFound = e.Status;
+            status = e.Status;
             return e.Cancel ? 0 : 1;
         }
 
