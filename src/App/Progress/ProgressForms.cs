@@ -343,7 +343,7 @@ namespace App.Progress
         /// Form Close (Start)
         /// </summary>
         /// <returns></returns>
-        private void innerDialog_fin()
+        private void CloseProgressWindow()
         {
             try
             {
@@ -372,7 +372,7 @@ namespace App.Progress
         /// 解放、制御を戻す
         /// </summary>
         /// <returns></returns>
-        private void innerThread_fin()
+        private void RunWorkAndClose()
         {
             try
             {
@@ -399,7 +399,7 @@ namespace App.Progress
                     OnWorkStarted();
                     // Invoke blocks this thread until the close has finished on the dialog's
                     // thread.
-                    ProgressWindow.Invoke(new CloseCallback(innerDialog_fin));
+                    ProgressWindow.Invoke(new CloseCallback(CloseProgressWindow));
                 }
                 return;
             }
@@ -424,7 +424,7 @@ namespace App.Progress
         {
             // The result of Start is ignored, so a second call while a worker is still running
             // does nothing.
-            worker.Start(new System.Threading.ThreadStart(innerThread_fin));
+            worker.Start(new System.Threading.ThreadStart(RunWorkAndClose));
         }
 
         /// <summary>
@@ -577,14 +577,14 @@ namespace App.Progress
         // タイマーのスレッドから UI スレッドへ渡す
         private void OnTimeout(object state)
         {
-            Invoke(new MethodInvoker(innerDialog_Timeout_call));
+            Invoke(new MethodInvoker(CloseOnTimeout));
         }
 
         /// <summary>
         /// ダイアログ: 一定時間経過後の返答
         /// キャンセル済みなら Cancel, それ以外は OK で閉じる
         /// </summary>
-        private void innerDialog_Timeout_call()
+        private void CloseOnTimeout()
         {
             // The caller's ShowDialog returns Cancel when a cancel was recorded and OK otherwise.
             if (completedArgs.Cancelled)
