@@ -12,45 +12,45 @@ namespace DataTools
     public class ResultStore
     {
         // 状態
-        private const int me_Unset = (-1);
+        private const int StateUnset = (-1);
         /// <summary>
         /// CountValidEntries stops at the first row whose state is 0 or below. That covers both
-        /// me_Unset (-1) and me_None (0).
+        /// StateUnset (-1) and StateNone (0).
         /// </summary>
-        private const int me_None = (0);
-        private const int me_Active = (1);
-        private const int me_Pending = (10);
-        private const int me_Posted = (11);
-        private const int me_Failed = (12);
-        private const int me_Hidden = (13);
-        private const int me_Deleted = (14);
+        private const int StateNone = (0);
+        private const int StateActive = (1);
+        private const int StatePending = (10);
+        private const int StatePosted = (11);
+        private const int StateFailed = (12);
+        private const int StateHidden = (13);
+        private const int StateDeleted = (14);
 
         // URL, タイトル, リンク
-        private StringColumn mf_Url;
-        private StringColumn mi_Title;
-        private StringColumn mh_Link;
+        private StringColumn urls;
+        private StringColumn titles;
+        private StringColumn links;
         // 状態
-        private IntColumn mj_State;
+        private IntColumn states;
 
         /// <summary>
         /// コンストラクタ
         /// </summary>
         public ResultStore()
         {
-            mf_Url = new StringColumn();          // URL
+            urls = new StringColumn();          // URL
 
-            mi_Title = new StringColumn();         // タイトル
-            mh_Link = new StringColumn();    // リンク
+            titles = new StringColumn();         // タイトル
+            links = new StringColumn();    // リンク
 
-            mj_State = new IntColumn();   // 状態
+            states = new IntColumn();   // 状態
         }
 
         public void ResetAll()
         {
-            mf_Url.Clear();
-            mi_Title.Clear();
-            mh_Link.Clear();
-            mj_State.Clear();
+            urls.Clear();
+            titles.Clear();
+            links.Clear();
+            states.Clear();
         }
 
 
@@ -68,13 +68,13 @@ namespace DataTools
             int n = 0;
             // The row count is the longer of the title and URL columns. The link and state columns
             // are not consulted.
-            if (mi_Title.Count() > mf_Url.Count())
+            if (titles.Count() > urls.Count())
             {
-                n = mi_Title.Count();
+                n = titles.Count();
             }
             else
             {
-                n = mf_Url.Count();
+                n = urls.Count();
             }
             return n;
         }
@@ -87,11 +87,11 @@ namespace DataTools
         public int AddEntry(string title, string url)
         {
             // The row index comes from the title column's Add. New rows get an empty link and
-            // me_None, so CountValidEntries does not count them until their state is raised.
-            int n = mi_Title.Add(title);
-            mf_Url.Add(url);
-            mh_Link.Add("");
-            mj_State.Add(me_None);
+            // StateNone, so CountValidEntries does not count them until their state is raised.
+            int n = titles.Add(title);
+            urls.Add(url);
+            links.Add("");
+            states.Add(StateNone);
             return n;
         }
 
@@ -103,12 +103,12 @@ namespace DataTools
         {
             // The other columns are removed only when the title removal reports success. A failed
             // index therefore leaves all four columns untouched.
-            bool b = mi_Title.RemoveAt(index);
+            bool b = titles.RemoveAt(index);
             if (b)
             {
-                mf_Url.RemoveAt(index);
-                mh_Link.RemoveAt(index);
-                mj_State.RemoveAt(index);
+                urls.RemoveAt(index);
+                links.RemoveAt(index);
+                states.RemoveAt(index);
             }
             return b;
         }
@@ -119,12 +119,12 @@ namespace DataTools
         /// <returns></returns>
         public string GetMainTitle(int index)
         {
-            return mi_Title.GetValue(index);
+            return titles.GetValue(index);
         }
 
         public string GetLink(int index)
         {
-            return mh_Link.GetValue(index);
+            return links.GetValue(index);
         }
 
         /// <summary>
@@ -133,32 +133,32 @@ namespace DataTools
         /// <returns></returns>
         public string GetUrl(int index)
         {
-            return mf_Url.GetValue(index);
+            return urls.GetValue(index);
         }
 
         public int GetState(int index)
         {
-            return mj_State.GetValue(index);
+            return states.GetValue(index);
         }
 
         public bool SetMainTitle(int index, string data)
         {
-            return mi_Title.SetValue(index, data);
+            return titles.SetValue(index, data);
         } 
         public bool SetUrl(int index, string data)
         {
-            return mf_Url.SetValue(index, data);
+            return urls.SetValue(index, data);
         }
         public bool SetLink(int index, string data)
         {
-            return mh_Link.SetValue(index, data);
+            return links.SetValue(index, data);
         }
         /// <summary>
-        /// Accepts any int, unlike the named setters, which only write the me_ codes.
+        /// Accepts any int, unlike the named setters, which only write the State constants.
         /// </summary>
         public bool SetState(int index, int status)
         {
-            return mj_State.SetValue(index, status);
+            return states.SetValue(index, status);
         }
 
         /// <summary>
@@ -169,7 +169,7 @@ namespace DataTools
         public bool SetUnset(int index)
         {
             // Unset (-1) is distinct from None (0), the state that AddEntry assigns.
-            return mj_State.SetValue(index, me_Unset);
+            return states.SetValue(index, StateUnset);
         }
 
         /// <summary>
@@ -179,7 +179,7 @@ namespace DataTools
         /// <returns></returns>
         public bool IsUnset(int index)
         {
-            if (mj_State.GetValue(index) == me_Unset)
+            if (states.GetValue(index) == StateUnset)
             {
                 return true;
             }
@@ -188,33 +188,33 @@ namespace DataTools
 
         public bool SetActive(int index)
         {
-            return mj_State.SetValue(index, me_Active);
+            return states.SetValue(index, StateActive);
         }
 
         public bool SetPending(int index)
         {
-            return mj_State.SetValue(index, me_Pending);
+            return states.SetValue(index, StatePending);
         }
         public bool SetPosted(int index)
         {
-            return mj_State.SetValue(index, me_Posted);
+            return states.SetValue(index, StatePosted);
         }
         public bool SetFailed(int index)
         {
-            return mj_State.SetValue(index, me_Failed);
+            return states.SetValue(index, StateFailed);
         }
         public bool SetHidden(int index)
         {
-            return mj_State.SetValue(index, me_Hidden);
+            return states.SetValue(index, StateHidden);
         }
         public bool SetDeleted(int index)
         {
-            return mj_State.SetValue(index, me_Deleted);
+            return states.SetValue(index, StateDeleted);
         }
 
         public bool IsActive(int index)
         {
-            if (mj_State.GetValue(index) == me_Active)
+            if (states.GetValue(index) == StateActive)
             {
                 return true;
             }
@@ -223,7 +223,7 @@ namespace DataTools
 
         public bool IsPending(int index)
         {
-            if (mj_State.GetValue(index) == me_Pending)
+            if (states.GetValue(index) == StatePending)
             {
                 return true;
             }
@@ -232,7 +232,7 @@ namespace DataTools
 
         public bool IsPosted(int index)
         {
-            if (mj_State.GetValue(index) == me_Posted)
+            if (states.GetValue(index) == StatePosted)
             {
                 return true;
             }
@@ -241,7 +241,7 @@ namespace DataTools
 
         public bool IsFailed(int index)
         {
-            if (mj_State.GetValue(index) == me_Failed)
+            if (states.GetValue(index) == StateFailed)
             {
                 return true;
             }
@@ -250,7 +250,7 @@ namespace DataTools
 
         public bool IsHidden(int index)
         {
-            if (mj_State.GetValue(index) == me_Hidden)
+            if (states.GetValue(index) == StateHidden)
             {
                 return true;
             }
@@ -259,7 +259,7 @@ namespace DataTools
 
         public bool IsDeleted(int index)
         {
-            if (mj_State.GetValue(index) == me_Deleted)
+            if (states.GetValue(index) == StateDeleted)
             {
                 return true;
             }
@@ -271,7 +271,7 @@ namespace DataTools
         /// </summary>
         public bool IsAvailable(int index)
         {
-            if (mj_State.GetValue(index) >= me_Active)
+            if (states.GetValue(index) >= StateActive)
             {
                 return true;
             }
