@@ -103,14 +103,14 @@ namespace DataTools
         {
             // The other columns are removed only when the title removal reports success. A failed
             // index therefore leaves all four columns untouched.
-            bool b = titles.RemoveAt(index);
-            if (b)
+            bool removed = titles.RemoveAt(index);
+            if (removed)
             {
                 urls.RemoveAt(index);
                 links.RemoveAt(index);
                 states.RemoveAt(index);
             }
-            return b;
+            return removed;
         }
 
         /// <summary>
@@ -288,11 +288,11 @@ namespace DataTools
             {
                 int i;
                 int n;
-                int j;
+                int rowCount;
 
                 // An empty store gives 0 without entering the loop.
-                j = GetMaxCount();
-                if (j <= 0)
+                rowCount = GetMaxCount();
+                if (rowCount <= 0)
                 {
                     return 0;
                 }
@@ -300,9 +300,9 @@ namespace DataTools
                 n = 0;
                 // Counts rows from row 0 up to the first state of 0 or below. For example, states
                 // [1, 11, 0, 1] give 2. Any exception gives 0.
-                for (i = 0; i < j; i++)
+                for (i = 0; i < rowCount; i++)
                 {
-                    if (GetState(i) <= 0)
+                    if (GetState(i) <= StateNone)
                     {
                         break;
                     }
