@@ -79,7 +79,7 @@ namespace DataTools
 
 
 		// 年月日の取得
-		public string GetLabel( int index )
+		public string GetDate( int index )
 		{
 			// This returns the date column. An out-of-range index gives "" here and 0 from
 			// GetCount.
@@ -102,9 +102,7 @@ namespace DataTools
 				// The path is always the startup folder plus fileName, so fileName may include a
 				// subfolder.
 				string path = Helpers.GetAppPath() + "\\" + fileName;
-#pragma warning disable 0168
 				return ReadRecords( path, append );
-#pragma warning restore 0168
 			}
 			catch(Exception em)
 			{
@@ -154,7 +152,7 @@ namespace DataTools
 						// extra field and shifts the fields after it.
 						fields = line.Split( ',' );											// カンマで区切って文字列配列にします
 
-						if ( System.Linq.Enumerable.Count<string>( fields ) == 0 ) continue;
+						if ( fields.Length == 0 ) continue;
 
 						name = fields[ 0 ].Trim();											// 名前
 
@@ -190,9 +188,7 @@ namespace DataTools
 			try
 			{
 				string path  = Helpers.GetAppPath() + "\\" + fileName;
-#pragma warning disable 0168
 				return WriteRecords( path );
-#pragma warning restore 0168
 			}
 			catch(Exception em)
 			{
