@@ -749,9 +749,9 @@ namespace DataTools
 						// リストビューの新規行
 						ListViewItem item = new ListViewItem();
 
-						if( System.Linq.Enumerable.Count<string>( fields ) > 0 )
+						if( fields.Length > 0 )
 						{
-							if( System.Linq.Enumerable.Count<string>( fields ) == 1 )
+							if( fields.Length == 1 )
 							{
 								// A line with a single field gets a 1-based row number as its
 								// first column, so the third row read gets "3". rowNumber starts
@@ -761,7 +761,7 @@ namespace DataTools
 							}
 							else
 							{
-								for( int column = 0; column < System.Linq.Enumerable.Count<string>( fields ) ; column++ )
+								for( int column = 0; column < fields.Length ; column++ )
 								{
 									// Every field is trimmed. The first becomes the item text and
 									// the rest sub-items, so rows can differ in column count.
