@@ -72,7 +72,7 @@ namespace DataTools
         ////////////////////////////////////////////////////////////////
         // 関数：シャットダウン特権を有効にする
         ////////////////////////////////////////////////////////////////
-        private static void CreateToken()
+        private static void EnableShutdownPrivilege()
         {
             // Token privileges exist only on the NT platform, so elsewhere this step is skipped.
             if (Environment.OSVersion.Platform != PlatformID.Win32NT)
@@ -103,14 +103,14 @@ namespace DataTools
         public static void PowerOff()
         {
             // The privilege has to be enabled before ExitWindowsEx is called.
-            CreateToken();
+            EnableShutdownPrivilege();
 
             ExitWindowsEx(ShutdownFlags.PowerOffFlag | ShutdownFlags.Force, 0);
         }
 
         public static void Reboot()
         {
-            CreateToken();
+            EnableShutdownPrivilege();
 
             ExitWindowsEx(ShutdownFlags.RebootFlag | ShutdownFlags.Force, 0);
         }
