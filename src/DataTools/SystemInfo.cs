@@ -89,7 +89,7 @@ namespace DataTools
         /// <summary>
         /// OS情報の列挙
         /// </summary>
-        public void ReleaseOsInstances()
+        public void EnumerateOsInstances()
         {
             // Enumerates the instances only to count them. No value leaves the method, and every
             // exception is swallowed.
