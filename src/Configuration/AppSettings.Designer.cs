@@ -8,7 +8,7 @@ namespace Configuration
   [GeneratedCode("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "14.0.0.0")]
   internal sealed class AppSettings : ApplicationSettingsBase
   {
-    private static AppSettings defaultInstance = (AppSettings) SettingsBase.Synchronized((SettingsBase) new AppSettings());
+    private static AppSettings defaultInstance = (AppSettings) SettingsBase.Synchronized(new AppSettings());
 
     public static AppSettings Default
     {

@@ -24,7 +24,7 @@ namespace Configuration
     {
       get
       {
-        if (object.ReferenceEquals((object) Resources.resourceMan, (object) null))
+        if (object.ReferenceEquals(Resources.resourceMan, null))
           Resources.resourceMan = new ResourceManager("PetaHelper.Properties.Resources", typeof (Resources).Assembly);
         return Resources.resourceMan;
       }
