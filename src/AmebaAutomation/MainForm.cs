@@ -32,17 +32,17 @@ namespace AmebaAutomation
         {
             try
             {
-                BrowserEmulation テスト = new BrowserEmulation();
-                int cx = テスト.GetIeMajorVersion();
-                if (cx >= 911)
+                BrowserEmulation emulation = new BrowserEmulation();
+                int ieVersion = emulation.GetIeMajorVersion();
+                if (ieVersion >= 911)
                 {
-                    テスト.SetIe11Mode();
-                    テスト.EnsureEmulation();
+                    emulation.SetIe11Mode();
+                    emulation.EnsureEmulation();
                 }
-                else if (cx == 910)
+                else if (ieVersion == 910)
                 {
-                    テスト.SetIe10Mode();
-                    テスト.EnsureEmulation();
+                    emulation.SetIe10Mode();
+                    emulation.EnsureEmulation();
                 }
 
                 this.Account = new MyAccountInfo();
@@ -103,9 +103,9 @@ namespace AmebaAutomation
                 int sel = PostIds.GetCurrentIndex();
                 if (sel >= 0)
                 {
-                    string links = PostIds.GetBlogUrl(sel);
+                    string url = PostIds.GetBlogUrl(sel);
                     PostList.StopLoading();
-                    PostList.NavigateAndWait(links);
+                    PostList.NavigateAndWait(url);
                 }
                 
             }
@@ -125,9 +125,9 @@ namespace AmebaAutomation
                 int sel = NgIds.GetCurrentIndex();
                 if (sel >= 0)
                 {
-                    string links = NgIds.GetProfileUrlAt(sel);
+                    string url = NgIds.GetProfileUrlAt(sel);
                     PostList.StopLoading();
-                    PostList.NavigateAndWait(links);
+                    PostList.NavigateAndWait(url);
                 }
 
             }
@@ -138,16 +138,16 @@ namespace AmebaAutomation
 
         protected void ShowAccountDialog()
         {
-            AccountSettings.AccountSettingsDialog 画面表示 = new AccountSettings.AccountSettingsDialog(ref Account, "アメーバID");
-            int count = Account.nCurSelectedIndex;
-            画面表示.ShowDialog();
-            if (画面表示.DialogResult == DialogResult.OK)
+            AccountSettings.AccountSettingsDialog dialog = new AccountSettings.AccountSettingsDialog(ref Account, "アメーバID");
+            int previousIndex = Account.nCurSelectedIndex;
+            dialog.ShowDialog();
+            if (dialog.DialogResult == DialogResult.OK)
             {
                 Account.Save();
                 OnAccountChanged();
                 ResetLists();
                 PostList.StopLoading();
-                if (count != Account.nCurSelectedIndex)
+                if (previousIndex != Account.nCurSelectedIndex)
                 {
                     PostList.Logout();
                     Helpers.WaitSeconds(1);
@@ -179,9 +179,9 @@ namespace AmebaAutomation
         {
             try
             {
-                string mashid = Account.GetSelectedID();
+                string amebaId = Account.GetSelectedID();
                 string pass = Account.GetSelectedPW();
-                if (mashid.Length < 1)
+                if (amebaId.Length < 1)
                 {
                     MessageBox.Show("アカウントが設定されていません.\r\nアカウント設定メニューで入力設定してください.", "未設定", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return false;
@@ -194,7 +194,7 @@ namespace AmebaAutomation
 
                 PostList.StopLoading();
                 SetBusyState(true, false);
-                if (!PostList.Login(mashid, pass))
+                if (!PostList.Login(amebaId, pass))
                 {
                     MessageBox.Show("ログインできませんでした.\r\nまたは、すでにログイン済みです.\r\n\r\n【このメッセージが表示される場合の対処法】\r\n１．いったん「ログアウト」ボタンで、完全にログアウトします.\r\n２．再度ログインしてみてください.", "ログイン", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return false;
@@ -247,14 +247,14 @@ namespace AmebaAutomation
         {
             try
             {
-                int idx = PostIds.GetRowCount();
+                int start = PostIds.GetRowCount();
                 int limit = PostList.GetResultCount();
-                for (int pp = idx; pp < limit; pp++)
+                for (int i = start; i < limit; i++)
                 {
-                    string an = PostList.GetResultTitle(pp);
-                    string bm = PostList.GetResultUrl(pp);
-                    string cj = PostList.GetResultText(pp);
-                    PostIds.AddRow(an, bm, cj);
+                    string amebaId = PostList.GetResultTitle(i);
+                    string name = PostList.GetResultUrl(i);
+                    string blogUrl = PostList.GetResultText(i);
+                    PostIds.AddRow(amebaId, name, blogUrl);
                 }
 
             }
@@ -284,12 +284,12 @@ namespace AmebaAutomation
             }
         }
 
-        protected bool SetPostFileSource(string txt)
+        protected bool SetPostFileSource(string path)
         {
             try
             {
 
-                if (PostIds.ReadCsv(txt, false) == false) { return false; }
+                if (PostIds.ReadCsv(path, false) == false) { return false; }
                 if (RebuildPostList() == false) { return false; }
                 return true;
 
@@ -330,12 +330,12 @@ namespace AmebaAutomation
 
                 int limit = PostIds.GetRowCount();
 
-                string mash, link;
-                for (int pp = 0; pp < limit; pp++)
+                string amebaId, name;
+                for (int i = 0; i < limit; i++)
                 {
-                    mash = PostIds.GetAmebaId(pp);
-                    link = PostIds.GetName(pp);
-                    PostList.AddResult(mash, link);
+                    amebaId = PostIds.GetAmebaId(i);
+                    name = PostIds.GetName(i);
+                    PostList.AddResult(amebaId, name);
                 }
                 return true;
 
@@ -347,25 +347,25 @@ namespace AmebaAutomation
         }
         protected void RemoveSelectedPost()
         {
-            int rowCount = PostIds.GetCurrentIndex();
-            if (rowCount >= 0)
+            int row = PostIds.GetCurrentIndex();
+            if (row >= 0)
             {
-                if (PostList.RemoveResult(rowCount) == true)
+                if (PostList.RemoveResult(row) == true)
                 {
                     PostIds.RemoveSelectedRow();
                 }
             }
         }
 
-        protected void RemoveFromIndex(int Startline)
+        protected void RemoveFromIndex(int startRow)
         {
             int count = PostIds.GetRowCount();
-            if (count <= Startline) { return; }
-            for (int rowCount = count - 1; rowCount >= Startline; rowCount--)
+            if (count <= startRow) { return; }
+            for (int row = count - 1; row >= startRow; row--)
             {
-                if (PostList.RemoveResult(rowCount) == true)
+                if (PostList.RemoveResult(row) == true)
                 {
-                    PostIds.RemoveRow(rowCount);
+                    PostIds.RemoveRow(row);
                 }
             }
         }
@@ -380,13 +380,13 @@ namespace AmebaAutomation
                     return false;
                 }
 
-                for (int itX = max; itX > 1; itX--)
+                for (int remaining = max; remaining > 1; remaining--)
                 {
-                    int i = rnd.Next(itX);
-                    string l1 = PostIds.GetAmebaId(i);
-                    string l2 = PostIds.GetName(i);
-                    PostIds.SetIdAndName(i, PostIds.GetAmebaId(itX-1), PostIds.GetName(itX-1));
-                    PostIds.SetIdAndName(itX-1, l1, l2);
+                    int i = rnd.Next(remaining);
+                    string amebaId = PostIds.GetAmebaId(i);
+                    string name = PostIds.GetName(i);
+                    PostIds.SetIdAndName(i, PostIds.GetAmebaId(remaining-1), PostIds.GetName(remaining-1));
+                    PostIds.SetIdAndName(remaining-1, amebaId, name);
                 }
                 RebuildPostList();
                 return true;
@@ -398,9 +398,9 @@ namespace AmebaAutomation
 
         }
 
-        protected void SwitchListView(bool ngModeFlg)
+        protected void SwitchListView(bool showNgList)
         {
-            if (ngModeFlg == true)
+            if (showNgList == true)
             {
                 PostIds.Visible = false;
                 PostIds.Enabled = false;
@@ -451,12 +451,12 @@ namespace AmebaAutomation
         }
         private void AddSelectedPostToNg()
         {
-            int rowCount = PostIds.GetCurrentIndex();
-            if (rowCount >= 0)
+            int row = PostIds.GetCurrentIndex();
+            if (row >= 0)
             {
-                string mash = PostIds.GetAmebaId(rowCount);
-                string links = PostIds.GetName(rowCount);
-                NgIds.AddEntry(mash, links);
+                string amebaId = PostIds.GetAmebaId(row);
+                string name = PostIds.GetName(row);
+                NgIds.AddEntry(amebaId, name);
             }
 
         }
@@ -472,22 +472,22 @@ namespace AmebaAutomation
                 {
                     return true;
                 }
-                int cx = 0;
-                int rowCount;
-                for (rowCount = 0; rowCount < limit; rowCount++)
+                int added = 0;
+                int row;
+                for (row = 0; row < limit; row++)
                 {
-                    bool rp = PostList.IsResultSkipped(rowCount);
-                    bool hp = PostList.IsResultOpened(rowCount);
-                    bool fp = PostList.IsResultLocked(rowCount);
-                    if ((rp | hp | fp) == true)
+                    bool skipped = PostList.IsResultSkipped(row);
+                    bool opened = PostList.IsResultOpened(row);
+                    bool locked = PostList.IsResultLocked(row);
+                    if ((skipped | opened | locked) == true)
                     {
-                        string mash = PostList.GetResultTitle(rowCount);
-                        string hash = PostList.GetResultUrl(rowCount);
-                        NgIds.AddEntry(mash, hash);
-                        cx++;
+                        string amebaId = PostList.GetResultTitle(row);
+                        string name = PostList.GetResultUrl(row);
+                        NgIds.AddEntry(amebaId, name);
+                        added++;
                     }
                 }
-                MessageBox.Show(cx.ToString() +"件 NGリストに追加しました.", "NGリスト", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(added.ToString() +"件 NGリストに追加しました.", "NGリスト", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return true;
 
             }
@@ -509,23 +509,23 @@ namespace AmebaAutomation
                 {
                     return true;
                 }
-                int cx = 0;
-                int rowCount;
-                for (rowCount = 0; rowCount < limit; rowCount++)
+                int added = 0;
+                int row;
+                for (row = 0; row < limit; row++)
                 {
-                    bool rp = PostList.IsResultLiked(rowCount);
-                    bool hp = PostList.IsResultBlocked(rowCount);
-                    bool fp = PostList.IsResultLocked(rowCount);
-                    if ((rp | hp | fp) == true)
+                    bool liked = PostList.IsResultLiked(row);
+                    bool blocked = PostList.IsResultBlocked(row);
+                    bool locked = PostList.IsResultLocked(row);
+                    if ((liked | blocked | locked) == true)
                     {
-                        string mash = PostList.GetResultTitle(rowCount);
-                        string hash = PostList.GetResultUrl(rowCount);
-                        NgIds.AddEntry(mash, hash);
-                        cx++;
+                        string amebaId = PostList.GetResultTitle(row);
+                        string name = PostList.GetResultUrl(row);
+                        NgIds.AddEntry(amebaId, name);
+                        added++;
                     }
 
                 }
-                MessageBox.Show(cx.ToString() + "件 NGリストに追加しました.", "NGリスト", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(added.ToString() + "件 NGリストに追加しました.", "NGリスト", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return true;
 
             }
@@ -547,20 +547,20 @@ namespace AmebaAutomation
                 {
                     return true;
                 }
-                int cx = 0;
-                int rowCount;
-                for (rowCount = 0; rowCount < limit; rowCount++)
+                int added = 0;
+                int row;
+                for (row = 0; row < limit; row++)
                 {
-                    bool fp = PostList.IsResultLocked(rowCount);
-                    if (fp == true)
+                    bool locked = PostList.IsResultLocked(row);
+                    if (locked == true)
                     {
-                        string mash = PostList.GetResultTitle(rowCount);
-                        string hash = PostList.GetResultUrl(rowCount);
-                        NgIds.AddEntry(mash, hash);
-                        cx++;
+                        string amebaId = PostList.GetResultTitle(row);
+                        string name = PostList.GetResultUrl(row);
+                        NgIds.AddEntry(amebaId, name);
+                        added++;
                     }
                 }
-                MessageBox.Show(cx.ToString() + "件 NGリストに追加しました.", "NGリスト", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(added.ToString() + "件 NGリストに追加しました.", "NGリスト", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return true;
 
             }
@@ -574,22 +574,22 @@ namespace AmebaAutomation
 
         protected void EditNgEntry()
         {
-            int rowCount = NgIds.GetCurrentIndex();
-            if (rowCount < 0)
+            int row = NgIds.GetCurrentIndex();
+            if (row < 0)
             {
                 MessageBox.Show("アメーバIDが 選択されていません.", "確認", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
-            string mash = NgIds.GetIdAt(rowCount);
-            string links = NgIds.GetNameAt(rowCount);
-            string name = NgIds.GetNoteAt(rowCount);
-            NgEditDialog 画面表示 = new NgEditDialog(mash,links,name);
-            画面表示.ShowDialog();
-            if (画面表示.DialogResult == DialogResult.OK)
+            string amebaId = NgIds.GetIdAt(row);
+            string name = NgIds.GetNameAt(row);
+            string note = NgIds.GetNoteAt(row);
+            NgEditDialog dialog = new NgEditDialog(amebaId,name,note);
+            dialog.ShowDialog();
+            if (dialog.DialogResult == DialogResult.OK)
             {
-                NgIds.SetIdColumn(rowCount, 画面表示.AmebaId);
-                NgIds.SetNameColumn(rowCount, 画面表示.EntryName);
-                NgIds.SetNoteColumn(rowCount, 画面表示.Note);
+                NgIds.SetIdColumn(row, dialog.AmebaId);
+                NgIds.SetNameColumn(row, dialog.EntryName);
+                NgIds.SetNoteColumn(row, dialog.Note);
             }
         }
 
@@ -617,18 +617,18 @@ namespace AmebaAutomation
             {
                 long wst = System.Environment.WorkingSet / 1024;
 
-                using System.Diagnostics.Process myProccess = System.Diagnostics.Process.GetCurrentProcess();
-                int maxws = (int)myProccess.MaxWorkingSet  / 1024;
-                int minws = (int)myProccess.MinWorkingSet / 1024;
+                using System.Diagnostics.Process process = System.Diagnostics.Process.GetCurrentProcess();
+                int maxws = (int)process.MaxWorkingSet  / 1024;
+                int minws = (int)process.MinWorkingSet / 1024;
 
 
-                myProccess.Refresh();
-                long p1 = myProccess.WorkingSet64 / 1024;
-                long p2 = myProccess.VirtualMemorySize64 / 1024;
-                long p3 = myProccess.PrivateMemorySize64 / 1024;
+                process.Refresh();
+                long p1 = process.WorkingSet64 / 1024;
+                long p2 = process.VirtualMemorySize64 / 1024;
+                long p3 = process.PrivateMemorySize64 / 1024;
 
-                int maxws2 = (int)myProccess.MaxWorkingSet / 1024;
-                int minws2 = (int)myProccess.MinWorkingSet / 1024;
+                int maxws2 = (int)process.MaxWorkingSet / 1024;
+                int minws2 = (int)process.MinWorkingSet / 1024;
 
 
                 System.Diagnostics.PerformanceCounter[] counter =
@@ -650,9 +650,9 @@ namespace AmebaAutomation
         {
             try
             {
-                System.Diagnostics.Process myProccess = System.Diagnostics.Process.GetCurrentProcess();
-                myProccess.MaxWorkingSet = (IntPtr)((int)myProccess.MaxWorkingSet - 1);
-                myProccess.MinWorkingSet = (IntPtr)((int)myProccess.MinWorkingSet - 1);
+                System.Diagnostics.Process process = System.Diagnostics.Process.GetCurrentProcess();
+                process.MaxWorkingSet = (IntPtr)((int)process.MaxWorkingSet - 1);
+                process.MinWorkingSet = (IntPtr)((int)process.MinWorkingSet - 1);
 
             }
             catch (Exception)
