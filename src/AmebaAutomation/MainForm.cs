@@ -829,8 +829,8 @@ namespace AmebaAutomation
             try
             {
                 using System.IO.FileStream fs = new System.IO.FileStream(filePath, System.IO.FileMode.Create, System.IO.FileAccess.Write);
-                System.Runtime.Serialization.DataContractSerializer f = new System.Runtime.Serialization.DataContractSerializer(typeof(AppOptions));
-                f.WriteObject(fs, this);
+                System.Runtime.Serialization.DataContractSerializer serializer = new System.Runtime.Serialization.DataContractSerializer(typeof(AppOptions));
+                serializer.WriteObject(fs, this);
                 fs.Close();
                 return true;
             }
@@ -842,32 +842,32 @@ namespace AmebaAutomation
 
         public bool Load()
         {
-            AppOptions e = (AppOptions)LoadObject(filePath);
-            if (e == null) { return false; }
+            AppOptions saved = (AppOptions)LoadObject(filePath);
+            if (saved == null) { return false; }
 
-            EnablePetaPost = e.EnablePetaPost;
-            EnableLikePost = e.EnableLikePost;
-            EnableRandomOrder = e.EnableRandomOrder;
-            PetaIntervalSeconds = e.PetaIntervalSeconds;
-            EnableSkipNg = e.EnableSkipNg;
-            MaxRetryCount = e.MaxRetryCount;
-            EnableLogging = e.EnableLogging;
-            WaitSeconds = e.WaitSeconds;
+            EnablePetaPost = saved.EnablePetaPost;
+            EnableLikePost = saved.EnableLikePost;
+            EnableRandomOrder = saved.EnableRandomOrder;
+            PetaIntervalSeconds = saved.PetaIntervalSeconds;
+            EnableSkipNg = saved.EnableSkipNg;
+            MaxRetryCount = saved.MaxRetryCount;
+            EnableLogging = saved.EnableLogging;
+            WaitSeconds = saved.WaitSeconds;
 
-            showBrowserWindow = e.showBrowserWindow;
-            stopOnError = e.stopOnError;
-            confirmBeforeRun = e.confirmBeforeRun;
-            minimizeToTray = e.minimizeToTray;
-            playSound = e.playSound;
-            showNotifications = e.showNotifications;
-            likeIntervalSeconds = e.likeIntervalSeconds;
-            useProxy = e.useProxy;
-            resumeOnStart = e.resumeOnStart;
-            reserved1 = e.reserved1;
-            reserved2 = e.reserved2;
-            reserved3 = e.reserved3;
+            showBrowserWindow = saved.showBrowserWindow;
+            stopOnError = saved.stopOnError;
+            confirmBeforeRun = saved.confirmBeforeRun;
+            minimizeToTray = saved.minimizeToTray;
+            playSound = saved.playSound;
+            showNotifications = saved.showNotifications;
+            likeIntervalSeconds = saved.likeIntervalSeconds;
+            useProxy = saved.useProxy;
+            resumeOnStart = saved.resumeOnStart;
+            reserved1 = saved.reserved1;
+            reserved2 = saved.reserved2;
+            reserved3 = saved.reserved3;
 
-            reserved4 = e.reserved4;
+            reserved4 = saved.reserved4;
 
             return true;
         }
@@ -879,8 +879,8 @@ namespace AmebaAutomation
                 if (Helpers.FileExists(path) == false) { return null; }
 
                 using System.IO.FileStream fs = new System.IO.FileStream(path, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-                System.Runtime.Serialization.DataContractSerializer f = new System.Runtime.Serialization.DataContractSerializer(typeof(AppOptions));
-                object o = (object)f.ReadObject(fs);
+                System.Runtime.Serialization.DataContractSerializer serializer = new System.Runtime.Serialization.DataContractSerializer(typeof(AppOptions));
+                object o = serializer.ReadObject(fs);
                 fs.Close();
 
                 return o;
