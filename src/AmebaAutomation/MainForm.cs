@@ -13,7 +13,7 @@ namespace AmebaAutomation
     {
         protected MyAccountInfo Account;
         protected AppOptions Options;
-        protected BrowserSettings Actions;
+        protected BrowserSettings BrowserOptions;
         protected ScheduleSettings Timing;
         protected KeywordSettings Stats;
         protected SearchSlotManager Proxy;
@@ -47,7 +47,7 @@ namespace AmebaAutomation
 
                 this.Account = new MyAccountInfo();
                 this.Options = new AppOptions();
-                this.Actions = new BrowserSettings();
+                this.BrowserOptions = new BrowserSettings();
                 this.Timing = new ScheduleSettings();
                 this.Stats = new KeywordSettings();
                 this.Proxy = new SearchSlotManager();
@@ -58,7 +58,7 @@ namespace AmebaAutomation
                 this.PostList = new BlogPageCrawler();
                 this.PostList.Dock = DockStyle.Fill;
                 this.PostList.Visible = true;
-                this.PostList.SetUserAgent(Actions.UserAgent);
+                this.PostList.SetUserAgent(BrowserOptions.UserAgent);
                 this.PostIds = new ResultListView2();
                 this.PostIds.Dock = DockStyle.Fill;
                 this.PostIds.Visible = true;

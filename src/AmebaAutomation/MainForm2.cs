@@ -309,7 +309,7 @@ namespace AmebaAutomation
 					this.PostList.SetCompatMode(false);
 				}
 				this.CheckResume();
-				this.PostList.ApplyOptions(ref this.Actions);
+				this.PostList.ApplyOptions(ref this.BrowserOptions);
 			}
 			catch (Exception)
 			{
@@ -573,12 +573,12 @@ namespace AmebaAutomation
 
 		private void ShowUserAgentDialog()
 		{
-			using UserAgentDialog dialog = new UserAgentDialog(this.Actions.UserAgent);
+			using UserAgentDialog dialog = new UserAgentDialog(this.BrowserOptions.UserAgent);
 			dialog.ShowDialog();
 			if (dialog.DialogResult == DialogResult.OK)
 			{
-				this.Actions.UserAgent = dialog.UserAgent;
-				this.Actions.Save();
+				this.BrowserOptions.UserAgent = dialog.UserAgent;
+				this.BrowserOptions.Save();
 			}
 		}
 
@@ -832,11 +832,11 @@ namespace AmebaAutomation
 
 		private void menuWaitTimeOpt_Click(object sender, EventArgs e)
 		{
-			using WaitTimeDialog dialog = new WaitTimeDialog(ref this.Actions);
+			using WaitTimeDialog dialog = new WaitTimeDialog(ref this.BrowserOptions);
 			dialog.ShowDialog();
 			if (dialog.DialogResult == DialogResult.OK)
 			{
-				this.Actions.Save();
+				this.BrowserOptions.Save();
 			}
 		}
 
