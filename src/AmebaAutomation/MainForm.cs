@@ -207,7 +207,7 @@ namespace AmebaAutomation
                 return false;
             }
         }
-        protected void ResetRun()
+        protected void Logout()
         {
             PostList.StopLoading();
             PostList.Logout();
@@ -262,7 +262,7 @@ namespace AmebaAutomation
             {
             }
         }
-        protected bool SetPostsEnabled(bool isNgMode)
+        protected bool OpenListFile(bool isNgMode)
         {
             try
             {
@@ -300,7 +300,7 @@ namespace AmebaAutomation
             }
 
         }
-        public bool ApplyIdSource(bool isNgMode)
+        public bool PasteIds(bool isNgMode)
         {
             try
             {
@@ -600,7 +600,7 @@ namespace AmebaAutomation
         {
         }
 
-        protected void StartRunning()
+        protected void ReloadPage()
         {
             SetBusyState(true, true);
             PostList.RefreshAndWait(1);

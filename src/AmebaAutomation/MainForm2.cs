@@ -647,7 +647,7 @@ namespace AmebaAutomation
 
 		private void btnListLoad_Click(object sender, EventArgs e)
 		{
-			this.SetPostsEnabled(this.NgIds.Visible);
+			this.OpenListFile(this.NgIds.Visible);
 		}
 
 		private void btnDelListItem_Click(object sender, EventArgs e)
@@ -947,7 +947,7 @@ namespace AmebaAutomation
 
 		private void menuItemLogout_Click(object sender, EventArgs e)
 		{
-			this.ResetRun();
+			this.Logout();
 		}
 
 		private void menuItemHome_Click(object sender, EventArgs e)
@@ -959,7 +959,7 @@ namespace AmebaAutomation
 
 		private void menuItemReLoad_Click(object sender, EventArgs e)
 		{
-			this.StartRunning();
+			this.ReloadPage();
 		}
 
 		private void menuItemBack_Click(object sender, EventArgs e)
@@ -1025,7 +1025,7 @@ namespace AmebaAutomation
 
 		private void menuPasteAmebaID_Click(object sender, EventArgs e)
 		{
-			this.ApplyIdSource(false);
+			this.PasteIds(false);
 		}
 
 		private void menuCopyIDTab_Click(object sender, EventArgs e)
@@ -1055,7 +1055,7 @@ namespace AmebaAutomation
 
 		private void menuPasteAmebaID2_Click(object sender, EventArgs e)
 		{
-			this.ApplyIdSource(true);
+			this.PasteIds(true);
 		}
 
 		private void menuCopyIDTab2_Click(object sender, EventArgs e)
@@ -1195,7 +1195,7 @@ namespace AmebaAutomation
 		private void btnLogout_Click(object sender, EventArgs e)
 		{
 			this.ShowWaitMessage(false);
-			this.ResetRun();
+			this.Logout();
 		}
 
 		private void btnGetPeta_Click(object sender, EventArgs e)
