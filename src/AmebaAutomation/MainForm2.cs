@@ -910,7 +910,7 @@ namespace AmebaAutomation
 
 		private void menuCheckReadBlog_Click(object sender, EventArgs e)
 		{
-			this.SelectMode(8);
+			this.SelectMode(ModeBlogCheck);
 		}
 
 		private void menuOptAutoShutdown_Click(object sender, EventArgs e)
@@ -985,7 +985,7 @@ namespace AmebaAutomation
 		private void menuAutoIDMyFavorite_Click(object sender, EventArgs e)
 		{
 			this.SetNgListView(false);
-			this.SelectMode(5);
+			this.SelectMode(ModeFavoritePages);
 		}
 
 		private void rankingMenuItem_Click(object sender, EventArgs e)
