@@ -600,10 +600,8 @@ namespace AmebaAutomation
 		/// </summary>
 		protected override void OnProgress(int done, int total)
 		{
-			string text = done.ToString() + "/" + total.ToString() + "件 終えてます...";
-			this.lblProgBar.Text = text;
-			int value = done * 100 / total;
-			this.progBarPeta.Value = value;
+			this.lblProgBar.Text = done.ToString() + "/" + total.ToString() + "件 終えてます...";
+			this.progBarPeta.Value = done * 100 / total;
 		}
 
 		/// <summary>
