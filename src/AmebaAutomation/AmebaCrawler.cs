@@ -33,74 +33,74 @@ namespace AmebaAutomation
         /// </summary>
         public int ScrapeCurrentPage()
         {
-            int rete;
-            int num = 0;
+            int result;
+            int count = 0;
             try
             {
                 // The three URL-gated scrapers come first. On genre and hashtag pages they also
                 // click "read more", which has to happen before any generic matcher reads the same
                 // headings.
-                num = this.ScrapeGenreTopRanking();
-                if (num <= 0)
+                count = this.ScrapeGenreTopRanking();
+                if (count <= 0)
                 {
-                    num = this.ScrapeGenreEntries();
-                    if (num <= 0)
+                    count = this.ScrapeGenreEntries();
+                    if (count <= 0)
                     {
-                        num = this.ScrapeHashtagEntries();
-                        if (num <= 0)
+                        count = this.ScrapeHashtagEntries();
+                        if (count <= 0)
                         {
-                            num = this.ScrapeTitleLinks();
-                            if (num <= 0)
+                            count = this.ScrapeTitleLinks();
+                            if (count <= 0)
                             {
-                                num = this.ScrapeChecklistEntries();
-                                if (num <= 0)
+                                count = this.ScrapeChecklistEntries();
+                                if (count <= 0)
                                 {
-                                    num = this.ScrapeHomeChecklist();
-                                    if (num <= 0)
+                                    count = this.ScrapeHomeChecklist();
+                                    if (count <= 0)
                                     {
-                                        num = this.ScrapeGroupNames();
-                                        if (num <= 0)
+                                        count = this.ScrapeGroupNames();
+                                        if (count <= 0)
                                         {
-                                            num = this.ScrapeGenreRanking();
-                                            if (num <= 0)
+                                            count = this.ScrapeGenreRanking();
+                                            if (count <= 0)
                                             {
-                                                num = this.ScrapeSearchResults();
-                                                if (num <= 0)
+                                                count = this.ScrapeSearchResults();
+                                                if (count <= 0)
                                                 {
-                                                    num = this.ScrapeResultDetails();
-                                                    if (num <= 0)
+                                                    count = this.ScrapeResultDetails();
+                                                    if (count <= 0)
                                                     {
-                                                        num = this.ScrapeReaderPage();
-                                                        if (num <= 0)
+                                                        count = this.ScrapeReaderPage();
+                                                        if (count <= 0)
                                                         {
                                                             // collectedCount is cleared before each of these
                                                             // three strategies, so none of them starts from a
                                                             // count left by an earlier attempt.
                                                             this.collectedCount = 0;
-                                                            num = this.ScrapeFavoriteTable(50);
-                                                            if (num <= 0)
+                                                            count = this.ScrapeFavoriteTable(50);
+                                                            if (count <= 0)
                                                             {
                                                                 this.collectedCount = 0;
-                                                                num = this.ScrapeReaderEntries();
-                                                                if (num <= 0)
+                                                                count = this.ScrapeReaderEntries();
+                                                                if (count <= 0)
                                                                 {
                                                                     this.collectedCount = 0;
-                                                                    num = this.ScrapeOwnerProfiles(50);
-                                                                    if (num <= 0)
+                                                                    count = this.ScrapeOwnerProfiles(50);
+                                                                    if (count <= 0)
                                                                     {
-                                                                        num = this.ScrapeHeadingLinks();
-                                                                        if (num <= 0)
+                                                                        count = this.ScrapeHeadingLinks();
+                                                                        if (count <= 0)
                                                                         {
-                                                                            num = this.ScrapeListItemTitles();
-                                                                            if (num <= 0)
+                                                                            count = this.ScrapeListItemTitles();
+                                                                            if (count <= 0)
                                                                             {
-                                                                                num = this.TryScrapeHeadingBlogs();
-                                                                                if (num <= 0)
+                                                                                count = this.TryScrapeHeadingBlogs();
+                                                                                if (count <= 0)
                                                                                 {
-                                                                                    num = this.ScrapeCommenters();
-                                                                                    if (num <= 0)
+                                                                                    count = this.ScrapeCommenters();
+                                                                                    if (count <= 0)
                                                                                     {
-                                                                                        num = this.TryScrapeLikeList();
+                                                                                        count = this.TryScrapeLikeList();
                                                                                     }
                                                                                 }
                                                                             }
@@ -121,19 +121,19 @@ namespace AmebaAutomation
                 }
                 // Results are saved only when a strategy found something, so a page with no
                 // matches writes nothing.
-                if (num > 0)
+                if (count > 0)
                 {
                     this.SaveResults();
                 }
-                rete = num;
+                result = count;
             }
             catch (Exception exception)
             {
                 // Any exception escaping the chain returns 0 and skips SaveResults, even if some
                 // results were already added.
-                rete = 0;
+                result = 0;
             }
-            return rete;
+            return result;
         }
 
         /// <summary>
@@ -142,18 +142,18 @@ namespace AmebaAutomation
         /// </summary>
         public int TryScrapeGroups()
         {
-            int rete;
-            int num = 0;
+            int result;
+            int count = 0;
             try
             {
-                num = this.ScrapeGroupNames();
-                rete = num;
+                count = this.ScrapeGroupNames();
+                result = count;
             }
             catch (Exception exception)
             {
-                rete = num;
+                result = count;
             }
-            return rete;
+            return result;
         }
 
         /// <summary>
@@ -163,35 +163,35 @@ namespace AmebaAutomation
         /// </summary>
         private int ScrapeGroupNames()
         {
-            int rete;
+            int result;
             try
             {
                 HtmlDocument document = base.Document;
-                int num = 0;
-                foreach (HtmlElement elementsByTagName in document.GetElementsByTagName("p"))
+                int count = 0;
+                foreach (HtmlElement element in document.GetElementsByTagName("p"))
                 {
-                    string attribute = elementsByTagName.GetAttribute("className");
+                    string attribute = element.GetAttribute("className");
                     if (!string.IsNullOrEmpty(attribute) && Helpers.IsEqual(attribute, "resNameText", true))
                     {
-                        foreach (HtmlElement all in elementsByTagName.All)
+                        foreach (HtmlElement child in element.All)
                         {
-                            if (Helpers.IsEqual(all.TagName, "A", true))
+                            if (Helpers.IsEqual(child.TagName, "A", true))
                             {
-                                string inner = all.GetAttribute("href");
-                                inner = inner.Replace("http://group.ameba.jp/user/groups/", "");
-                                this.AddResult(inner, all.InnerText);
-                                num++;
+                                string id = child.GetAttribute("href");
+                                id = id.Replace("http://group.ameba.jp/user/groups/", "");
+                                this.AddResult(id, child.InnerText);
+                                count++;
                             }
                         }
                     }
                 }
-                rete = num;
+                result = count;
             }
             catch (Exception exception)
             {
-                rete = 0;
+                result = 0;
             }
-            return rete;
+            return result;
         }
 
         /// <summary>
@@ -201,38 +201,38 @@ namespace AmebaAutomation
         /// </summary>
         private int ScrapeSearchResults()
         {
-            int rete;
+            int result;
             try
             {
                 HtmlDocument document = base.Document;
-                int num = 0;
-                foreach (HtmlElement elementsByTagName in document.GetElementsByTagName("ul"))
+                int count = 0;
+                foreach (HtmlElement element in document.GetElementsByTagName("ul"))
                 {
-                    string attribute = elementsByTagName.GetAttribute("className");
+                    string attribute = element.GetAttribute("className");
                     if (!string.IsNullOrEmpty(attribute) && Helpers.IsEqual(attribute, "seachResult", true))
                     {
-                        foreach (HtmlElement all in elementsByTagName.All)
+                        foreach (HtmlElement child in element.All)
                         {
-                            if (Helpers.IsEqual(all.TagName, "A", true))
+                            if (Helpers.IsEqual(child.TagName, "A", true))
                             {
-                                string inner = all.GetAttribute("href");
-                                string str = this.ExtractAmebloBlogId(inner);
-                                if (str != "")
+                                string href = child.GetAttribute("href");
+                                string blogId = this.ExtractAmebloBlogId(href);
+                                if (blogId != "")
                                 {
-                                    this.AddTaggedResult(str, str, inner);
-                                    num++;
+                                    this.AddTaggedResult(blogId, blogId, href);
+                                    count++;
                                 }
                             }
                         }
                     }
                 }
-                rete = num;
+                result = count;
             }
             catch (Exception exception)
             {
-                rete = 0;
+                result = 0;
             }
-            return rete;
+            return result;
         }
 
         /// <summary>
@@ -241,18 +241,18 @@ namespace AmebaAutomation
         /// </summary>
         public int TryScrapeResultDetails()
         {
-            int rete;
-            int num = 0;
+            int result;
+            int count = 0;
             try
             {
-                num = this.ScrapeResultDetails();
-                rete = num;
+                count = this.ScrapeResultDetails();
+                result = count;
             }
             catch (Exception exception)
             {
-                rete = num;
+                result = count;
             }
-            return rete;
+            return result;
         }
 
         /// <summary>
@@ -260,71 +260,71 @@ namespace AmebaAutomation
         /// </summary>
         private int ScrapeResultDetails()
         {
-            int rete;
+            int result;
             try
             {
                 HtmlDocument document = base.Document;
-                int num = 0;
-                foreach (HtmlElement elementsByTagName in document.GetElementsByTagName("DIV"))
+                int count = 0;
+                foreach (HtmlElement element in document.GetElementsByTagName("DIV"))
                 {
-                    string attribute = elementsByTagName.GetAttribute("className");
+                    string attribute = element.GetAttribute("className");
                     if (!string.IsNullOrEmpty(attribute) && Helpers.IsEqual(attribute, "resultDetail", true))
                     {
-                        bool flag = false;
-                        string str = "";
-                        string inner = "";
+                        bool found = false;
+                        string id = "";
+                        string name = "";
                         // Only the first link that gives an id is used. A profile id is preferred,
                         // and a blog id is tried only when that link has no profile id.
-                        foreach (HtmlElement all in elementsByTagName.All)
+                        foreach (HtmlElement child in element.All)
                         {
-                            if (Helpers.IsEqual(all.TagName, "A", true))
+                            if (Helpers.IsEqual(child.TagName, "A", true))
                             {
-                                string href = all.GetAttribute("href");
-                                string str1 = this.ExtractProfileId(href);
-                                if (str1 == "")
+                                string href = child.GetAttribute("href");
+                                string linkId = this.ExtractProfileId(href);
+                                if (linkId == "")
                                 {
-                                    str1 = this.ExtractAmebloBlogId(href);
+                                    linkId = this.ExtractAmebloBlogId(href);
                                 }
-                                if (str1 != "")
+                                if (linkId != "")
                                 {
-                                    flag = true;
-                                    str = str1;
+                                    found = true;
+                                    id = linkId;
                                     break;
                                 }
                             }
                         }
                         // The nickname comes from the first <span class="profileNickname">. If
                         // there is none, the id is also used as the name.
-                        foreach (HtmlElement htmlElement in elementsByTagName.All)
+                        foreach (HtmlElement child in element.All)
                         {
-                            if (Helpers.IsEqual(htmlElement.TagName, "SPAN", true))
+                            if (Helpers.IsEqual(child.TagName, "SPAN", true))
                             {
-                                string str2 = htmlElement.GetAttribute("className");
-                                if (!string.IsNullOrEmpty(str2) && Helpers.IsEqual(str2, "profileNickname", true))
+                                string className = child.GetAttribute("className");
+                                if (!string.IsNullOrEmpty(className) && Helpers.IsEqual(className, "profileNickname", true))
                                 {
-                                    inner = htmlElement.InnerText;
+                                    name = child.InnerText;
                                     break;
                                 }
                             }
                         }
-                        if (flag)
+                        if (found)
                         {
-                            if (inner == "")
+                            if (name == "")
                             {
-                                inner = str;
+                                name = id;
                             }
-                            this.AddResult(str, inner);
-                            num++;
+                            this.AddResult(id, name);
+                            count++;
                         }
                     }
                 }
-                rete = num;
+                result = count;
             }
             catch (Exception exception)
             {
-                rete = 0;
+                result = 0;
             }
-            return rete;
+            return result;
         }
 
         /// <summary>
@@ -333,16 +333,16 @@ namespace AmebaAutomation
         /// </summary>
         private int TryScrapeHeadingBlogs()
         {
-            int rete;
+            int result;
             try
             {
-                rete = this.ScrapeHeadingBlogs();
+                result = this.ScrapeHeadingBlogs();
             }
             catch (Exception exception)
             {
-                rete = 0;
+                result = 0;
             }
-            return rete;
+            return result;
         }
 
         /// <summary>
@@ -351,46 +351,46 @@ namespace AmebaAutomation
         /// </summary>
         private int ScrapeHeadingBlogs()
         {
-            int rete;
-            int num = 0;
+            int result;
+            int count = 0;
             HtmlDocument document = base.Document;
             try
             {
-                foreach (HtmlElement elementsByTagName in document.GetElementsByTagName("div"))
+                foreach (HtmlElement element in document.GetElementsByTagName("div"))
                 {
-                    string attribute = elementsByTagName.GetAttribute("className");
+                    string attribute = element.GetAttribute("className");
                     if (!string.IsNullOrEmpty(attribute) && Helpers.ContainsText(attribute, "heading"))
                     {
-                        foreach (HtmlElement all in elementsByTagName.All)
+                        foreach (HtmlElement child in element.All)
                         {
-                            string str = "";
-                            string inner = "";
-                            if (!Helpers.IsEqual(all.TagName, "A", true))
+                            string blogId = "";
+                            string name = "";
+                            if (!Helpers.IsEqual(child.TagName, "A", true))
                             {
                                 continue;
                             }
-                            string str1 = all.GetAttribute("href");
-                            str = this.ExtractAmebloBlogId(str1);
-                            inner = all.InnerText;
+                            string href = child.GetAttribute("href");
+                            blogId = this.ExtractAmebloBlogId(href);
+                            name = child.InnerText;
                             // If that first link is not a blog link, the whole div is skipped. A
                             // blog link further down the same div is never tried.
-                            if (str.Length <= 0)
+                            if (blogId.Length <= 0)
                             {
                                 break;
                             }
-                            this.AddResult(str, inner);
-                            num++;
+                            this.AddResult(blogId, name);
+                            count++;
                             break;
                         }
                     }
                 }
-                rete = num;
+                result = count;
             }
             catch (Exception exception)
             {
-                rete = 0;
+                result = 0;
             }
-            return rete;
+            return result;
         }
 
         /// <summary>
@@ -400,35 +400,35 @@ namespace AmebaAutomation
         /// </summary>
         private int OpenLikeListItems()
         {
-            int rete;
+            int result;
             HtmlDocument document = base.Document;
             try
             {
-                foreach (HtmlElement elementsByTagName in document.GetElementsByTagName("li"))
+                foreach (HtmlElement element in document.GetElementsByTagName("li"))
                 {
-                    string attribute = elementsByTagName.GetAttribute("className");
+                    string attribute = element.GetAttribute("className");
                     if (!string.IsNullOrEmpty(attribute) && Helpers.ContainsText(attribute, "iineListItem"))
                     {
-                        foreach (HtmlElement all in elementsByTagName.All)
+                        foreach (HtmlElement child in element.All)
                         {
-                            if (!Helpers.IsEqual(all.TagName, "A", true))
+                            if (!Helpers.IsEqual(child.TagName, "A", true))
                             {
                                 continue;
                             }
-                            string str = all.GetAttribute("href");
-                            this.TryNavigate(str);
+                            string href = child.GetAttribute("href");
+                            this.TryNavigate(href);
                             Helpers.WaitSeconds(5);
                             break;
                         }
                     }
                 }
-                rete = 0;
+                result = 0;
             }
             catch (Exception exception)
             {
-                rete = 0;
+                result = 0;
             }
-            return rete;
+            return result;
         }
 
         /// <summary>
@@ -437,16 +437,16 @@ namespace AmebaAutomation
         /// </summary>
         private int TryScrapeLikeList()
         {
-            int rete;
+            int result;
             try
             {
-                rete = this.ScrapeLikeList();
+                result = this.ScrapeLikeList();
             }
             catch (Exception exception)
             {
-                rete = 0;
+                result = 0;
             }
-            return rete;
+            return result;
         }
 
         /// <summary>
@@ -455,37 +455,37 @@ namespace AmebaAutomation
         /// </summary>
         private bool OpenEntryTitles()
         {
-            bool flag;
+            bool result;
             HtmlDocument document = base.Document;
             try
             {
-                bool flag1 = false;
-                foreach (HtmlElement elementsByTagName in document.GetElementsByTagName("h2"))
+                bool opened = false;
+                foreach (HtmlElement element in document.GetElementsByTagName("h2"))
                 {
-                    string attribute = elementsByTagName.GetAttribute("className");
+                    string attribute = element.GetAttribute("className");
                     if (!string.IsNullOrEmpty(attribute) && Helpers.IsEqual(attribute, "skin-entryTitle", true))
                     {
-                        foreach (HtmlElement all in elementsByTagName.All)
+                        foreach (HtmlElement child in element.All)
                         {
-                            if (!Helpers.IsEqual(all.TagName, "A", true))
+                            if (!Helpers.IsEqual(child.TagName, "A", true))
                             {
                                 continue;
                             }
-                            string str = all.GetAttribute("href");
-                            this.TryNavigate(str);
+                            string href = child.GetAttribute("href");
+                            this.TryNavigate(href);
                             Helpers.WaitSeconds(5);
-                            flag1 = true;
+                            opened = true;
                             break;
                         }
                     }
                 }
-                flag = flag1;
+                result = opened;
             }
             catch (Exception exception)
             {
-                flag = false;
+                result = false;
             }
-            return flag;
+            return result;
         }
 
         /// <summary>
@@ -495,45 +495,45 @@ namespace AmebaAutomation
         /// </summary>
         private bool ClickMoreLikes()
         {
-            bool flag;
-            bool flag1 = false;
+            bool result;
+            bool clicked = false;
             try
             {
                 HtmlDocument document = base.Document;
-                flag1 = false;
-                foreach (HtmlElement elementsByTagName in document.GetElementsByTagName("div"))
+                clicked = false;
+                foreach (HtmlElement element in document.GetElementsByTagName("div"))
                 {
-                    string attribute = elementsByTagName.GetAttribute("id");
+                    string attribute = element.GetAttribute("id");
                     if (!string.IsNullOrEmpty(attribute) && Helpers.IsEqual(attribute, "iineEntryContents", true))
                     {
-                        foreach (HtmlElement all in elementsByTagName.All)
+                        foreach (HtmlElement child in element.All)
                         {
-                            if (!Helpers.IsEqual(all.TagName, "div", true))
+                            if (!Helpers.IsEqual(child.TagName, "div", true))
                             {
                                 continue;
                             }
-                            attribute = all.GetAttribute("id");
+                            attribute = child.GetAttribute("id");
                             if (!Helpers.IsEqual(attribute, "moreLinkBottom", true))
                             {
                                 continue;
                             }
-                            all.InvokeMember("click");
-                            flag1 = true;
+                            child.InvokeMember("click");
+                            clicked = true;
                             break;
                         }
-                        if (flag1)
+                        if (clicked)
                         {
                             break;
                         }
                     }
                 }
-                flag = flag1;
+                result = clicked;
             }
             catch (Exception exception)
             {
-                flag = false;
+                result = false;
             }
-            return flag;
+            return result;
         }
 
         /// <summary>
@@ -542,68 +542,68 @@ namespace AmebaAutomation
         /// </summary>
         private int ScrapeLikeList()
         {
-            int num;
-            int num1 = 0;
+            int result;
+            int count = 0;
             try
             {
                 HtmlDocument document = base.Document;
-                int num2 = 0;
+                int clicks = 0;
                 // Reading before expanding would capture only the first batch of likers.
-                while (num2 < 100)
+                while (clicks < 100)
                 {
                     if (!this.ClickMoreLikes())
                     {
                         break;
                     }
                     Helpers.WaitSeconds(2);
-                    num2++;
+                    clicks++;
                 }
-                num1 = 0;
-                foreach (HtmlElement elementsByTagName in document.GetElementsByTagName("li"))
+                count = 0;
+                foreach (HtmlElement element in document.GetElementsByTagName("li"))
                 {
-                    string attribute = elementsByTagName.GetAttribute("className");
+                    string attribute = element.GetAttribute("className");
                     if (string.IsNullOrEmpty(attribute) || !Helpers.ContainsText(attribute, "iineListItem"))
                     {
                         continue;
                     }
                     // Every link in an item that yields a blog id is added separately, so an item
                     // with two such links gives two results.
-                    foreach (HtmlElement all in elementsByTagName.All)
+                    foreach (HtmlElement child in element.All)
                     {
-                        if (!Helpers.IsEqual(all.TagName, "a", true))
+                        if (!Helpers.IsEqual(child.TagName, "a", true))
                         {
                             continue;
                         }
-                        string str = "";
-                        string str1 = all.GetAttribute("href");
-                        string str2 = this.ExtractBlogIdFromLink(str1);
-                        if (str2 == "")
+                        string name = "";
+                        string href = child.GetAttribute("href");
+                        string blogId = this.ExtractBlogIdFromLink(href);
+                        if (blogId == "")
                         {
                             continue;
                         }
-                        str = "";
+                        name = "";
                         // The display name is the item's first <h4> text. It stays empty if the
                         // item has none.
-                        foreach (HtmlElement htmlElement in elementsByTagName.All)
+                        foreach (HtmlElement htmlElement in element.All)
                         {
                             if (!Helpers.IsEqual(htmlElement.TagName, "h4", true))
                             {
                                 continue;
                             }
-                            str = htmlElement.InnerText;
+                            name = htmlElement.InnerText;
                             break;
                         }
-                        this.AddResult(str2, str);
-                        num1++;
+                        this.AddResult(blogId, name);
+                        count++;
                     }
                 }
-                num = num1;
+                result = count;
             }
             catch (Exception exception)
             {
-                num = 0;
+                result = 0;
             }
-            return num;
+            return result;
         }
 
         /// <summary>
@@ -611,51 +611,51 @@ namespace AmebaAutomation
         /// </summary>
         private int ScrapeCommenters()
         {
-            int rete;
-            int num = 0;
+            int result;
+            int count = 0;
             try
             {
                 HtmlDocument document = base.Document;
-                num = 0;
-                foreach (HtmlElement elementsByTagName in document.GetElementsByTagName("ul"))
+                count = 0;
+                foreach (HtmlElement element in document.GetElementsByTagName("ul"))
                 {
-                    string attribute = elementsByTagName.GetAttribute("id");
+                    string attribute = element.GetAttribute("id");
                     if (string.IsNullOrEmpty(attribute) || !Helpers.IsEqual(attribute, "comments", true))
                     {
                         continue;
                     }
-                    foreach (HtmlElement all in elementsByTagName.All)
+                    foreach (HtmlElement child in element.All)
                     {
-                        if (!Helpers.IsEqual(all.TagName, "a", true))
+                        if (!Helpers.IsEqual(child.TagName, "a", true))
                         {
                             continue;
                         }
-                        string str = all.GetAttribute("className");
-                        if (string.IsNullOrEmpty(str) || !Helpers.IsEqual(str, "cmntName", true))
+                        string className = child.GetAttribute("className");
+                        if (string.IsNullOrEmpty(className) || !Helpers.IsEqual(className, "cmntName", true))
                         {
                             continue;
                         }
-                        string inner = "";
-                        string str1 = all.GetAttribute("href");
-                        string str2 = this.ExtractAmebloBlogId(str1);
+                        string name = "";
+                        string href = child.GetAttribute("href");
+                        string blogId = this.ExtractAmebloBlogId(href);
                         // Links with no blog id are skipped, and so is a commenter whose id equals
                         // PageUrl.
-                        if (str2 == "" || Helpers.IsEqual(str2, this.PageUrl, true))
+                        if (blogId == "" || Helpers.IsEqual(blogId, this.PageUrl, true))
                         {
                             continue;
                         }
-                        inner = all.InnerText;
-                        this.AddResult(str2, inner);
-                        num++;
+                        name = child.InnerText;
+                        this.AddResult(blogId, name);
+                        count++;
                     }
                 }
-                rete = num;
+                result = count;
             }
             catch (Exception exception)
             {
-                rete = 0;
+                result = 0;
             }
-            return rete;
+            return result;
         }
 
         /// <summary>
@@ -665,83 +665,83 @@ namespace AmebaAutomation
         /// </summary>
         private int ScrapeGenreTopRanking()
         {
-            int rete;
+            int result;
             try
             {
                 HtmlDocument document = base.Document;
-                string str = document.Url.ToString();
-                if (Helpers.ContainsText(str, "https://blogger.ameba.jp/genres"))
+                string url = document.Url.ToString();
+                if (Helpers.ContainsText(url, "https://blogger.ameba.jp/genres"))
                 {
-                    if (!Helpers.ContainsText(str, "entries"))
+                    if (!Helpers.ContainsText(url, "entries"))
                     {
-                        if (!Helpers.ContainsText(str, "hashtags"))
+                        if (!Helpers.ContainsText(url, "hashtags"))
                         {
                             // The URL check uses this.Url, while the page-type check above reads
                             // Document.Url.
                             if (!Helpers.IsEqual(this.Url.ToString(), this.lastExpandedUrl, true))
                             {
-                                int num = 0;
+                                int pass = 0;
                                 // Each of the 3 passes clicks at most one c-readMore button. A
                                 // pass waits 1 second after the click and 1 more at its end, so at
                                 // most 3 × (1 + 1) = 6 seconds.
-                                while (num < 3)
+                                while (pass < 3)
                                 {
-                                    foreach (HtmlElement elementsByTagName in document.GetElementsByTagName("button"))
+                                    foreach (HtmlElement element in document.GetElementsByTagName("button"))
                                     {
-                                        string attribute = elementsByTagName.GetAttribute("className");
+                                        string attribute = element.GetAttribute("className");
                                         if (string.IsNullOrEmpty(attribute) || !Helpers.ContainsText(attribute, "c-readMore"))
                                         {
                                             continue;
                                         }
-                                        elementsByTagName.InvokeMember("click");
+                                        element.InvokeMember("click");
                                         Helpers.WaitSeconds(1);
                                         break;
                                     }
                                     Helpers.WaitSeconds(1);
-                                    num++;
+                                    pass++;
                                 }
                                 // Recorded after clicking so that a repeat scrape of this URL
                                 // skips the expansion.
                                 this.lastExpandedUrl = this.Url.ToString();
                             }
-                            int num1 = 0;
-                            foreach (HtmlElement htmlElement in document.GetElementsByTagName("h3"))
+                            int count = 0;
+                            foreach (HtmlElement heading in document.GetElementsByTagName("h3"))
                             {
-                                string attribute1 = htmlElement.GetAttribute("className");
-                                if (string.IsNullOrEmpty(attribute1) || !Helpers.ContainsText(attribute1, "p-rankingAll"))
+                                string className = heading.GetAttribute("className");
+                                if (string.IsNullOrEmpty(className) || !Helpers.ContainsText(className, "p-rankingAll"))
                                 {
                                     continue;
                                 }
                                 // Only the heading's first child is examined. A ranking link
                                 // wrapped in another element, or placed after text, is not
                                 // collected.
-                                HtmlElement firstChild = htmlElement.FirstChild;
+                                HtmlElement firstChild = heading.FirstChild;
                                 if (firstChild != null && Helpers.IsEqual(firstChild.TagName, "A", true))
                                 {
-                                    string inner = firstChild.GetAttribute("href");
-                                    inner = this.ExtractAmebloBlogId(inner);
-                                    string str1 = firstChild.InnerText;
-                                    if (inner != "")
+                                    string blogId = firstChild.GetAttribute("href");
+                                    blogId = this.ExtractAmebloBlogId(blogId);
+                                    string name = firstChild.InnerText;
+                                    if (blogId != "")
                                     {
-                                        this.AddResult(inner, str1);
-                                        num1++;
+                                        this.AddResult(blogId, name);
+                                        count++;
                                     }
                                 }
                             }
-                            rete = num1;
-                            return rete;
+                            result = count;
+                            return result;
                         }
                     }
-                    rete = 0;
-                    return rete;
+                    result = 0;
+                    return result;
                 }
-                rete = 0;
+                result = 0;
             }
             catch (Exception exception)
             {
-                rete = 0;
+                result = 0;
             }
-            return rete;
+            return result;
         }
 
         /// <summary>
@@ -750,76 +750,75 @@ namespace AmebaAutomation
         /// </summary>
         private int ScrapeGenreEntries()
         {
-            int rete;
+            int result;
             try
             {
                 HtmlDocument document = base.Document;
-                string str = document.Url.ToString();
-                if (Helpers.ContainsText(str, "https://blogger.ameba.jp/genres"))
+                string url = document.Url.ToString();
+                if (Helpers.ContainsText(url, "https://blogger.ameba.jp/genres"))
                 {
-                    if (Helpers.ContainsText(str, "entries"))
+                    if (Helpers.ContainsText(url, "entries"))
                     {
                         if (!Helpers.IsEqual(this.Url.ToString(), this.lastExpandedUrl, true))
                         {
-                            int num = 0;
-                            while (num < 3)
+                            int pass = 0;
+                            while (pass < 3)
                             {
-                                foreach (HtmlElement elementsByTagName in document.GetElementsByTagName("button"))
+                                foreach (HtmlElement element in document.GetElementsByTagName("button"))
                                 {
-                                    string attribute = elementsByTagName.GetAttribute("className");
+                                    string attribute = element.GetAttribute("className");
                                     if (string.IsNullOrEmpty(attribute) || !Helpers.ContainsText(attribute, "c-readMore"))
                                     {
                                         continue;
                                     }
-                                    elementsByTagName.InvokeMember("click");
+                                    element.InvokeMember("click");
                                     Helpers.WaitSeconds(1);
                                     break;
                                 }
                                 Helpers.WaitSeconds(1);
-                                num++;
+                                pass++;
                             }
                             this.lastExpandedUrl = this.Url.ToString();
                         }
-                        int num1 = 0;
+                        int count = 0;
                         // Reads c-headingLv headings, again using only the first child link. The
                         // original href is kept as the tag, while the extracted blog id becomes
                         // the key.
-                        foreach (HtmlElement htmlElement in document.GetElementsByTagName("h3"))
+                        foreach (HtmlElement heading in document.GetElementsByTagName("h3"))
                         {
-                            string attribute1 = htmlElement.GetAttribute("className");
-                            if (string.IsNullOrEmpty(attribute1) || !Helpers.ContainsText(attribute1, "c-headingLv"))
+                            string className = heading.GetAttribute("className");
+                            if (string.IsNullOrEmpty(className) || !Helpers.ContainsText(className, "c-headingLv"))
                             {
                                 continue;
                             }
-                            HtmlElement firstChild = htmlElement.FirstChild;
+                            HtmlElement firstChild = heading.FirstChild;
                             if (firstChild != null && Helpers.IsEqual(firstChild.TagName, "A", true))
                             {
-                                string inner = firstChild.GetAttribute("href");
-                                string str1 = inner;
-                                inner = this.ExtractAmebloBlogId(inner);
-                                string str2 = firstChild.InnerText;
-                                if (inner != "")
+                                string href = firstChild.GetAttribute("href");
+                                string blogId = this.ExtractAmebloBlogId(href);
+                                string name = firstChild.InnerText;
+                                if (blogId != "")
                                 {
-                                    this.AddTaggedResult(inner, str2, str1);
-                                    num1++;
+                                    this.AddTaggedResult(blogId, name, href);
+                                    count++;
                                 }
                             }
                         }
-                        rete = num1;
-                        return rete;
+                        result = count;
+                        return result;
                     }
                     // A genres URL without "entries" returns 0 here, leaving it to
                     // ScrapeGenreTopRanking earlier in the chain.
-                    rete = 0;
-                    return rete;
+                    result = 0;
+                    return result;
                 }
-                rete = 0;
+                result = 0;
             }
             catch (Exception exception)
             {
-                rete = 0;
+                result = 0;
             }
-            return rete;
+            return result;
         }
 
         /// <summary>
@@ -828,7 +827,7 @@ namespace AmebaAutomation
         /// </summary>
         private int ScrapeHashtagEntries()
         {
-            int rete;
+            int result;
             try
             {
                 HtmlDocument document = base.Document;
@@ -838,14 +837,14 @@ namespace AmebaAutomation
                     {
                         for (int i = 0; i < 2; i++)
                         {
-                            foreach (HtmlElement elementsByTagName in document.GetElementsByTagName("button"))
+                            foreach (HtmlElement element in document.GetElementsByTagName("button"))
                             {
-                                string attribute = elementsByTagName.GetAttribute("className");
+                                string attribute = element.GetAttribute("className");
                                 if (string.IsNullOrEmpty(attribute) || !Helpers.ContainsText(attribute, "c-readMore"))
                                 {
                                     continue;
                                 }
-                                elementsByTagName.InvokeMember("click");
+                                element.InvokeMember("click");
                                 Helpers.WaitSeconds(1);
                                 break;
                             }
@@ -853,44 +852,43 @@ namespace AmebaAutomation
                         }
                         this.lastExpandedUrl = this.Url.ToString();
                     }
-                    int num = 0;
+                    int count = 0;
                     // Reads the same heading structure as ScrapeGenreEntries, storing the blog id
                     // with the link text and the original href.
-                    foreach (HtmlElement htmlElement in document.GetElementsByTagName("h3"))
+                    foreach (HtmlElement heading in document.GetElementsByTagName("h3"))
                     {
-                        string attribute1 = htmlElement.GetAttribute("className");
-                        if (string.IsNullOrEmpty(attribute1) || !Helpers.ContainsText(attribute1, "c-headingLv"))
+                        string className = heading.GetAttribute("className");
+                        if (string.IsNullOrEmpty(className) || !Helpers.ContainsText(className, "c-headingLv"))
                         {
                             continue;
                         }
-                        HtmlElement firstChild = htmlElement.FirstChild;
+                        HtmlElement firstChild = heading.FirstChild;
                         if (firstChild != null && Helpers.IsEqual(firstChild.TagName, "A", true))
                         {
-                            string inner = firstChild.GetAttribute("href");
-                            string str = inner;
-                            inner = this.ExtractAmebloBlogId(inner);
-                            string str1 = firstChild.InnerText;
-                            if (inner != "")
+                            string href = firstChild.GetAttribute("href");
+                            string blogId = this.ExtractAmebloBlogId(href);
+                            string name = firstChild.InnerText;
+                            if (blogId != "")
                             {
-                                this.AddTaggedResult(inner, str1, str);
-                                num++;
+                                this.AddTaggedResult(blogId, name, href);
+                                count++;
                             }
                         }
                     }
-                    rete = num;
-                    return rete;
+                    result = count;
+                    return result;
                 }
                 else
                 {
-                    rete = 0;
-                    return rete;
+                    result = 0;
+                    return result;
                 }
             }
             catch (Exception exception)
             {
-                rete = 0;
+                result = 0;
             }
-            return rete;
+            return result;
         }
 
         /// <summary>
@@ -899,43 +897,41 @@ namespace AmebaAutomation
         /// </summary>
         private int ScrapeTitleLinks()
         {
-            int rete;
+            int result;
             try
             {
                 HtmlDocument document = base.Document;
-                int num = 0;
-                foreach (HtmlElement elementsByTagName in document.GetElementsByTagName("h3"))
+                int count = 0;
+                foreach (HtmlElement element in document.GetElementsByTagName("h3"))
                 {
-                    string attribute = elementsByTagName.GetAttribute("className");
+                    string attribute = element.GetAttribute("className");
                     if (!string.IsNullOrEmpty(attribute) && Helpers.ContainsText(attribute, "c-title"))
                     {
-                        foreach (HtmlElement all in elementsByTagName.All)
+                        foreach (HtmlElement child in element.All)
                         {
-                            string str = "";
-                            if (!Helpers.IsEqual(all.TagName, "a", true))
+                            if (!Helpers.IsEqual(child.TagName, "a", true))
                             {
                                 continue;
                             }
-                            string str1 = all.GetAttribute("href");
-                            string str2 = this.ExtractAmebloBlogId(str1);
-                            if (str2 == "")
+                            string href = child.GetAttribute("href");
+                            string blogId = this.ExtractAmebloBlogId(href);
+                            if (blogId == "")
                             {
                                 continue;
                             }
-                            str = str1;
-                            string innerText = all.InnerText;
-                            this.AddTaggedResult(str2, innerText, str);
-                            num++;
+                            string innerText = child.InnerText;
+                            this.AddTaggedResult(blogId, innerText, href);
+                            count++;
                         }
                     }
                 }
-                rete = num;
+                result = count;
             }
             catch (Exception exception)
             {
-                rete = 0;
+                result = 0;
             }
-            return rete;
+            return result;
         }
 
         /// <summary>
