@@ -127,7 +127,7 @@ namespace AmebaAutomation
                 }
                 result = count;
             }
-            catch (Exception exception)
+            catch (Exception)
             {
                 // Any exception escaping the chain returns 0 and skips SaveResults, even if some
                 // results were already added.
@@ -149,7 +149,7 @@ namespace AmebaAutomation
                 count = this.ScrapeGroupNames();
                 result = count;
             }
-            catch (Exception exception)
+            catch (Exception)
             {
                 result = count;
             }
@@ -187,7 +187,7 @@ namespace AmebaAutomation
                 }
                 result = count;
             }
-            catch (Exception exception)
+            catch (Exception)
             {
                 result = 0;
             }
@@ -228,7 +228,7 @@ namespace AmebaAutomation
                 }
                 result = count;
             }
-            catch (Exception exception)
+            catch (Exception)
             {
                 result = 0;
             }
@@ -248,7 +248,7 @@ namespace AmebaAutomation
                 count = this.ScrapeResultDetails();
                 result = count;
             }
-            catch (Exception exception)
+            catch (Exception)
             {
                 result = count;
             }
@@ -320,7 +320,7 @@ namespace AmebaAutomation
                 }
                 result = count;
             }
-            catch (Exception exception)
+            catch (Exception)
             {
                 result = 0;
             }
@@ -338,7 +338,7 @@ namespace AmebaAutomation
             {
                 result = this.ScrapeHeadingBlogs();
             }
-            catch (Exception exception)
+            catch (Exception)
             {
                 result = 0;
             }
@@ -386,7 +386,7 @@ namespace AmebaAutomation
                 }
                 result = count;
             }
-            catch (Exception exception)
+            catch (Exception)
             {
                 result = 0;
             }
@@ -424,7 +424,7 @@ namespace AmebaAutomation
                 }
                 result = 0;
             }
-            catch (Exception exception)
+            catch (Exception)
             {
                 result = 0;
             }
@@ -442,7 +442,7 @@ namespace AmebaAutomation
             {
                 result = this.ScrapeLikeList();
             }
-            catch (Exception exception)
+            catch (Exception)
             {
                 result = 0;
             }
@@ -481,7 +481,7 @@ namespace AmebaAutomation
                 }
                 result = opened;
             }
-            catch (Exception exception)
+            catch (Exception)
             {
                 result = false;
             }
@@ -529,7 +529,7 @@ namespace AmebaAutomation
                 }
                 result = clicked;
             }
-            catch (Exception exception)
+            catch (Exception)
             {
                 result = false;
             }
@@ -599,7 +599,7 @@ namespace AmebaAutomation
                 }
                 result = count;
             }
-            catch (Exception exception)
+            catch (Exception)
             {
                 result = 0;
             }
@@ -651,7 +651,7 @@ namespace AmebaAutomation
                 }
                 result = count;
             }
-            catch (Exception exception)
+            catch (Exception)
             {
                 result = 0;
             }
@@ -737,7 +737,7 @@ namespace AmebaAutomation
                 }
                 result = 0;
             }
-            catch (Exception exception)
+            catch (Exception)
             {
                 result = 0;
             }
@@ -814,7 +814,7 @@ namespace AmebaAutomation
                 }
                 result = 0;
             }
-            catch (Exception exception)
+            catch (Exception)
             {
                 result = 0;
             }
@@ -884,7 +884,7 @@ namespace AmebaAutomation
                     return result;
                 }
             }
-            catch (Exception exception)
+            catch (Exception)
             {
                 result = 0;
             }
@@ -927,7 +927,7 @@ namespace AmebaAutomation
                 }
                 result = count;
             }
-            catch (Exception exception)
+            catch (Exception)
             {
                 result = 0;
             }
