@@ -549,7 +549,7 @@ namespace AmebaAutomation
                 HtmlDocument document = base.Document;
                 int clicks = 0;
                 // Reading before expanding would capture only the first batch of likers.
-                while (clicks < 100)
+                while (clicks < MaxMoreClicks)
                 {
                     if (!this.ClickMoreLikes())
                     {
