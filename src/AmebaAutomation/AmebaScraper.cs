@@ -27,7 +27,7 @@ namespace AmebaAutomation
         //
         private int m_MaxFind;
         private string m_PageUrl;
-        private int m_Count;
+        private int m_WaitAfterLoad;
         /// <summary>
         /// This is the running total shared by the Collect methods and the scrapers, compared
         /// against their limits. It is reset at the start of each run, and on every page in
@@ -91,7 +91,7 @@ namespace AmebaAutomation
             // This is the default GetPeta limit until CollectPetaPages sets one.
             m_MaxFind = 40;
             // This value is passed to NavigateWithTimeout on every TryNavigate.
-            m_Count = 3;
+            m_WaitAfterLoad = 3;
             collectedCount = 0;
 
             // By default ameblo.jp and now.ameba.jp links are accepted, while profile.ameba.jp
@@ -132,7 +132,7 @@ namespace AmebaAutomation
             try
             {
                 // Any exception from navigation is reported as false, the same as a failed load.
-                return NavigateWithTimeout(url, m_Count);
+                return NavigateWithTimeout(url, m_WaitAfterLoad);
             }
             catch (Exception)
             {
@@ -571,15 +571,15 @@ namespace AmebaAutomation
                 // The page count is Input divided by 20, rounded up. Input 45 gives 45 / 20 = 2,
                 // plus 1 for the remainder of 5, so 3 pages; Input 40 gives 2. An Input of zero or
                 // less visits no page.
-                int CurrentIndex = Input / 20;
+                int MaxPage = Input / 20;
 
                 if ((Input % 20) > 0)
                 {
-                    CurrentIndex++;
+                    MaxPage++;
                 }
 
                 collectedCount = 0;
-                for (int i = 1; i <= CurrentIndex; i++)
+                for (int i = 1; i <= MaxPage; i++)
                 {
                     String url;
                     // Page 1 uses the URL without pageNo; later pages append the number, as in
