@@ -8,7 +8,7 @@ namespace AmebaAutomation
     public class AmebaLoginBrowser : MemoryManagedBrowser
     {
         private const string sTOP="https://www.ameba.jp/";
-        private const string sLOGIN_EXSIDEA="https://dauth.user.ameba.jp/login/ameba";
+        private const string sLOGIN="https://dauth.user.ameba.jp/login/ameba";
         private const string sLOGOUT="http://www.ameba.jp/logout.do?frm_id=v.mypage-header--navigation-logout";
 
         private bool mbStepStart;
@@ -57,12 +57,12 @@ namespace AmebaAutomation
                 ((MainForm)this.Parent.Parent.Parent).IsBrowserWork(true);
 
                 //1ページに移動する
-                this.PageMove_1();
+                this.OpenTopPage();
                 //2ページをチェック
                 this.NavigateToLogin();
 
                 //ユーザー名とパスワードを入力する
-                bool bSent=this.PageMove_5(sUserId,sPass) && this.Login_ClickLoginButton();
+                bool bSent=this.EnterCredentials(sUserId,sPass) && this.Login_ClickLoginButton();
 
                 Helpers.WaitSeconds(1);
 
@@ -73,7 +73,7 @@ namespace AmebaAutomation
             }
         }
 
-        private bool PageMove_1()
+        private bool OpenTopPage()
         {
             try{
 
@@ -81,7 +81,7 @@ namespace AmebaAutomation
                 this.NavigateAndRelease(sTOP,2,false);
 
                 for(int i=0;i<5;i++){
-                    if(this.Index_CheckLoginBanertaikai()){
+                    if(this.Index_HasLoginButton()){
                         break;
                     }
                     Helpers.WaitSeconds(2);
@@ -91,7 +91,7 @@ namespace AmebaAutomation
                 return false;
             }
         }
-        private bool Index_CheckLoginBanertaikai()
+        private bool Index_HasLoginButton()
         {
             try{
                 HtmlDocument ZD=this.Document;
@@ -179,7 +179,7 @@ namespace AmebaAutomation
                     bb=true;
                 }
                 if(!bb){
-                    this.NavigateAndRelease(sLOGIN_EXSIDEA,2,false);
+                    this.NavigateAndRelease(sLOGIN,2,false);
                 }else{
                     this.NavigateAndRelease(zUrl,2,false);
                 }
@@ -230,7 +230,7 @@ namespace AmebaAutomation
             }
 
         }
-        private bool PageMove_5(string sUserId,string sPass)
+        private bool EnterCredentials(string sUserId,string sPass)
         {
             try{
 
