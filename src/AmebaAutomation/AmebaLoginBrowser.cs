@@ -94,32 +94,32 @@ namespace AmebaAutomation
         private bool Index_HasLoginButton()
         {
             try{
-                HtmlDocument ZD=this.Document;
+                HtmlDocument doc=this.Document;
 
-                bool bb=false;
+                bool bFound=false;
 
                 string zValue;
 
-                foreach( HtmlElement ofrm in ZD.GetElementsByTagName("div")){
-                    zValue=ofrm.GetAttribute("className");
+                foreach( HtmlElement oDiv in doc.GetElementsByTagName("div")){
+                    zValue=oDiv.GetAttribute("className");
 
                     if(!string.IsNullOrEmpty(zValue) && Helpers.ContainsText(zValue,"areaPamtlogin")){
-                        foreach( HtmlElement ofrmch in ofrm.All){
-                            if(Helpers.IsEqual(ofrmch.TagName,"A",true)){
-                                zValue=ofrmch.InnerText;
+                        foreach( HtmlElement oChild in oDiv.All){
+                            if(Helpers.IsEqual(oChild.TagName,"A",true)){
+                                zValue=oChild.InnerText;
                                 if(!string.IsNullOrEmpty(zValue)&&Helpers.ContainsText(zValue,"ログイン")){
-                                    bb=true;
+                                    bFound=true;
                                     break;
                                 }
                             }
                         }
-                        if(bb){
+                        if(bFound){
                             break;
                         }
                     }
                 }
 
-                return bb;
+                return bFound;
 
             }catch(Exception ){
                 return false;
@@ -129,28 +129,28 @@ namespace AmebaAutomation
         private string Index_GetLoginButtonUrl()
         {
             try{
-                HtmlDocument ZD=this.Document;
+                HtmlDocument doc=this.Document;
 
-                bool bb=false;
+                bool bFound=false;
                 string zRes="";
 
                 string zValue;
 
-                foreach( HtmlElement ofrm in ZD.GetElementsByTagName("div")){
-                    zValue=ofrm.GetAttribute("className");
+                foreach( HtmlElement oDiv in doc.GetElementsByTagName("div")){
+                    zValue=oDiv.GetAttribute("className");
 
                     if(!string.IsNullOrEmpty(zValue) && Helpers.ContainsText(zValue,"areaPamtlogin")){
-                        foreach( HtmlElement ofrmch in ofrm.All){
-                            if(Helpers.IsEqual(ofrmch.TagName,"A",true)){
-                                zValue=ofrmch.InnerText;
+                        foreach( HtmlElement oChild in oDiv.All){
+                            if(Helpers.IsEqual(oChild.TagName,"A",true)){
+                                zValue=oChild.InnerText;
                                 if(!string.IsNullOrEmpty(zValue)&&Helpers.ContainsText(zValue,"ログイン")){
-                                    bb=true;
-                                    zRes=ofrmch.GetAttribute("href");
+                                    bFound=true;
+                                    zRes=oChild.GetAttribute("href");
                                     break;
                                 }
                             }
                         }
-                        if(bb){
+                        if(bFound){
                             break;
                         }
                     }
@@ -171,14 +171,14 @@ namespace AmebaAutomation
         {
             try{
 
-                bool bb;
+                bool bHasUrl;
                 string zUrl=this.Index_GetLoginButtonUrl();
                 if(zUrl.Length <=0){
-                    bb=false;
+                    bHasUrl=false;
                 }else{
-                    bb=true;
+                    bHasUrl=true;
                 }
-                if(!bb){
+                if(!bHasUrl){
                     this.NavigateAndRelease(sLOGIN,2,false);
                 }else{
                     this.NavigateAndRelease(zUrl,2,false);
@@ -194,27 +194,27 @@ namespace AmebaAutomation
         private bool Login_ClickLoginButton()
         {
             try{
-                bool bb=false;
+                bool bClicked=false;
                 string zValue;
                 int i;
                 for(i=0;i<10;i++){
-                    foreach( object oAdd in this.Document.GetElementsByTagName("input")){
-                        zValue=((HtmlElement)oAdd).GetAttribute("type");
+                    foreach( HtmlElement oInput in this.Document.GetElementsByTagName("input")){
+                        zValue=oInput.GetAttribute("type");
                         if(Helpers.IsEqual(zValue,"submit",true)){
                             this.mbStepStart=true;
-                            ((HtmlElement)oAdd).InvokeMember("click");
-                            bb=true;
+                            oInput.InvokeMember("click");
+                            bClicked=true;
                             break;
                         }
                     }
-                    if(bb){
+                    if(bClicked){
                         break;
                     }
 
                     Helpers.WaitSeconds(1);
                 }
 
-                return bb;
+                return bClicked;
 
             }catch(Exception ){
                 return false;
@@ -234,30 +234,30 @@ namespace AmebaAutomation
         {
             try{
 
-                bool bb1,bb2;
-                bb1=false;
-                bb2=false;
+                bool bUserIdSet,bPasswordSet;
+                bUserIdSet=false;
+                bPasswordSet=false;
 
                 string zValue;
-                foreach( HtmlElement ofrm in this.Document.GetElementsByTagName("input")){
-                    zValue=ofrm.GetAttribute("name");
+                foreach( HtmlElement oInput in this.Document.GetElementsByTagName("input")){
+                    zValue=oInput.GetAttribute("name");
                     if(Helpers.IsEqual(zValue,"accountId",true)){
                         //ユーザー名を入力する
-                        ofrm.SetAttribute("value",sUserId);
-                        bb1=true;
+                        oInput.SetAttribute("value",sUserId);
+                        bUserIdSet=true;
 
                     }else if(Helpers.IsEqual(zValue,"password",true)){
                         //パスワードを入力する
-                        ofrm.SetAttribute("value",sPass);
-                        bb2=true;
+                        oInput.SetAttribute("value",sPass);
+                        bPasswordSet=true;
 
                     }
                 }
-                if(!bb1){
+                if(!bUserIdSet){
                     //ユーザー入力ポックスに見つからないためNG
                     return false;
                 }
-                if(!bb2){
+                if(!bPasswordSet){
                     //パスワード入力ボックスに見つからないためNG
                     return false;
                 }
@@ -272,23 +272,23 @@ namespace AmebaAutomation
         public bool NavigateToFirstLink()
         {
             try{
-                HtmlDocument ZD=this.Document;
-                bool bb=false;
+                HtmlDocument doc=this.Document;
+                bool bNavigated=false;
 
-                foreach( object oAdd in ZD.GetElementsByTagName("a")){
+                foreach( HtmlElement oLink in doc.GetElementsByTagName("a")){
                     string zUrl;
-                    zUrl=((HtmlElement)oAdd).GetAttribute("href");
+                    zUrl=oLink.GetAttribute("href");
 
                     if(!Helpers.ContainsText(zUrl,"")){
                         break;
                     }
 
                     this.Navigate(zUrl);
-                    bb=true;
+                    bNavigated=true;
                     break;
                 }
 
-                if(bb){
+                if(bNavigated){
                     return true;
                 }
 
