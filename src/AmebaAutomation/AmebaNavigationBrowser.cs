@@ -8,9 +8,9 @@ namespace AmebaAutomation
     {
         private const string sSITE_TOP="https://www.ameba.jp/";
 
-        private const string _Browser_Open = "http://mypage.ameba.jp/";
+        private const string MypageUrl = "http://mypage.ameba.jp/";
 
-        private const string _Browser_Blog = "https://blogger.ameba.jp/";
+        private const string BloggerUrl = "https://blogger.ameba.jp/";
         protected const string BlogTagUrl = "https://blogtag.ameba.jp/";
         protected const string SearchUrl = "https://search.ameba.jp/";
         protected const string ProfileSearchUrl = "https://search.profile.ameba.jp/profileSearch/search?MT=&blogRow=10";
@@ -26,7 +26,7 @@ namespace AmebaAutomation
 
         public void OpenMypage()
         {
-            this.NavigateAndRelease(AmebaNavigationBrowser._Browser_Open,this.loadTimeout,true);
+            this.NavigateAndRelease(AmebaNavigationBrowser.MypageUrl,this.loadTimeout,true);
         }
         public void OpenTop()
         {
@@ -34,7 +34,7 @@ namespace AmebaAutomation
         }
         public void OpenBlogger()
         {
-            this.NavigateAndRelease(AmebaNavigationBrowser._Browser_Blog,this.loadTimeout, true);
+            this.NavigateAndRelease(AmebaNavigationBrowser.BloggerUrl,this.loadTimeout, true);
         }
         public void OpenBlogTag()
         {
