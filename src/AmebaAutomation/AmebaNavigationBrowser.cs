@@ -109,18 +109,18 @@ namespace AmebaAutomation
             return results.SetUnset(iPosition);
         }
 
-        public bool AddResult(string sHrefFT ,string sTitle)
+        public bool AddResult(string sAmebaId ,string sTitle)
         {
             try{
-                if(sHrefFT.Length <=0){
+                if(sAmebaId.Length <=0){
                     return false;
                 }
                 string zTitle=sTitle;
                 if(sTitle.Length <=0){
-                    zTitle=sHrefFT;
+                    zTitle=sAmebaId;
                 }
 
-                int i=this.results.AddEntry(sHrefFT,"");
+                int i=this.results.AddEntry(sAmebaId,"");
                 this.results.SetLink(i,zTitle);
 
                 return true;
@@ -129,18 +129,18 @@ namespace AmebaAutomation
                 return false;
             }
         }
-        public bool AddTaggedResult(string sHrefFT ,string sTitle,string sUrl)
+        public bool AddTaggedResult(string sAmebaId ,string sTitle,string sUrl)
         {
             try{
-                if(sHrefFT.Length <=0){
+                if(sAmebaId.Length <=0){
                     return false;
                 }
                 string zTitle=sTitle;
                 if(sTitle.Length <=0){
-                    zTitle=sHrefFT;
+                    zTitle=sAmebaId;
                 }
 
-                int i=this.results.AddEntry(sHrefFT,"");
+                int i=this.results.AddEntry(sAmebaId,"");
                 this.results.SetLink(i,zTitle);
                 this.results.SetUrl(i,sUrl);
 
@@ -197,8 +197,8 @@ namespace AmebaAutomation
             }
         }
 
-        public void SetClearCacheBeforeRun(bool boolRes){
-            this.clearCacheBeforeRun=boolRes;
+        public void SetClearCacheBeforeRun(bool bClear){
+            this.clearCacheBeforeRun=bClear;
         }
 
         public void ReloadSearch(){
@@ -224,7 +224,7 @@ namespace AmebaAutomation
             }catch(Exception ){
             }
         }
-        public void ReloadSearchAndGo(int iPosition)
+        public void ReloadSearchAndGo(int iMemoryLimit)
         {
             try{
                 this.ResetBrowser();
@@ -247,7 +247,7 @@ namespace AmebaAutomation
                 }
 
                 for(int i=0;i<1;i++){
-                    if(!this.IsPrivateMemoryAbove(iPosition)){
+                    if(!this.IsPrivateMemoryAbove(iMemoryLimit)){
                         break;
                     }
                     this.Refresh();
