@@ -48,8 +48,8 @@ namespace AmebaAutomation
         /// <summary>
         /// ロード開始
         /// </summary>
-        /// <param name="e">最大ロードした数</param>
-        public void CollectIineEntries(int e)
+        /// <param name="maxCount">最大ロードした数</param>
+        public void CollectIineEntries(int maxCount)
         {
             // Any exception ends the collection silently. Each of the three passes waits 3 s plus
             // 500 ms before reading, and the passes stop once one finds at least one entry row.
@@ -72,7 +72,7 @@ namespace AmebaAutomation
                     DataTools.Helpers.Sleep(500);
 
                     // 処理取得
-                    if (LoadEntries(e) > 0)
+                    if (LoadEntries(maxCount) > 0)
                     {
                         // 取得した場合終了
                         break;
@@ -87,9 +87,9 @@ namespace AmebaAutomation
         /// <summary>
         /// ロード実行
         /// </summary>
-        /// <param name="e">最大ロードした数</param>
+        /// <param name="maxCount">最大ロードした数</param>
         /// <returns>取得数</returns>
-        private int LoadEntries(int e)
+        private int LoadEntries(int maxCount)
         {
             // いいねを回す間渡すカウンター
             int count = -1;
@@ -99,7 +99,7 @@ namespace AmebaAutomation
             try
             {
                 // 取得した最大数設定
-                requestedMax = e;
+                requestedMax = maxCount;
 
                 // 現在のドキュメントを取得する
                 HtmlDocument document = Document;
@@ -302,14 +302,14 @@ namespace AmebaAutomation
                                 user = ExtractAmebloBlogId(name);
 
                                 // Hタグを順に取得する
-                                foreach (HtmlElement list in item.All)
+                                foreach (HtmlElement child in item.All)
                                 {
                                     // The nickname is the text of the first h4 inside the link and
                                     // stays empty when the link has none.
-                                    if (DataTools.Helpers.IsEqual(list.TagName, "h4", true))
+                                    if (DataTools.Helpers.IsEqual(child.TagName, "h4", true))
                                     {
                                         // ニックネームを文章内から抽出
-                                        nick = list.InnerText;
+                                        nick = child.InnerText;
                                         break;
                                     }
                                 }

@@ -72,7 +72,7 @@ namespace AmebaAutomation
             try
             {
                 // ブラウザのURLを取得する
-                string title = Document.Url.ToString();
+                string url = Document.Url.ToString();
             }
             catch (Exception)
             {
@@ -94,9 +94,9 @@ namespace AmebaAutomation
         /// <summary>
         /// いいねする
         /// </summary>
-        /// <param name="s">ページのURL</param>
+        /// <param name="url">ページのURL</param>
         /// <returns>成否</returns>
-        public bool OpenPage(string s)
+        public bool OpenPage(string url)
         {
             try
             {
@@ -104,7 +104,7 @@ namespace AmebaAutomation
                 isLoading = true;
 
                 // HTMLにアクセスする
-                TryNavigate(s);
+                TryNavigate(url);
                 // The flag is cleared right after navigation, so a later completion event finds it
                 // already false. ExecuteIine clears it again.
                 isLoading = false;

@@ -28,8 +28,8 @@ namespace AmebaAutomation
         /// <summary>
         /// ロード開始
         /// </summary>
-        /// <param name="i">取得した最大数</param>
-        public void CollectUserEntries(int i)
+        /// <param name="maxCount">取得した最大数</param>
+        public void CollectUserEntries(int maxCount)
         {
             try
             {
@@ -72,7 +72,7 @@ namespace AmebaAutomation
         {
             // Document is read outside the try, so an exception here reaches CollectUserEntries,
             // which swallows it.
-            int instance = 0;
+            int count = 0;
             HtmlDocument htmlDocument = Document;
             try
             {
@@ -88,27 +88,27 @@ namespace AmebaAutomation
                     className = element.GetAttribute("className");
                     if (!string.IsNullOrEmpty(className) && DataTools.Helpers.ContainsText(className, "heading"))
                     {
-                        foreach (HtmlElement children in element.All)
+                        foreach (HtmlElement child in element.All)
                         {
                             user = "";
                             nick = "";
-                            if (DataTools.Helpers.IsEqual(children.TagName, "A", true))
+                            if (DataTools.Helpers.IsEqual(child.TagName, "A", true))
                             {
-                                href = children.GetAttribute("href");
+                                href = child.GetAttribute("href");
                                 user = ExtractAmebloBlogId(href);
-                                nick = children.InnerText;
+                                nick = child.InnerText;
                                 if (user.Length <= 0)
                                 {
                                     break;
                                 }
                                 AddResult(user, nick);
-                                instance++;
+                                count++;
                                 break;
                             }
                         }
                     }
                 }
-                return instance;
+                return count;
             }
             catch (Exception)
             {
