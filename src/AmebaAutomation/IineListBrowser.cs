@@ -60,7 +60,7 @@ namespace AmebaAutomation
                 StopLoading();
 
                 // WEBページにアクセスする
-                Navigate("https://blog.ameba.jp/ucs/iine/list.html");
+                Navigate(IineListUrl);
 
                 // ３回処理する
                 for (int i = 0; i < 3; i++)
@@ -173,7 +173,7 @@ namespace AmebaAutomation
             try
             {
                 // 150件ロードする
-                for (int i = 0; i < 150; i++)
+                for (int i = 0; i < MaxIineCount; i++)
                 {
                     // 待機
                     DataTools.Helpers.WaitSeconds(2);

@@ -37,12 +37,12 @@ namespace AmebaAutomation
                 StopLoading();
 
                 // WEBページにアクセスしてもう一度アクセスする
-                Navigate("https://blog.ameba.jp/ucs/iine/list.html");
+                Navigate(IineListUrl);
                 // The plain list page is loaded first and given just over 2 s before the #!/user
                 // address is opened. The two addresses differ only in the part after '#'.
                 DataTools.Helpers.WaitSeconds(2);
                 DataTools.Helpers.Sleep(100);
-                Navigate("https://blog.ameba.jp/ucs/iine/list.html#!/user");
+                Navigate(UserIineListUrl);
 
                 // 3回試行する
                 for (int j = 0; j < 3; j++)
