@@ -238,8 +238,8 @@ namespace AmebaAutomation
             string zsTemp;
 
             bool b1=false;
-            foreach( object oAdd in ZD.GetElementsByTagName("title")){
-                zsTemp=((HtmlElement)oAdd).InnerText;
+            foreach( HtmlElement ot in ZD.GetElementsByTagName("title")){
+                zsTemp=ot.InnerText;
                 if(Helpers.ContainsText(zsTemp,"アメーバ")){
                     b1=true;
                     break;
@@ -247,8 +247,8 @@ namespace AmebaAutomation
             }
             bool b2=false;
             if(b1){
-                foreach( object oAdd in ZD.GetElementsByTagName("h1")){
-                    zsTemp=((HtmlElement)oAdd).InnerText;
+                foreach( HtmlElement ot in ZD.GetElementsByTagName("h1")){
+                    zsTemp=ot.InnerText;
                     if(Helpers.ContainsText(zsTemp,"検索結果")){
                         if(Helpers.ContainsText(zsTemp,"検索結果")){
                             b2=true;
@@ -275,8 +275,7 @@ namespace AmebaAutomation
             try{
                 this.mbStepPastOldTab=false;
 
-            foreach( object oAdd in ZD.GetElementsByTagName("a")){
-            HtmlElement ot=(HtmlElement)oAdd;
+            foreach( HtmlElement ot in ZD.GetElementsByTagName("a")){
                 if(Helpers.ContainsText(ot.GetAttribute("className"),"PcEntryListModule_FilteringLink") && Helpers.ContainsText(ot.InnerText,"一般ブログの記事")){
                     br=true;
                     this.mbStepPastOldTab=true;
@@ -299,8 +298,7 @@ namespace AmebaAutomation
             try{
                 this.mbStepChangeLatestTab=false;
 
-            foreach( object oAdd in ZD.GetElementsByTagName("a")){
-            HtmlElement ot=(HtmlElement)oAdd;
+            foreach( HtmlElement ot in ZD.GetElementsByTagName("a")){
                 if(Helpers.ContainsText(ot.GetAttribute("className"),"PcEntryList_TabLink") && Helpers.ContainsText(ot.InnerText,"新着記事")){
                     br=true;
                     this.mbStepChangeLatestTab=true;
