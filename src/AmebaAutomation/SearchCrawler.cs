@@ -66,9 +66,9 @@ namespace AmebaAutomation
             }
         }
 
-        public bool ApplySettings(ref KeywordSettings e)
+        public bool ApplySettings(ref KeywordSettings settings)
         {
-            this.moBrowserConfig=e;
+            this.moBrowserConfig=settings;
             this.miLimitcount=this.moBrowserConfig.Limit;
             return true;
         }
@@ -423,10 +423,10 @@ namespace AmebaAutomation
 
                 this.mbStepNextPass=false;
 
-                string zGoogleData;
+                string zPageHref;
                 string zFrom="";
                 string zTo="";
-                zGoogleData="";
+                zPageHref="";
 
                 foreach( HtmlElement ot in ZD.GetElementsByTagName("a")){
                     if(Helpers.IsEqual(ot.GetAttribute("className"),"PcResultPagination_MoreLink",true)){
@@ -440,7 +440,7 @@ namespace AmebaAutomation
 
                 foreach( HtmlElement ot in ZD.GetElementsByTagName("a")){
                     if(Helpers.IsEqual(ot.GetAttribute("className"),"PcResultPagination_PagingLink",true)){
-                        zGoogleData=ot.GetAttribute("href");
+                        zPageHref=ot.GetAttribute("href");
                         zFrom=ot.InnerText;
                         break;
                     }
@@ -449,10 +449,10 @@ namespace AmebaAutomation
                 zFrom="p=" + zFrom;
                 zTo="p=" + ipage.ToString();
 
-                if(Helpers.ContainsText(zGoogleData,"https:")){
-                    this.msSearchNextUrl= zGoogleData.Replace(zFrom,zTo);
+                if(Helpers.ContainsText(zPageHref,"https:")){
+                    this.msSearchNextUrl= zPageHref.Replace(zFrom,zTo);
                 }else{
-                    this.msSearchNextUrl= "https://search.ameba.jp" + zGoogleData.Replace(zFrom,zTo);
+                    this.msSearchNextUrl= "https://search.ameba.jp" + zPageHref.Replace(zFrom,zTo);
                 }
 
                 return true;
