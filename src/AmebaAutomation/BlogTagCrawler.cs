@@ -140,7 +140,7 @@ namespace AmebaAutomation
 
                 total = 0;
                 // At most 50 result pages are read, whatever maxCount is.
-                for (int limit = 0; limit < 50; limit++)
+                for (int page = 0; page < 50; page++)
                 {
                     WaitWhile(ref listLoading, true, waitTimeout);
 
@@ -157,10 +157,10 @@ namespace AmebaAutomation
                     //  または
                     //  次抽出ページに移動できなかったら終了
                     if (total >= maxCount
-                        || (limit >= 5 && total <= 0)
+                        || (page >= 5 && total <= 0)
                         || false == ClickNextPage())
                     {
-                        // The empty-result exit first applies at limit 5, after six pages.
+                        // The empty-result exit first applies at page 5, after six pages.
                         // ClickNextPage is evaluated last, so the next page is clicked only when
                         // neither earlier exit applies, and the click raises listLoading for the
                         // next pass.
@@ -302,7 +302,7 @@ namespace AmebaAutomation
                 string title = "";
                 string kanren = "";
                 string url_page = "";
-                string url_tag = "";
+                string blog_id = "";
                 int i = 0;
                 bool over_max = false;
                 foreach (HtmlElement h3elm in doc.GetElementsByTagName("h3"))
@@ -329,15 +329,15 @@ namespace AmebaAutomation
                         if (title.IndexOf("https://ameblo.jp/") >= 0)
                         {
                             //記事が取れるか確認する
-                            url_tag = ExtractAmebloBlogId(title);
+                            blog_id = ExtractAmebloBlogId(title);
                             // An empty result skips the link without counting it toward i.
-                            if (url_tag == "") continue;
+                            if (blog_id == "") continue;
 
                             url_page = title;
 
                             //記事情報をリストに格納
                             kanren = itm.InnerText;
-                            AddTaggedResult(url_tag, kanren, url_page);
+                            AddTaggedResult(blog_id, kanren, url_page);
 
                             i++;
 
