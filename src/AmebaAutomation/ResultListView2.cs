@@ -43,14 +43,14 @@ namespace AmebaAutomation
 		}
 		public void SetStatus(int row, string status)
 		{
-			SetCellText(row, 3, status);
+			SetCellText(row, ColumnStatus, status);
 		}
 		public void SetTime(int row)
 		{
 			try
 			{
 				string time = DateTime.Now.ToString("HH時mm分ss秒");
-				SetCellText(row, 4, time);
+				SetCellText(row, ColumnTime, time);
 			}
 			catch (Exception)
 			{
@@ -69,8 +69,8 @@ namespace AmebaAutomation
 				{
 					return false;
 				}
-				SetCellText(row, 1, amebaId);
-				SetCellText(row, 2, name);
+				SetCellText(row, ColumnAmebaId, amebaId);
+				SetCellText(row, ColumnName, name);
 				return true;
 			}
 			catch (Exception)
@@ -91,7 +91,7 @@ namespace AmebaAutomation
 				{
 					return "";
 				}
-				return GetCellText(row, 1);
+				return GetCellText(row, ColumnAmebaId);
 			}
 			catch (Exception)
 			{
@@ -111,7 +111,7 @@ namespace AmebaAutomation
 				{
 					return "";
 				}
-				return GetCellText(row, 2);
+				return GetCellText(row, ColumnName);
 			}
 			catch (Exception)
 			{
@@ -133,7 +133,7 @@ namespace AmebaAutomation
 					return "";
 				}
 				bool isBlogUrl = false;
-				url = GetCellText(row, 5);
+				url = GetCellText(row, ColumnBlogUrl);
 				if (DataTools.Helpers.ContainsText(url, "http://ameblo.jp/"))
 				{
 					isBlogUrl = true;
@@ -144,7 +144,7 @@ namespace AmebaAutomation
 				}
 				if (isBlogUrl == false)
 				{
-					url = "https://ameblo.jp/" + GetCellText(row, 1) + "/";
+					url = "https://ameblo.jp/" + GetCellText(row, ColumnAmebaId) + "/";
 				}
 				return url;
 			}
