@@ -23,8 +23,6 @@ namespace AmebaAutomation
         {
             try
             {
-                GetRowCount();
-
                 ListViewItem item = new ListViewItem();
                 item.Text = id;
                 item.SubItems.Add(name);
@@ -142,7 +140,7 @@ namespace AmebaAutomation
         {
             string text;
             string[] separator = new string[] { System.Environment.NewLine, "\n" };
-            char[] separator2 = new char[] {',','\t'};
+            char[] delimiters = new char[] {',','\t'};
             try
             {
                 text = Helpers.GetClipboardText();
@@ -152,9 +150,9 @@ namespace AmebaAutomation
                 string[] lines = text.Split(separator, StringSplitOptions.RemoveEmptyEntries);
                 int limit = lines.Count();
                 if (limit <= 0) { return true; }
-                for (int pp = 0; pp < limit; pp++)
+                for (int i = 0; i < limit; i++)
                 {
-                    string[] fields = SplitCsvLine(lines[pp].Trim(), separator2);
+                    string[] fields = SplitCsvLine(lines[i].Trim(), delimiters);
                     if (fields.Count() <= 0) { continue; }
                     if (fields.Count() > 1)
                     {
@@ -217,9 +215,9 @@ namespace AmebaAutomation
                 }
                 limit = GetRowCount();
                 string csv = "";
-                for(int pp = 0; pp< limit; pp++)
+                for(int i = 0; i< limit; i++)
                 {
-                    csv = csv + GetIdAt(pp) + separator + CsvField(GetNameAt(pp)) + "\n";
+                    csv = csv + GetIdAt(i) + separator + CsvField(GetNameAt(i)) + "\n";
                 }
                 Helpers.CopyToClipboard(csv);
 
