@@ -17,12 +17,12 @@ namespace AmebaAutomation
         {
             try{
                 int i=this.GetRowCount();
-                ListViewItem oLsItem=new ListViewItem();
-                oLsItem.Text=(i+1).ToString();
+                ListViewItem item=new ListViewItem();
+                item.Text=(i+1).ToString();
 
-                oLsItem.SubItems.Add(sValue);
+                item.SubItems.Add(sValue);
 
-                Items.Add(oLsItem);
+                Items.Add(item);
                 return true;
             }catch(Exception )
             {
