@@ -6,7 +6,7 @@ namespace AmebaAutomation
     public class SearchSlotManager
     {
         private const int MAX_INFO=10;
-        private FavoriteStore ms_FavoriteList;
+        private FavoriteStore favoriteStore;
 
         public SlotTable[]  slots;
 
@@ -21,7 +21,7 @@ namespace AmebaAutomation
                 for(int i = 0;i<SearchSlotManager.MAX_INFO;i++){
                     this.slots[i]=new SlotTable();
                 }
-                this.ms_FavoriteList = new FavoriteStore();
+                this.favoriteStore = new FavoriteStore();
             }catch(Exception ){
             }
         }
@@ -48,7 +48,7 @@ namespace AmebaAutomation
                 {
                     return;
                 }
-                this.ms_FavoriteList.SaveToFile();
+                this.favoriteStore.SaveToFile();
             }catch(Exception ){
             }
         }
@@ -71,18 +71,18 @@ namespace AmebaAutomation
                 for(i=0;i<SearchSlotManager.MAX_INFO;i++){
                     this.slots[i].Clear();
                 }
-                int j=this.ms_FavoriteList.GetCapacity();
+                int j=this.favoriteStore.GetCapacity();
                 for(i=0;i<j;i++)
                 {
-                    var sKeyWord = this.ms_FavoriteList.GetSlotName(i);
+                    var sKeyWord = this.favoriteStore.GetSlotName(i);
                     if(sKeyWord != "")
                     {
-                        var sTitle=this.ms_FavoriteList.GetEntryTitle(i);
-                        var sHref=this.ms_FavoriteList.GetEntryUrl(i);
-                        var sIndex = FindSlotIndex(sKeyWord);
-                        if(sIndex > -1)
+                        var sTitle=this.favoriteStore.GetEntryTitle(i);
+                        var sHref=this.favoriteStore.GetEntryUrl(i);
+                        var slotIndex = FindSlotIndex(sKeyWord);
+                        if(slotIndex > -1)
                         {
-                            this.slots[sIndex].Add(sTitle, sHref);
+                            this.slots[slotIndex].Add(sTitle, sHref);
                         }
                     }
                 }
@@ -96,10 +96,10 @@ namespace AmebaAutomation
         public bool CopySlotsToStore()
         {
             try{
-                this.ms_FavoriteList.ClearEntries();
+                this.favoriteStore.ClearEntries();
                 int i;
                 int j;
-                int kCount=0;
+                int entryIndex=0;
                 for(i=0;i<SearchSlotManager.MAX_INFO;i++)
                 {
                     for(j=0;j<SearchSlotManager.MAX_INFO;j++)
@@ -109,8 +109,8 @@ namespace AmebaAutomation
                             var sKeyWord=slots[i].Name;
                             var sTitle=slots[i].GetKey(j);
                             var sHref=slots[i].GetValue(j);
-                            this.ms_FavoriteList.SetEntry(kCount,sKeyWord,sTitle,sHref);
-                            kCount=kCount+1;
+                            this.favoriteStore.SetEntry(entryIndex,sKeyWord,sTitle,sHref);
+                            entryIndex=entryIndex+1;
                         }
                     }
                 }
