@@ -31,60 +31,60 @@ namespace AmebaAutomation
 
                 ClearEntries();
 
-                LoadFavoritLog(sSaveFile);
+                LoadEntries(sSaveFile);
 
 
             }catch(Exception ){
             }
         }
-        private bool LoadFavoritLog(string sFile)
+        private bool LoadEntries(string sFile)
         {
             try{
 
-                string[][] iKiroku = IsDeserialize(sFile);
-                if(iKiroku == null){
+                string[][] entries = ReadEntries(sFile);
+                if(entries == null){
                     return false;
                 }
                 for(int i = 0;i<FavoriteStore.iCountMax;i++){
-                    this.asKeyWord[i]=iKiroku[0][i];
-                    this.asTitle[i]=iKiroku[1][i];
-                    this.asHref[i]=iKiroku[2][i];
+                    this.asKeyWord[i]=entries[0][i];
+                    this.asTitle[i]=entries[1][i];
+                    this.asHref[i]=entries[2][i];
                 }
                 return true;
             }catch(Exception ){
                 return false;
             }
         }
-        private string[][] IsDeserialize(string sFile)
+        private string[][] ReadEntries(string sFile)
         {
             try{
-                string[][] iRes = new string[3][];
+                string[][] entries = new string[3][];
                 for(int i=0;i<3;i++){
-                    iRes[i]=new string[FavoriteStore.iCountMax];
+                    entries[i]=new string[FavoriteStore.iCountMax];
                     for(int j=0;j<FavoriteStore.iCountMax;j++){
-                        iRes[i][j]="";
+                        entries[i][j]="";
                     }
                 }
 
                 XmlReaderSettings oSettings = new XmlReaderSettings();
                 oSettings.DtdProcessing = DtdProcessing.Prohibit;
                 oSettings.XmlResolver = null;
-                using (XmlReader rFImage = XmlReader.Create(sFile, oSettings))
+                using (XmlReader reader = XmlReader.Create(sFile, oSettings))
                 {
-                    while(rFImage.ReadToFollowing("entry")){
+                    while(reader.ReadToFollowing("entry")){
                         int iIndex;
-                        if(!int.TryParse(rFImage.GetAttribute("index"), out iIndex)){
+                        if(!int.TryParse(reader.GetAttribute("index"), out iIndex)){
                             continue;
                         }
                         if(iIndex < 0 || iIndex >= FavoriteStore.iCountMax){
                             continue;
                         }
-                        iRes[0][iIndex]=rFImage.GetAttribute("keyword") ?? "";
-                        iRes[1][iIndex]=rFImage.GetAttribute("title") ?? "";
-                        iRes[2][iIndex]=rFImage.GetAttribute("href") ?? "";
+                        entries[0][iIndex]=reader.GetAttribute("keyword") ?? "";
+                        entries[1][iIndex]=reader.GetAttribute("title") ?? "";
+                        entries[2][iIndex]=reader.GetAttribute("href") ?? "";
                     }
                 }
-                return iRes;
+                return entries;
             }catch(Exception ){
                 return null;
             }
@@ -93,7 +93,7 @@ namespace AmebaAutomation
         {
             try{
 
-                if(!IsSerialize(this.sSaveFile))
+                if(!WriteEntries(this.sSaveFile))
                 {
                     return false;
                 }
@@ -102,7 +102,7 @@ namespace AmebaAutomation
                 return false;
             }
         }
-        private bool IsSerialize(string sFile)
+        private bool WriteEntries(string sFile)
         {
             try{
                 XmlWriterSettings oSettings = new XmlWriterSettings();
