@@ -64,15 +64,15 @@ namespace AmebaAutomation
                 {
                     return false;
                 }
-                using (StreamReader ApiCustomFileReader = new StreamReader(filepath, System.Text.Encoding.GetEncoding(932)))
+                using (StreamReader reader = new StreamReader(filepath, System.Text.Encoding.GetEncoding(932)))
                 {
-                    while (ApiCustomFileReader.Peek() != -1)
+                    while (reader.Peek() != -1)
                     {
-                        if (ApiCustomFileReader.Peek() == -1)
+                        if (reader.Peek() == -1)
                         {
                             break;
                         }
-                        readLine = ApiCustomFileReader.ReadLine();
+                        readLine = reader.ReadLine();
                         // Lines that are blank or whitespace-only are skipped. If several lines
                         // have enough fields, the last one wins.
                         if (string.IsNullOrEmpty(readLine) == false && readLine.Trim().Length > 0)
@@ -112,14 +112,14 @@ namespace AmebaAutomation
             {
                 // The second argument is false, so the file is overwritten with the single current
                 // line.
-                using (StreamWriter StreamWriter = new StreamWriter(filepath, false, System.Text.Encoding.GetEncoding(932)))
+                using (StreamWriter writer = new StreamWriter(filepath, false, System.Text.Encoding.GetEncoding(932)))
                 {
                     string dataLineWork;
                     dataLineWork = this.limit.ToString() + "\t";
                     dataLineWork = dataLineWork + this.label + "\t";
                     dataLineWork = dataLineWork + this.level.ToString() + "\t";
 
-                    StreamWriter.WriteLine(dataLineWork);
+                    writer.WriteLine(dataLineWork);
                 }
                 return true;
             }
@@ -177,7 +177,7 @@ namespace AmebaAutomation
         }
 
         // 空きスロットに登録
-        public int Add(string ms, string ss)
+        public int Add(string key, string value)
         {
             int ret = -1;
             // Slots are scanned from index 0, so the lowest free slot is taken. Duplicate keys are
@@ -186,7 +186,7 @@ namespace AmebaAutomation
             {
                 if (used[i] == false)
                 {
-                    SetSlot(i, ms, ss);
+                    SetSlot(i, key, value);
                     ret = i;
                     break;
                 }
@@ -200,7 +200,7 @@ namespace AmebaAutomation
         }
 
         // 指定スロットに登録
-        public bool SetSlot(int nIndex, string ms, string ss)
+        public bool SetSlot(int nIndex, string key, string value)
         {
             if (nIndex < 0)
             {
@@ -212,8 +212,8 @@ namespace AmebaAutomation
             }
             // An occupied slot is overwritten without any check.
             used[nIndex] = true;
-            keys[nIndex] = ms;
-            values[nIndex] = ss;
+            keys[nIndex] = key;
+            values[nIndex] = value;
             return true;
         }
 
