@@ -63,15 +63,15 @@ namespace AmebaAutomation
         /// 記事情報を追加
         /// </summary>
         /// <param name="url_tag"></param>
-        /// <param name="kanren"></param>
+        /// <param name="word"></param>
         /// <param name="title"></param>
         /// <param name="url_page"></param>
-        public void AddRow(string url_tag, string kanren, string title, string url_page)
+        public void AddRow(string url_tag, string word, string title, string url_page)
         {
             // One value goes into each list per call, so a row keeps the same index in all four.
             // Duplicates are not checked, and the same tag and word can be stored twice.
             tagUrlList.Add(url_tag);
-            wordList.Add(kanren);
+            wordList.Add(word);
             titleList.Add(title);
             pageUrlList.Add(url_page);
         }
@@ -80,11 +80,11 @@ namespace AmebaAutomation
         /// 指定したタグURLと単語を含む情報が存在するかチェック
         /// </summary>
         /// <param name="url_tag"></param>
-        /// <param name="link"></param>
+        /// <param name="word"></param>
         /// <param name="title"></param>
         /// <param name="url_page"></param>
         /// <returns></returns>
-        public bool TryFindRow(string url_tag, string link,
+        public bool TryFindRow(string url_tag, string word,
         ref string title, ref string url_page)
         {
             try
@@ -102,7 +102,7 @@ namespace AmebaAutomation
                     if (DataTools.Helpers.IsEqual(url_tag, value, true))
                     {
                         value = wordList.GetValue(i);
-                        if (DataTools.Helpers.IsEqual(link, value, true))
+                        if (DataTools.Helpers.IsEqual(word, value, true))
                         {
                             title = titleList.GetValue(i);
                             url_page = pageUrlList.GetValue(i);
