@@ -161,8 +161,7 @@ namespace AmebaAutomation
         /// <returns></returns>
         public bool Load()
         {
-            int[] values = null;
-            values = ReadValues(settingsPath);
+            int[] values = ReadValues(settingsPath);
             if (values == null)
             {
                 return false;

@@ -132,8 +132,7 @@ namespace AmebaAutomation
         /// <returns></returns>
         public bool Load()
         {
-            long[] values = null;
-            values = ReadValues(settingsPath);
+            long[] values = ReadValues(settingsPath);
             if (values == null)
             {
                 return false;
