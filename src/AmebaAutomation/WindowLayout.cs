@@ -60,8 +60,8 @@ namespace AmebaAutomation
             try
             {
                 //デスクトップ画面の大きさを取得する
-                int iw = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width;
-                int ih = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height;
+                int screenWidth = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width;
+                int screenHeight = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height;
                 // Size is fixed first because minLeft is derived from WindowWidth.
                 if (WindowWidth < 50)
                 {
@@ -87,16 +87,16 @@ namespace AmebaAutomation
                     WindowTop = 0;
                 }
                 //フォーム位置「左」が画面解像度よりも外にあったら
-                if (WindowLeft > iw)
+                if (WindowLeft > screenWidth)
                 {
                     // Only the primary screen's size is checked, and only the top-left corner. For
                     // example, with a width of 1920, a left of 2000 becomes 1870.
-                    WindowLeft = iw - 50;
+                    WindowLeft = screenWidth - 50;
                 }
                 //フォーム位置「上」が画面解像度よりも外にあったら
-                if (WindowTop > ih)
+                if (WindowTop > screenHeight)
                 {
-                    WindowTop = ih - 50;
+                    WindowTop = screenHeight - 50;
                 }
             }
             catch (Exception)
@@ -126,49 +126,49 @@ namespace AmebaAutomation
                 doc.AppendChild(root);
 
                 //窓枠サイズ更新
-                System.Xml.XmlElement root1 = doc.CreateElement("window");
-                root.AppendChild(root1);
+                System.Xml.XmlElement windowElement = doc.CreateElement("window");
+                root.AppendChild(windowElement);
                 System.Xml.XmlElement elm;
                 elm = doc.CreateElement("field");
                 elm.InnerText = WindowLeft.ToString();
                 // The element and attribute names (field/dog, iine/sanpo) are the file format.
                 // LoadXml matches on them, so renaming them stops existing files from loading.
                 elm.SetAttribute("dog", "left");
-                root1.AppendChild(elm);
+                windowElement.AppendChild(elm);
 
                 elm = doc.CreateElement("field");
                 elm.InnerText = WindowTop.ToString();
                 elm.SetAttribute("dog", "top");
-                root1.AppendChild(elm);
+                windowElement.AppendChild(elm);
 
                 elm = doc.CreateElement("field");
                 elm.InnerText = WindowWidth.ToString();
                 elm.SetAttribute("dog", "width");
-                root1.AppendChild(elm);
+                windowElement.AppendChild(elm);
 
                 elm = doc.CreateElement("field");
                 elm.InnerText = WindowHeight.ToString();
                 elm.SetAttribute("dog", "height");
-                root1.AppendChild(elm);
+                windowElement.AppendChild(elm);
 
                 //動作モード情報も保存対象とする
-                System.Xml.XmlElement root2 = doc.CreateElement("mode");
-                root.AppendChild(root2);
+                System.Xml.XmlElement modeElement = doc.CreateElement("mode");
+                root.AppendChild(modeElement);
 
                 elm = doc.CreateElement("iine");
                 elm.InnerText = CheckMemory.ToString();
                 elm.SetAttribute("sanpo", "checkmemory");
-                root2.AppendChild(elm);
+                modeElement.AppendChild(elm);
 
                 elm = doc.CreateElement("iine");
                 elm.InnerText = Scroll.ToString();
                 elm.SetAttribute("sanpo", "scroll");
-                root2.AppendChild(elm);
+                modeElement.AppendChild(elm);
 
                 elm = doc.CreateElement("iine");
                 elm.InnerText = KensakuMode.ToString();
                 elm.SetAttribute("sanpo", "kensakumode");
-                root2.AppendChild(elm);
+                modeElement.AppendChild(elm);
 
                 doc.Save(settingsPath);
                 return true;
