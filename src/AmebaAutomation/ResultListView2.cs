@@ -177,12 +177,12 @@ namespace AmebaAutomation
 					string name;
 					int fieldCount;
 					string[] lines = text.Split(separators, StringSplitOptions.RemoveEmptyEntries);
-					if (lines.Count<string>() > 0)
+					if (lines.Count() > 0)
 					{
-						for (lineIndex = 0; lineIndex < lines.Count<string>(); lineIndex++)
+						for (lineIndex = 0; lineIndex < lines.Count(); lineIndex++)
 						{
 							string[] fields = SplitCsvLine(lines[lineIndex].Trim(), delimiters);
-							fieldCount = fields.Count<string>();
+							fieldCount = fields.Count();
 							if (fieldCount > 0)
 							{
 								if (fieldCount > 1)
