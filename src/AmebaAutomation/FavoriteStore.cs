@@ -138,7 +138,7 @@ namespace AmebaAutomation
         {
             return FavoriteStore.iCountMax;
         } 
-        public string GetSlotName(int iIndex)
+        public string GetEntryKeyword(int iIndex)
         {
             if(iIndex < 0){
                 return "";

@@ -74,7 +74,7 @@ namespace AmebaAutomation
                 int j=this.favoriteStore.GetCapacity();
                 for(i=0;i<j;i++)
                 {
-                    var sKeyWord = this.favoriteStore.GetSlotName(i);
+                    var sKeyWord = this.favoriteStore.GetEntryKeyword(i);
                     if(sKeyWord != "")
                     {
                         var sTitle=this.favoriteStore.GetEntryTitle(i);
