@@ -284,13 +284,13 @@ namespace Forms
 				// フォントタイプの選択肢
 				System.Drawing.Text.InstalledFontCollection installedFontCollection =
 									new System.Drawing.Text.InstalledFontCollection();
-				foreach (FontFamily temp in installedFontCollection.Families)
+				foreach (FontFamily family in installedFontCollection.Families)
 				{
-					if (temp.IsStyleAvailable(FontStyle.Regular) &&
-						temp.IsStyleAvailable(FontStyle.Bold) &&
-						temp.IsStyleAvailable(FontStyle.Italic))
+					if (family.IsStyleAvailable(FontStyle.Regular) &&
+						family.IsStyleAvailable(FontStyle.Bold) &&
+						family.IsStyleAvailable(FontStyle.Italic))
 					{
-						listFontType.Items.Add(temp.Name);
+						listFontType.Items.Add(family.Name);
 					}
 				}
 				listFontType.Text = fontName;
