@@ -250,7 +250,7 @@ namespace AmebaAutomation
                 {
                     string text = i.ToString() + " 件";
 
-                    cmbBoxNum.Items.Add((object)text);
+                    cmbBoxNum.Items.Add(text);
                     i++;
                 }
                 cmbBoxNum.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -266,7 +266,7 @@ namespace AmebaAutomation
                 {
                     string text1 = j.ToString() + " 件";
 
-                    cmbBoxIineNum.Items.Add((object)text1);
+                    cmbBoxIineNum.Items.Add(text1);
                     j++;
                 }
                 cmbBoxIineNum.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -282,7 +282,7 @@ namespace AmebaAutomation
                 {
                     string text2 = k.ToString() + " 件";
 
-                    cmbGetReaderNum.Items.Add((object)text2);
+                    cmbGetReaderNum.Items.Add(text2);
                     k++;
                 }
                 cmbGetReaderNum.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -298,7 +298,7 @@ namespace AmebaAutomation
                 {
                     string text3 = m.ToString() + " 件";
 
-                    cmbGetAmeberNum.Items.Add((object)text3);
+                    cmbGetAmeberNum.Items.Add(text3);
                     m++;
                 }
                 cmbGetAmeberNum.DropDownStyle = ComboBoxStyle.DropDownList;

@@ -47,7 +47,7 @@ namespace AmebaAutomation
             label.AutoSize = true;
             label.Location = new Point(12, 15);
             label.Text = "自動いいねを開始する時刻を設定します.";
-            this.Controls.Add((Control) label);
+            this.Controls.Add(label);
             string[] units = { "時", "分", "秒" };
             NumericUpDown[] boxes = { this.numHour, this.numMinute, this.numSecond };
             for (int i = 0; i < 3; i++)
@@ -60,8 +60,8 @@ namespace AmebaAutomation
                 unit.AutoSize = true;
                 unit.Location = new Point(66 + i * 90, 48);
                 unit.Text = units[i];
-                this.Controls.Add((Control) boxes[i]);
-                this.Controls.Add((Control) unit);
+                this.Controls.Add(boxes[i]);
+                this.Controls.Add(unit);
             }
             this.btnSet.Location = new Point(50, 85);
             this.btnSet.Size = new Size(80, 30);
@@ -79,8 +79,8 @@ namespace AmebaAutomation
             this.AutoScaleDimensions = new SizeF(6f, 12f);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new Size(290, 130);
-            this.Controls.Add((Control) this.btnCancel);
-            this.Controls.Add((Control) this.btnSet);
+            this.Controls.Add(this.btnCancel);
+            this.Controls.Add(this.btnSet);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;

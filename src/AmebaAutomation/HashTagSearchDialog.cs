@@ -115,12 +115,12 @@ namespace AmebaAutomation
             this.AutoScaleDimensions = new SizeF(6f, 12f);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new Size(344, 125);
-            this.Controls.Add((Control) this.btnCancel);
-            this.Controls.Add((Control) this.btnSet);
-            this.Controls.Add((Control) this.cmbCount);
-            this.Controls.Add((Control) this.label2);
-            this.Controls.Add((Control) this.txtTag);
-            this.Controls.Add((Control) this.label1);
+            this.Controls.Add(this.btnCancel);
+            this.Controls.Add(this.btnSet);
+            this.Controls.Add(this.cmbCount);
+            this.Controls.Add(this.label2);
+            this.Controls.Add(this.txtTag);
+            this.Controls.Add(this.label1);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;

@@ -67,8 +67,8 @@ namespace AmebaAutomation
                 boxes[i].Location = new Point(80, 12 + i * 30);
                 boxes[i].Size = new Size(250, 19);
                 boxes[i].TabIndex = i;
-                this.Controls.Add((Control) label);
-                this.Controls.Add((Control) boxes[i]);
+                this.Controls.Add(label);
+                this.Controls.Add(boxes[i]);
             }
             this.btnSet.Location = new Point(80, 110);
             this.btnSet.Size = new Size(80, 30);
@@ -85,8 +85,8 @@ namespace AmebaAutomation
             this.AutoScaleDimensions = new SizeF(6f, 12f);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new Size(344, 155);
-            this.Controls.Add((Control) this.btnCancel);
-            this.Controls.Add((Control) this.btnSet);
+            this.Controls.Add(this.btnCancel);
+            this.Controls.Add(this.btnSet);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;

@@ -162,12 +162,12 @@ namespace AmebaAutomation
             this.AutoScaleDimensions = new SizeF(6f, 12f);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new Size(580, 310);
-            this.Controls.Add((Control) this.btnCancel);
-            this.Controls.Add((Control) this.btnSet);
-            this.Controls.Add((Control) this.btnDelete);
-            this.Controls.Add((Control) this.btnDown);
-            this.Controls.Add((Control) this.btnUp);
-            this.Controls.Add((Control) this.lstEntries);
+            this.Controls.Add(this.btnCancel);
+            this.Controls.Add(this.btnSet);
+            this.Controls.Add(this.btnDelete);
+            this.Controls.Add(this.btnDown);
+            this.Controls.Add(this.btnUp);
+            this.Controls.Add(this.lstEntries);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;

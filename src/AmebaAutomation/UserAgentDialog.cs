@@ -56,10 +56,10 @@ namespace AmebaAutomation
             this.AutoScaleDimensions = new SizeF(6f, 12f);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new Size(474, 115);
-            this.Controls.Add((Control) label);
-            this.Controls.Add((Control) this.txtUserAgent);
-            this.Controls.Add((Control) this.btnCancel);
-            this.Controls.Add((Control) this.btnSet);
+            this.Controls.Add(label);
+            this.Controls.Add(this.txtUserAgent);
+            this.Controls.Add(this.btnCancel);
+            this.Controls.Add(this.btnSet);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;

@@ -51,8 +51,8 @@ namespace AmebaAutomation
                 unit.AutoSize = true;
                 unit.Location = new Point(154 + (i % 2) * 100, 18 + (i / 2) * 30);
                 unit.Text = (i % 2 == 0) ? "秒 〜" : "秒";
-                this.Controls.Add((Control) this.boxes[i]);
-                this.Controls.Add((Control) unit);
+                this.Controls.Add(this.boxes[i]);
+                this.Controls.Add(unit);
             }
             for (int i = 0; i < 2; i++)
             {
@@ -60,7 +60,7 @@ namespace AmebaAutomation
                 label.AutoSize = true;
                 label.Location = new Point(12, 18 + i * 30);
                 label.Text = labels[i];
-                this.Controls.Add((Control) label);
+                this.Controls.Add(label);
             }
             this.btnSet.Location = new Point(60, 80);
             this.btnSet.Size = new Size(80, 30);
@@ -78,8 +78,8 @@ namespace AmebaAutomation
             this.AutoScaleDimensions = new SizeF(6f, 12f);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new Size(310, 125);
-            this.Controls.Add((Control) this.btnCancel);
-            this.Controls.Add((Control) this.btnSet);
+            this.Controls.Add(this.btnCancel);
+            this.Controls.Add(this.btnSet);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
