@@ -56,8 +56,7 @@ namespace AmebaAutomation
         {
             get
             {
-                var petaHistEnabled = this.petaHistEnabled;
-                return petaHistEnabled;
+                return this.petaHistEnabled;
             }
             set
             {
@@ -69,8 +68,7 @@ namespace AmebaAutomation
         {
             get
             {
-                var petaHistCount = this.petaHistCount;
-                return petaHistCount;
+                return this.petaHistCount;
             }
             set
             {
@@ -82,8 +80,7 @@ namespace AmebaAutomation
         {
             get
             {
-                var petaRootBlogEnabled = this.petaRootBlogEnabled;
-                return petaRootBlogEnabled;
+                return this.petaRootBlogEnabled;
             }
             set
             {
@@ -95,8 +92,7 @@ namespace AmebaAutomation
         {
             get
             {
-                var petaRootProfileEnabled = this.petaRootProfileEnabled;
-                return petaRootProfileEnabled;
+                return this.petaRootProfileEnabled;
             }
             set
             {
@@ -108,8 +104,7 @@ namespace AmebaAutomation
         {
             get
             {
-                var petaRootSpaceEnabled = this.petaRootSpaceEnabled;
-                return petaRootSpaceEnabled;
+                return this.petaRootSpaceEnabled;
             }
             set
             {
@@ -121,8 +116,7 @@ namespace AmebaAutomation
         {
             get
             {
-                var petaRootNowEnabled = this.petaRootNowEnabled;
-                return petaRootNowEnabled;
+                return this.petaRootNowEnabled;
             }
             set
             {
@@ -134,8 +128,7 @@ namespace AmebaAutomation
         {
             get
             {
-                var blogUpdateEnabled = this.blogUpdateEnabled;
-                return blogUpdateEnabled;
+                return this.blogUpdateEnabled;
             }
             set
             {
@@ -147,8 +140,7 @@ namespace AmebaAutomation
         {
             get
             {
-                var readerEnabled = this.readerEnabled;
-                return readerEnabled;
+                return this.readerEnabled;
             }
             set
             {
@@ -160,8 +152,7 @@ namespace AmebaAutomation
         {
             get
             {
-                var amemberEnabled = this.amemberEnabled;
-                return amemberEnabled;
+                return this.amemberEnabled;
             }
             set
             {
@@ -173,8 +164,7 @@ namespace AmebaAutomation
         {
             get
             {
-                var iineHistEnabled = this.iineHistEnabled;
-                return iineHistEnabled;
+                return this.iineHistEnabled;
             }
             set
             {
@@ -186,8 +176,7 @@ namespace AmebaAutomation
         {
             get
             {
-                var readerCount = this.readerCount;
-                return readerCount;
+                return this.readerCount;
             }
             set
             {
@@ -199,8 +188,7 @@ namespace AmebaAutomation
         {
             get
             {
-                var amemberCount = this.amemberCount;
-                return amemberCount;
+                return this.amemberCount;
             }
             set
             {
@@ -212,8 +200,7 @@ namespace AmebaAutomation
         {
             get
             {
-                var iineHistCount = this.iineHistCount;
-                return iineHistCount;
+                return this.iineHistCount;
             }
             set
             {
@@ -246,66 +233,58 @@ namespace AmebaAutomation
             int count;
             checked
             {
-                while (i <= 1500)
+                while (i <= MaxPetaHistCount)
                 {
-                    string text = i.ToString() + " 件";
-
-                    cmbBoxNum.Items.Add(text);
+                    cmbBoxNum.Items.Add(i.ToString() + " 件");
                     i++;
                 }
                 cmbBoxNum.DropDownStyle = ComboBoxStyle.DropDownList;
                 count = petaHistCount;
-                if (count > 1500)
+                if (count > MaxPetaHistCount)
                 {
-                    count = 1500;
+                    count = MaxPetaHistCount;
                 }
 
                 cmbBoxNum.SelectedIndex = count - 1;
                 int j = 1;
-                while (j <= 1500)
+                while (j <= MaxIineHistCount)
                 {
-                    string text1 = j.ToString() + " 件";
-
-                    cmbBoxIineNum.Items.Add(text1);
+                    cmbBoxIineNum.Items.Add(j.ToString() + " 件");
                     j++;
                 }
                 cmbBoxIineNum.DropDownStyle = ComboBoxStyle.DropDownList;
                 count = iineHistCount;
-                if (count > 1500)
+                if (count > MaxIineHistCount)
                 {
-                    count = 1500;
+                    count = MaxIineHistCount;
                 }
 
                 cmbBoxIineNum.SelectedIndex = count - 1;
                 int k = 1;
-                while (k <= 150)
+                while (k <= MaxReaderCount)
                 {
-                    string text2 = k.ToString() + " 件";
-
-                    cmbGetReaderNum.Items.Add(text2);
+                    cmbGetReaderNum.Items.Add(k.ToString() + " 件");
                     k++;
                 }
                 cmbGetReaderNum.DropDownStyle = ComboBoxStyle.DropDownList;
                 count = readerCount;
-                if (count > 150)
+                if (count > MaxReaderCount)
                 {
-                    count = 150;
+                    count = MaxReaderCount;
                 }
 
                 cmbGetReaderNum.SelectedIndex = count - 1;
                 int m = 1;
-                while (m <= 300)
+                while (m <= MaxAmemberCount)
                 {
-                    string text3 = m.ToString() + " 件";
-
-                    cmbGetAmeberNum.Items.Add(text3);
+                    cmbGetAmeberNum.Items.Add(m.ToString() + " 件");
                     m++;
                 }
                 cmbGetAmeberNum.DropDownStyle = ComboBoxStyle.DropDownList;
                 count = amemberCount;
-                if (count > 300)
+                if (count > MaxAmemberCount)
                 {
-                    count = 300;
+                    count = MaxAmemberCount;
                 }
 
                 cmbGetAmeberNum.SelectedIndex = count - 1;
