@@ -34,16 +34,16 @@ namespace AmebaAutomation
         }
         private bool LoadEntries()
         {
-            int e;
-            e = Account.GetAccountNum();
+            int accountCount;
+            accountCount = Account.GetAccountNum();
             try
             {
                 int i;
-                string s;
-                for (i = 0; i < e; i++)
+                string id;
+                for (i = 0; i < accountCount; i++)
                 {
-                    s = Account.GetID(i);
-                    Proxy.SetSlotName(i, s);
+                    id = Account.GetID(i);
+                    Proxy.SetSlotName(i, id);
                 }
                 Proxy.LoadFavorites();
                 return true;
@@ -61,9 +61,9 @@ namespace AmebaAutomation
         {
             try
             {
-                string s;
-                s = Account.GetSelectedID();
-                if (Proxy.FindSlotIndex(s) < 0)
+                string selectedId;
+                selectedId = Account.GetSelectedID();
+                if (Proxy.FindSlotIndex(selectedId) < 0)
                 {
                     int n;
                     string name;
@@ -79,28 +79,28 @@ namespace AmebaAutomation
             {
             }
         }
-        protected bool ApplyToMenu(MenuStrip e)
+        protected bool ApplyToMenu(MenuStrip menuStrip)
         {
             try
             {
                 int num, i;
-                string s;
-                ToolStripMenuItem e2;
-                s = Account.GetSelectedID();
-                num = Proxy.FindSlotIndex(s);
+                string selectedId;
+                ToolStripMenuItem menu;
+                selectedId = Account.GetSelectedID();
+                num = Proxy.FindSlotIndex(selectedId);
                 // A negative result leaves listIndex and the current menu items unchanged.
                 if (num < 0)
                 {
                     return false;
                 }
                 this.listIndex = num;
-                this.ClearMenu(e);
-                e2 = (ToolStripMenuItem)e.Items[7];
+                this.ClearMenu(menuStrip);
+                menu = (ToolStripMenuItem)menuStrip.Items[MenuIndex];
                 for (num = Proxy.GetSlotCount(this.listIndex), i = 0; i < num; i++)
                 {
                     if (Proxy.IsEntrySet(this.listIndex, i))
                     {
-                        this.AddMenuItem(e2, this.listIndex, i);
+                        this.AddMenuItem(menu, this.listIndex, i);
                     }
                 }
                 return true;
@@ -110,15 +110,15 @@ namespace AmebaAutomation
             }
             return false;
         }
-        private void ClearMenu(MenuStrip e)
+        private void ClearMenu(MenuStrip menuStrip)
         {
             int i;
-            ToolStripMenuItem e2 = (ToolStripMenuItem)e.Items[7];
+            ToolStripMenuItem menu = (ToolStripMenuItem)menuStrip.Items[MenuIndex];
             // Items are removed from the end down to index 4, which keeps the first four fixed
             // items. Counting down keeps the remaining indices valid while removing.
-            for (i = e2.DropDownItems.Count - 1; i >= 4; i--)
+            for (i = menu.DropDownItems.Count - 1; i >= FirstEntryIndex; i--)
             {
-                e2.DropDownItems.RemoveAt(i);
+                menu.DropDownItems.RemoveAt(i);
             }
             this.entryIndex = -1;
             this.addedCount = 0;
@@ -127,13 +127,13 @@ namespace AmebaAutomation
         {
             try
             {
-                int num;
-                string s;
-                int num2;
+                int entry;
+                string selectedId;
+                int slot;
                 string menuName, itemName;
-                s = Account.GetSelectedID();
-                num2 = Proxy.FindSlotIndex(s);
-                if (num2 < 0)
+                selectedId = Account.GetSelectedID();
+                slot = Proxy.FindSlotIndex(selectedId);
+                if (slot < 0)
                 {
                     return;
                 }
@@ -141,13 +141,13 @@ namespace AmebaAutomation
                 itemName = PostList.GetPageUrl();
                 // listIndex, entryIndex and the hook change only when AddSlotEntry returns a
                 // non-negative index.
-                num = Proxy.AddSlotEntry(num2, menuName, itemName);
-                if (num < 0)
+                entry = Proxy.AddSlotEntry(slot, menuName, itemName);
+                if (entry < 0)
                 {
                     return;
                 }
-                this.listIndex = num2;
-                this.entryIndex = num;
+                this.listIndex = slot;
+                this.entryIndex = entry;
                 this.OnEntryAdded();
             }
             catch (System.Exception)
@@ -157,19 +157,19 @@ namespace AmebaAutomation
         protected virtual void OnEntryAdded()
         {
         }
-        protected void RefreshMenu(MenuStrip e)
+        protected void RefreshMenu(MenuStrip menuStrip)
         {
             try
             {
-                ToolStripMenuItem e2;
-                e2 = (ToolStripMenuItem)e.Items[7];
-                this.AddMenuItem(e2, this.listIndex, this.entryIndex);
+                ToolStripMenuItem menu;
+                menu = (ToolStripMenuItem)menuStrip.Items[MenuIndex];
+                this.AddMenuItem(menu, this.listIndex, this.entryIndex);
             }
             catch (System.Exception)
             {
             }
         }
-        private void AddMenuItem(ToolStripMenuItem e, int num, int num2)
+        private void AddMenuItem(ToolStripMenuItem menu, int slot, int entry)
         {
             try
             {
@@ -178,14 +178,14 @@ namespace AmebaAutomation
                 // New items go after the four fixed drop-down items, so the third one added
                 // (addedCount 2) lands at index 6. This relies on ClearMenu having cut the list
                 // back to exactly four.
-                index = this.addedCount + 4;
-                name = this.GetEntryName(num, num2);
-                e.DropDownItems.Add(name);
+                index = this.addedCount + FirstEntryIndex;
+                name = this.GetEntryName(slot, entry);
+                menu.DropDownItems.Add(name);
                 // The item's Name carries the entry index, not its menu position. They differ once
-                // ApplyToMenu skips entries that fail ajd, and MenuItem_Click parses this Name
+                // ApplyToMenu skips entries that fail IsEntrySet, and MenuItem_Click parses this Name
                 // back.
-                e.DropDownItems[index].Name = num2.ToString();
-                e.DropDownItems[index].Click += new System.EventHandler(this.MenuItem_Click);
+                menu.DropDownItems[index].Name = entry.ToString();
+                menu.DropDownItems[index].Click += new System.EventHandler(this.MenuItem_Click);
                 this.addedCount++;
             }
             catch (System.Exception)
@@ -196,39 +196,39 @@ namespace AmebaAutomation
         {
             try
             {
-                int num;
-                ToolStripItem e2;
-                e2 = (ToolStripItem)sender;
+                int entry;
+                ToolStripItem item;
+                item = (ToolStripItem)sender;
                 // A Name that is not a number makes Parse throw, and the catch turns that click
                 // into a no-op.
-                num = int.Parse(e2.Name);
-                this.OpenEntry(num);
+                entry = int.Parse(item.Name);
+                this.OpenEntry(entry);
             }
             catch (System.Exception)
             {
             }
         }
-        private string GetEntryName(int num, int num2)
+        private string GetEntryName(int slot, int entry)
         {
-            return Proxy.GetEntryTitle(num, num2);
+            return Proxy.GetEntryTitle(slot, entry);
         }
-        private string GetEntryValue(int num, int num2)
+        private string GetEntryValue(int slot, int entry)
         {
-            return Proxy.GetEntryUrl(num, num2);
+            return Proxy.GetEntryUrl(slot, entry);
         }
-        protected void OpenEntry(int e)
+        protected void OpenEntry(int entry)
         {
             string menuValue;
             // listIndex stays -1 until ApplyToMenu or SelectEntry finds a list, so entries are
             // looked up in whatever list was last applied.
-            menuValue = Proxy.GetEntryUrl(this.listIndex, e);
+            menuValue = Proxy.GetEntryUrl(this.listIndex, entry);
             // An entry with an empty value opens nothing.
             if (menuValue != "")
             {
                 PostList.NavigateAndRelease(menuValue, (int)ProcessWindowStyle.Maximized, true);
             }
         }
-        protected void EditEntries(MenuStrip e)
+        protected void EditEntries(MenuStrip menuStrip)
         {
             RecentListDialog window;
             window = new RecentListDialog();
@@ -263,7 +263,7 @@ namespace AmebaAutomation
                 }
                 // The menu is rebuilt so its items and their Name indices match the list just
                 // written back.
-                this.ApplyToMenu(e);
+                this.ApplyToMenu(menuStrip);
             }
             window.Dispose();
         }
