@@ -7,17 +7,17 @@ namespace AmebaAutomation
 	{
 		protected const int DelayMs = 300;
 
-		protected const int ModeSingleBlog = 1;
+		protected const int ModeAutoFetch = 1;
 
-		protected const int ModeBlogList = 2;
+		protected const int ModeIineHistory = 2;
 
-		protected const int ModeFavoritesCheck = 3;
+		protected const int ModeSearch = 3;
 
-		protected const int ModeFollowers = 4;
+		protected const int ModeHashTagSearch = 4;
 
 		protected const int ModeFavoritePages = 5;
 
-		protected const int ModeUrlFile = 7;
+		protected const int ModeIineUsers = 7;
 
 		protected const int ModeBlogCheck = 8;
 
@@ -27,7 +27,7 @@ namespace AmebaAutomation
 
 		public AmebaIdFetcherForm()
 		{
-			this.currentMode = 1;
+			this.currentMode = ModeAutoFetch;
 			this.missingBlogCount = 0;
 		}
 
@@ -41,37 +41,37 @@ namespace AmebaAutomation
 		{
 			switch (this.currentMode)
 			{
-				case 1:
+				case ModeAutoFetch:
 				{
-					this.RunCollection(1);
+					this.RunCollection(ModeAutoFetch);
 					return;
 				}
-				case 2:
+				case ModeIineHistory:
 				{
-					this.RunCollection(2);
+					this.RunCollection(ModeIineHistory);
 					return;
 				}
-				case 3:
+				case ModeSearch:
 				{
-					this.RunCollection(3);
+					this.RunCollection(ModeSearch);
 					return;
 				}
-				case 4:
+				case ModeHashTagSearch:
 				{
-					this.RunCollection(4);
+					this.RunCollection(ModeHashTagSearch);
 					return;
 				}
-				case 5:
+				case ModeFavoritePages:
 				{
-					this.RunCollection(5);
+					this.RunCollection(ModeFavoritePages);
 					return;
 				}
-				case 7:
+				case ModeIineUsers:
 				{
-					this.RunCollection(7);
+					this.RunCollection(ModeIineUsers);
 					return;
 				}
-				case 8:
+				case ModeBlogCheck:
 				{
 					this.RunExistenceCheck();
 					return;
@@ -90,45 +90,45 @@ namespace AmebaAutomation
 			DataTools.Helpers.WaitSeconds(1);
 			switch (mode)
 			{
-				case 1:
+				case ModeAutoFetch:
 				{
-					this.currentMode = 1;
+					this.currentMode = ModeAutoFetch;
 					this.RunModeWithReport();
 					return;
 				}
-				case 2:
+				case ModeIineHistory:
 				{
-					this.currentMode = 2;
+					this.currentMode = ModeIineHistory;
 					this.RunModeWithReport();
 					return;
 				}
-				case 3:
+				case ModeSearch:
 				{
-					this.currentMode = 3;
+					this.currentMode = ModeSearch;
 					this.RunModeWithReport();
 					return;
 				}
-				case 4:
+				case ModeHashTagSearch:
 				{
-					this.currentMode = 4;
+					this.currentMode = ModeHashTagSearch;
 					this.RunModeWithReport();
 					return;
 				}
-				case 5:
+				case ModeFavoritePages:
 				{
-					this.currentMode = 5;
+					this.currentMode = ModeFavoritePages;
 					this.RunModeWithReport();
 					return;
 				}
-				case 7:
+				case ModeIineUsers:
 				{
-					this.currentMode = 7;
+					this.currentMode = ModeIineUsers;
 					this.RunModeWithReport();
 					return;
 				}
-				case 8:
+				case ModeBlogCheck:
 				{
-					this.currentMode = 8;
+					this.currentMode = ModeBlogCheck;
 					this.CheckFavoriteBlogExistence();
 					return;
 				}
@@ -142,11 +142,11 @@ namespace AmebaAutomation
 
 		protected void RunModeWithReport()
 		{
-			if (this.currentMode != 3)
+			if (this.currentMode != ModeSearch)
 			{
-				if (this.currentMode != 4)
+				if (this.currentMode != ModeHashTagSearch)
 				{
-					if (this.currentMode != 5)
+					if (this.currentMode != ModeFavoritePages)
 					{
 						if (MessageBox.Show("AmebaID取得 を開始します.", "開始確認", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.Cancel)
 						{
@@ -206,7 +206,7 @@ namespace AmebaAutomation
 				bool cancelled = false;
 				switch (this.currentMode)
 				{
-					case 1:
+					case ModeAutoFetch:
 					{
 						if (this.Options.EnablePetaPost)
 						{
@@ -239,27 +239,27 @@ namespace AmebaAutomation
 						}
 						break;
 					}
-					case 2:
+					case ModeIineHistory:
 					{
 						this.PostList.CollectIineEntries(this.Options.WaitSeconds);
 						break;
 					}
-					case 3:
+					case ModeSearch:
 					{
 						this.PostList.RunSearch();
 						break;
 					}
-					case 4:
+					case ModeHashTagSearch:
 					{
 						this.PostList.CollectBlogs();
 						break;
 					}
-					case 7:
+					case ModeIineUsers:
 					{
 						this.PostList.CollectUserEntries(this.Options.WaitSeconds);
 						break;
 					}
-					case 5:
+					case ModeFavoritePages:
 					{
 						this.CollectFromFavoritePages();
 						break;
