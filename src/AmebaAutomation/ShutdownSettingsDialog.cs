@@ -13,7 +13,7 @@ namespace AmebaAutomation
   /// </summary>
   public class ShutdownSettingsDialog : DialogBase
   {
-    private bool _bAutoShutdonw;
+    private bool autoShutdown;
     private IContainer components;
     private GroupBox groupBox1;
     private Label lblAutoShutdonw1;
@@ -31,14 +31,14 @@ namespace AmebaAutomation
     {
       get
       {
-        return this._bAutoShutdonw;
+        return this.autoShutdown;
       }
     }
 
     public ShutdownSettingsDialog(bool bAutoShutdown)
     {
       this.InitializeComponent();
-      this._bAutoShutdonw = bAutoShutdown;
+      this.autoShutdown = bAutoShutdown;
       // Giving the buttons a DialogResult closes the modal dialog with that result, without any
       // click handler.
       this.btnSet.DialogResult = DialogResult.OK;
@@ -49,8 +49,8 @@ namespace AmebaAutomation
     {
       // EnableCtrls also rewrites the field, so passing the field itself keeps the value and only
       // syncs the labels.
-      this.EnableCtrls(this._bAutoShutdonw);
-      if (this._bAutoShutdonw)
+      this.EnableCtrls(this.autoShutdown);
+      if (this.autoShutdown)
       {
         this.optAfterAutoShutdown.Checked = true;
         this.optAfterNone.Checked = false;
@@ -66,11 +66,11 @@ namespace AmebaAutomation
     /// Keeps the flag and the five explanation labels in step. The labels are greyed out whenever
     /// no shutdown is chosen.
     /// </summary>
-    private void EnableCtrls(bool bAutoShutDonw)
+    private void EnableCtrls(bool enabled)
     {
-      if (bAutoShutDonw)
+      if (enabled)
       {
-        this._bAutoShutdonw = true;
+        this.autoShutdown = true;
         this.lblAutoShutdonw1.Enabled = true;
         this.lblAutoShutdonw2.Enabled = true;
         this.lblAutoShutdonw3.Enabled = true;
@@ -79,7 +79,7 @@ namespace AmebaAutomation
       }
       else
       {
-        this._bAutoShutdonw = false;
+        this.autoShutdown = false;
         this.lblAutoShutdonw1.Enabled = false;
         this.lblAutoShutdonw2.Enabled = false;
         this.lblAutoShutdonw3.Enabled = false;
