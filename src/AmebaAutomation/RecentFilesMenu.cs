@@ -130,18 +130,18 @@ namespace AmebaAutomation
                 int entry;
                 string selectedId;
                 int slot;
-                string menuName, itemName;
+                string title, url;
                 selectedId = Account.GetSelectedID();
                 slot = Proxy.FindSlotIndex(selectedId);
                 if (slot < 0)
                 {
                     return;
                 }
-                menuName = ((IineSession)PostList).GetPageTitle();
-                itemName = PostList.GetPageUrl();
+                title = ((IineSession)PostList).GetPageTitle();
+                url = PostList.GetPageUrl();
                 // listIndex, entryIndex and the hook change only when AddSlotEntry returns a
                 // non-negative index.
-                entry = Proxy.AddSlotEntry(slot, menuName, itemName);
+                entry = Proxy.AddSlotEntry(slot, title, url);
                 if (entry < 0)
                 {
                     return;
@@ -218,14 +218,14 @@ namespace AmebaAutomation
         }
         protected void OpenEntry(int entry)
         {
-            string menuValue;
+            string url;
             // listIndex stays -1 until ApplyToMenu or SelectEntry finds a list, so entries are
             // looked up in whatever list was last applied.
-            menuValue = Proxy.GetEntryUrl(this.listIndex, entry);
+            url = Proxy.GetEntryUrl(this.listIndex, entry);
             // An entry with an empty value opens nothing.
-            if (menuValue != "")
+            if (url != "")
             {
-                PostList.NavigateAndRelease(menuValue, (int)ProcessWindowStyle.Maximized, true);
+                PostList.NavigateAndRelease(url, (int)ProcessWindowStyle.Maximized, true);
             }
         }
         protected void EditEntries(MenuStrip menuStrip)
