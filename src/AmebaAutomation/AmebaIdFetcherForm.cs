@@ -202,7 +202,7 @@ namespace AmebaAutomation
 			try
 			{
 				this.PostList.StopLoading();
-				this.PostList.SetScriptErrorsSuppressed(false);
+				this.PostList.ShowScriptErrorDialogs(false);
 				bool cancelled = false;
 				switch (this.currentMode)
 				{
@@ -447,7 +447,7 @@ namespace AmebaAutomation
 				{
 					return;
 				}
-				this.PostList.SetScriptErrorsSuppressed(false);
+				this.PostList.ShowScriptErrorDialogs(false);
 				index = 0;
 				while (index < total)
 				{

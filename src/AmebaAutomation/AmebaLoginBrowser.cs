@@ -42,11 +42,11 @@ namespace AmebaAutomation
         public void Logout()
         {
             try{
-                ((MainForm)this.Parent.Parent.Parent).IsLogoutWork(true);
+                ((MainForm)this.Parent.Parent.Parent).ShowLogoutWait(true);
 
                 this.NavigateAndRelease(sLOGOUT,1,false);
 
-                ((MainForm)this.Parent.Parent.Parent).IsLogoutWork(false);
+                ((MainForm)this.Parent.Parent.Parent).ShowLogoutWait(false);
             }catch(Exception ){
             }
         }
@@ -54,7 +54,7 @@ namespace AmebaAutomation
         {
             try{
 
-                ((MainForm)this.Parent.Parent.Parent).IsBrowserWork(true);
+                ((MainForm)this.Parent.Parent.Parent).ShowLoginWait(true);
 
                 //1ページに移動する
                 this.OpenTopPage();
@@ -66,7 +66,7 @@ namespace AmebaAutomation
 
                 Helpers.WaitSeconds(1);
 
-                ((MainForm)this.Parent.Parent.Parent).IsBrowserWork(false);
+                ((MainForm)this.Parent.Parent.Parent).ShowLoginWait(false);
                 return bSent;
             }catch(Exception ){
                 return false;
@@ -225,7 +225,7 @@ namespace AmebaAutomation
         {
             try{
                 mbStepStart=false;
-                ((MainForm)this.Parent.Parent.Parent).IsBrowserWork(false);
+                ((MainForm)this.Parent.Parent.Parent).ShowLoginWait(false);
             }catch(Exception ){
             }
 

@@ -62,11 +62,11 @@ namespace AmebaAutomation
         {
             return this.results.GetMainTitle(iIndex);
         }
-        public string GetResultUrl(int iIndex)
+        public string GetResultName(int iIndex)
         {
             return this.results.GetLink(iIndex);
         }
-        public string GetResultText(int iIndex)
+        public string GetResultPageUrl(int iIndex)
         {
             return this.results.GetUrl(iIndex);
         }

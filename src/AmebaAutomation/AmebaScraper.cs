@@ -738,7 +738,7 @@ namespace AmebaAutomation
         {
             try
             {
-                SetScriptErrorsSuppressed(false);
+                ShowScriptErrorDialogs(false);
                 // The checklist is read from whatever document is loaded after OpenMypage and a
                 // one-second pause. Exceptions are swallowed.
                 OpenMypage();
@@ -886,7 +886,7 @@ namespace AmebaAutomation
                     MaxPage = 2;
                 }
 
-                SetScriptErrorsSuppressed(false);
+                ShowScriptErrorDialogs(false);
                 // collectedCount runs across both pages, so Input caps the total rather than each
                 // page.
                 collectedCount = 0;
@@ -918,7 +918,7 @@ namespace AmebaAutomation
         {
             try
             {
-                SetScriptErrorsSuppressed(false);
+                ShowScriptErrorDialogs(false);
                 int page;
                 string url;
                 bool bContinue = true;
@@ -1092,7 +1092,7 @@ namespace AmebaAutomation
                     MaxPage++;
                 }
 
-                SetScriptErrorsSuppressed(false);
+                ShowScriptErrorDialogs(false);
                 // The count runs across all pages, so Input caps the total rather than each page.
                 collectedCount = 0;
                 for (i = 1; i <= MaxPage; i++)

@@ -68,7 +68,7 @@ namespace AmebaAutomation
                 this.NgIds.Visible = false;
                 this.NgIds.SetBackColor(185, 185, 185);
                 NgIds.DoubleClick += OnNgIdsDoubleClick;
-                this.PostList.SetScriptErrorsSuppressed(false);
+                this.PostList.ShowScriptErrorDialogs(false);
                 this.browserSite = new BrowserSite(PostList);
                 this.browserSite.ContextMenuShowing += OnBrowserContextMenu;
                 this.browserSite.NavigationRequested += OnBrowserNavigation;
@@ -220,11 +220,11 @@ namespace AmebaAutomation
         {
         }
         // ログイン中の表示 (ブラウザから呼ばれる)
-        public virtual void IsBrowserWork(bool working)
+        public virtual void ShowLoginWait(bool working)
         {
         }
         // ログアウト中の表示 (ブラウザから呼ばれる)
-        public virtual void IsLogoutWork(bool working)
+        public virtual void ShowLogoutWait(bool working)
         {
         }
 
@@ -252,8 +252,8 @@ namespace AmebaAutomation
                 for (int i = start; i < limit; i++)
                 {
                     string amebaId = PostList.GetResultTitle(i);
-                    string name = PostList.GetResultUrl(i);
-                    string blogUrl = PostList.GetResultText(i);
+                    string name = PostList.GetResultName(i);
+                    string blogUrl = PostList.GetResultPageUrl(i);
                     PostIds.AddRow(amebaId, name, blogUrl);
                 }
 
@@ -482,7 +482,7 @@ namespace AmebaAutomation
                     if ((skipped | opened | locked) == true)
                     {
                         string amebaId = PostList.GetResultTitle(row);
-                        string name = PostList.GetResultUrl(row);
+                        string name = PostList.GetResultName(row);
                         NgIds.AddEntry(amebaId, name);
                         added++;
                     }
@@ -519,7 +519,7 @@ namespace AmebaAutomation
                     if ((liked | blocked | locked) == true)
                     {
                         string amebaId = PostList.GetResultTitle(row);
-                        string name = PostList.GetResultUrl(row);
+                        string name = PostList.GetResultName(row);
                         NgIds.AddEntry(amebaId, name);
                         added++;
                     }
@@ -555,7 +555,7 @@ namespace AmebaAutomation
                     if (locked == true)
                     {
                         string amebaId = PostList.GetResultTitle(row);
-                        string name = PostList.GetResultUrl(row);
+                        string name = PostList.GetResultName(row);
                         NgIds.AddEntry(amebaId, name);
                         added++;
                     }

@@ -332,7 +332,7 @@ namespace AmebaAutomation
 				layout.WindowTop = bounds.Y;
 				layout.WindowWidth = bounds.Width;
 				layout.WindowHeight = bounds.Height;
-				if (this.KeepRunning)
+				if (this.MemoryCheckEnabled)
 				{
 					layout.CheckMemory = 1;
 				}
@@ -369,7 +369,7 @@ namespace AmebaAutomation
 				}
 				else if (!this.Options.StopOnError)
 				{
-					this.Startup();
+					this.SaveAll();
 					if (MessageBox.Show("終了しますか?", "終了確認", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.Cancel)
 					{
 						e.Cancel = true;
@@ -454,12 +454,12 @@ namespace AmebaAutomation
 				base.Size = new Size(layout.WindowWidth, layout.WindowHeight);
 				if (layout.CheckMemory == 1)
 				{
-					this.KeepRunning = true;
+					this.MemoryCheckEnabled = true;
 					this.menuUseCheckMemON.Checked = true;
 				}
 				else
 				{
-					this.KeepRunning = false;
+					this.MemoryCheckEnabled = false;
 					this.menuUseCheckMemOFF.Checked = true;
 				}
 				if (layout.Scroll == 1)
@@ -840,14 +840,14 @@ namespace AmebaAutomation
 
 		private void menuUseCheckMemON_Click(object sender, EventArgs e)
 		{
-			this.KeepRunning = true;
+			this.MemoryCheckEnabled = true;
 			this.menuUseCheckMemON.Checked = true;
 			this.menuUseCheckMemOFF.Checked = false;
 		}
 
 		private void menuUseCheckMemOFF_Click(object sender, EventArgs e)
 		{
-			this.KeepRunning = false;
+			this.MemoryCheckEnabled = false;
 			this.menuUseCheckMemON.Checked = false;
 			this.menuUseCheckMemOFF.Checked = true;
 		}
@@ -1099,12 +1099,12 @@ namespace AmebaAutomation
 		}
 
 		// ブラウザのログイン中・ログアウト中の表示
-		public override void IsBrowserWork(bool show)
+		public override void ShowLoginWait(bool show)
 		{
 			this.ShowWaitMessage(show);
 		}
 
-		public override void IsLogoutWork(bool show)
+		public override void ShowLogoutWait(bool show)
 		{
 			this.ShowLogoutMessage(show);
 		}

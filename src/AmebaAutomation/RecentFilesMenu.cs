@@ -19,7 +19,7 @@ namespace AmebaAutomation
             this.addedCount = 0;
             this.LoadEntries();
         }
-        protected void Startup()
+        protected void SaveAll()
         {
             try
             {

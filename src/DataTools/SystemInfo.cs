@@ -171,7 +171,7 @@ namespace DataTools
         /// </summary>
         /// <param name="LimitPercent"></param>
         /// <returns>true:LimitPercentより大きい, false:LimitPercent以下</returns>
-        public bool IsMemoryLow(double LimitPercent)
+        public bool HasEnoughFreeMemory(double LimitPercent)
         {
             int n;
             int total;

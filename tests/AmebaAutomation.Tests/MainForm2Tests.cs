@@ -352,7 +352,7 @@ namespace AmebaAutomation.Tests
                 form.Dispose();
 
                 TestWindow again = TestWindow.Open();
-                Assert.False(again.KeepRunning);
+                Assert.False(again.MemoryCheckEnabled);
                 Assert.True(again.MenuItem("menuUseCheckMemOFF").Checked);
                 Assert.True(again.MenuItem("menuOptProfilePeta").Checked);
                 Assert.Equal("ng-id", again.Ng.GetIdAt(0));

@@ -762,11 +762,10 @@ namespace App.Interop
         }
 
         // スクリプトエラーダイアログの表示設定
-        public void SetScriptErrorsSuppressed(bool show)
+        public void ShowScriptErrorDialogs(bool show)
         {
             if (show == true)
             {
-                // The argument is inverted: true lets script error dialogs show, false hides them.
                 ScriptErrorsSuppressed = false;
             }
             else
@@ -1233,8 +1232,8 @@ namespace App.Interop
 
             this.isNavigating = false;
 
-            // Through the inverted argument, false hides script error dialogs.
-            this.SetScriptErrorsSuppressed(false);
+            // False hides script error dialogs.
+            this.ShowScriptErrorDialogs(false);
         }
 
         protected override void OnDocumentCompleted(WebBrowserDocumentCompletedEventArgs e)
