@@ -208,40 +208,40 @@ namespace AmebaAutomation
 				{
 					case ModeAutoFetch:
 					{
-						if (this.Options.EnablePetaPost)
+						if (this.Options.PetaHistEnabled)
 						{
-							this.PostList.IncludeAmeblo = this.Options.ConfirmBeforeRun;
-							this.PostList.IncludeProfile = this.Options.MinimizeToTray;
-							this.PostList.IncludeEmptyLinks = this.Options.PlaySound;
-							this.PostList.IncludeNow = this.Options.ShowNotifications;
-							this.PostList.CollectPetaPages(this.Options.LikeIntervalSeconds);
+							this.PostList.IncludeAmeblo = this.Options.PetaRootBlogEnabled;
+							this.PostList.IncludeProfile = this.Options.PetaRootProfileEnabled;
+							this.PostList.IncludeEmptyLinks = this.Options.PetaRootSpaceEnabled;
+							this.PostList.IncludeNow = this.Options.PetaRootNowEnabled;
+							this.PostList.CollectPetaPages(this.Options.PetaHistCount);
 							cancelled = this.IsCancelRequested();
 						}
-						if (!cancelled && this.Options.EnableLikePost)
+						if (!cancelled && this.Options.BlogUpdateEnabled)
 						{
 							this.PostList.RunChecklistScrape();
 							cancelled = this.IsCancelRequested();
 						}
-						if (!cancelled && this.Options.EnableLogging)
+						if (!cancelled && this.Options.IineHistEnabled)
 						{
-							this.PostList.CollectIineEntries(this.Options.WaitSeconds);
+							this.PostList.CollectIineEntries(this.Options.IineHistCount);
 							cancelled = this.IsCancelRequested();
 						}
-						if (!cancelled && this.Options.EnableRandomOrder)
+						if (!cancelled && this.Options.ReaderEnabled)
 						{
-							this.PostList.CollectFavorites(this.Options.PetaIntervalSeconds);
+							this.PostList.CollectFavorites(this.Options.ReaderCount);
 							cancelled = this.IsCancelRequested();
 						}
-						if (!cancelled && this.Options.EnableSkipNg)
+						if (!cancelled && this.Options.AmemberEnabled)
 						{
-							this.PostList.CollectOwnerList(this.Options.MaxRetryCount);
+							this.PostList.CollectOwnerList(this.Options.AmemberCount);
 							cancelled = this.IsCancelRequested();
 						}
 						break;
 					}
 					case ModeIineHistory:
 					{
-						this.PostList.CollectIineEntries(this.Options.WaitSeconds);
+						this.PostList.CollectIineEntries(this.Options.IineHistCount);
 						break;
 					}
 					case ModeSearch:
@@ -256,7 +256,7 @@ namespace AmebaAutomation
 					}
 					case ModeIineUsers:
 					{
-						this.PostList.CollectUserEntries(this.Options.WaitSeconds);
+						this.PostList.CollectUserEntries(this.Options.IineHistCount);
 						break;
 					}
 					case ModeFavoritePages:
@@ -368,10 +368,10 @@ namespace AmebaAutomation
 				this.PostList.StopLoading();
 				this.SetBusyState(true, false);
 				DataTools.Helpers.WaitSeconds(1);
-				this.PostList.IncludeAmeblo = this.Options.ConfirmBeforeRun;
-				this.PostList.IncludeProfile = this.Options.MinimizeToTray;
-				this.PostList.IncludeEmptyLinks = this.Options.PlaySound;
-				this.PostList.IncludeNow = this.Options.ShowNotifications;
+				this.PostList.IncludeAmeblo = this.Options.PetaRootBlogEnabled;
+				this.PostList.IncludeProfile = this.Options.PetaRootProfileEnabled;
+				this.PostList.IncludeEmptyLinks = this.Options.PetaRootSpaceEnabled;
+				this.PostList.IncludeNow = this.Options.PetaRootNowEnabled;
 				this.PostList.SetPageUrl(this.Account.GetSelectedID());
 				this.SetBusyState(true, true);
 				int count = this.PostList.ScrapeCurrentPage();
@@ -534,10 +534,10 @@ namespace AmebaAutomation
 			try
 			{
 				this.PostList.StopLoading();
-				this.PostList.IncludeAmeblo = this.Options.ConfirmBeforeRun;
-				this.PostList.IncludeProfile = this.Options.MinimizeToTray;
-				this.PostList.IncludeEmptyLinks = this.Options.PlaySound;
-				this.PostList.IncludeNow = this.Options.ShowNotifications;
+				this.PostList.IncludeAmeblo = this.Options.PetaRootBlogEnabled;
+				this.PostList.IncludeProfile = this.Options.PetaRootProfileEnabled;
+				this.PostList.IncludeEmptyLinks = this.Options.PetaRootSpaceEnabled;
+				this.PostList.IncludeNow = this.Options.PetaRootNowEnabled;
 				this.PostList.ResetState();
 				int pageCount = this.Proxy.GetSlotCount(this.CurrentListIndex);
 				for (int index = 0; index < pageCount; index++)

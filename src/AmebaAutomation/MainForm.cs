@@ -692,87 +692,87 @@ namespace AmebaAutomation
         [NonSerialized()]
         private string filePath;
 
-        public bool EnablePetaPost
+        public bool PetaHistEnabled
         {
             get { return enablePetaPost; }
             set { enablePetaPost = value; }
         }
 
-        public bool EnableLikePost
+        public bool BlogUpdateEnabled
         {
             get { return enableLikePost; }
             set { enableLikePost = value;}
         }
 
-        public bool EnableRandomOrder
+        public bool ReaderEnabled
         {
             get { return enableRandomOrder; }
             set { enableRandomOrder = value;}
         }
-        public int PetaIntervalSeconds
+        public int ReaderCount
         {
             get { return petaIntervalSeconds; }
             set { petaIntervalSeconds = value; }
         }
-        public bool EnableSkipNg
+        public bool AmemberEnabled
         {
             get { return enableSkipNg; }
             set { enableSkipNg = value;}
         }
 
-        public int MaxRetryCount
+        public int AmemberCount
         {
             get { return maxRetryCount; }
             set { maxRetryCount = value; }
         }
 
-        public bool EnableLogging
+        public bool IineHistEnabled
         {
             get { return enableLogging; }
             set { enableLogging = value; }
         }
-        public int WaitSeconds
+        public int IineHistCount
         {
             get { return waitSeconds; }
             set { waitSeconds = value; }
         }
 
-        public bool ShowBrowserWindow
+        public bool PetaFromProfile
         {
             get { return showBrowserWindow; }
             set { showBrowserWindow = value; }
         }
 
-        public bool StopOnError
+        public bool ShutdownAfterRun
         {
             get { return stopOnError; }
             set { stopOnError = value; }
         }
 
-        public bool ConfirmBeforeRun
+        public bool PetaRootBlogEnabled
         {
             get { return confirmBeforeRun; }
             set { confirmBeforeRun = value; }
         }
 
-        public bool MinimizeToTray
+        public bool PetaRootProfileEnabled
         {
             get { return minimizeToTray; }
             set { minimizeToTray = value; }
         }
 
-        public bool PlaySound
+        public bool PetaRootSpaceEnabled
         {
             get { return playSound; }
             set { playSound = value; }
         }
-        public bool ShowNotifications
+        public bool PetaRootNowEnabled
         {
             get { return showNotifications; }
             set { showNotifications = value; }
         }
 
-        public int LikeIntervalSeconds
+        public int PetaHistCount
         {
             get { return likeIntervalSeconds; }
             set { likeIntervalSeconds = value; }
@@ -845,14 +845,14 @@ namespace AmebaAutomation
             AppOptions saved = (AppOptions)LoadObject(filePath);
             if (saved == null) { return false; }
 
-            EnablePetaPost = saved.EnablePetaPost;
-            EnableLikePost = saved.EnableLikePost;
-            EnableRandomOrder = saved.EnableRandomOrder;
-            PetaIntervalSeconds = saved.PetaIntervalSeconds;
-            EnableSkipNg = saved.EnableSkipNg;
-            MaxRetryCount = saved.MaxRetryCount;
-            EnableLogging = saved.EnableLogging;
-            WaitSeconds = saved.WaitSeconds;
+            PetaHistEnabled = saved.PetaHistEnabled;
+            BlogUpdateEnabled = saved.BlogUpdateEnabled;
+            ReaderEnabled = saved.ReaderEnabled;
+            ReaderCount = saved.ReaderCount;
+            AmemberEnabled = saved.AmemberEnabled;
+            AmemberCount = saved.AmemberCount;
+            IineHistEnabled = saved.IineHistEnabled;
+            IineHistCount = saved.IineHistCount;
 
             showBrowserWindow = saved.showBrowserWindow;
             stopOnError = saved.stopOnError;

@@ -264,7 +264,7 @@ namespace AmebaAutomation
 				this.trialExpired = false;
 				this.SetActionButtonsEnabled(false);
 				this.SetListButtonsEnabled(false);
-				this.lblAutoShutdownMsg.Visible = this.Options.StopOnError;
+				this.lblAutoShutdownMsg.Visible = this.Options.ShutdownAfterRun;
 				this.menuStrip.CanOverflow = true;
 				if (!this.Account.IsRegistered())
 				{
@@ -361,13 +361,13 @@ namespace AmebaAutomation
 				layout.Persist();
 				// btnLogout is hidden by SetMainButtonsVisible(false), which runs during an
 				// automatic run and while the timer is waiting. So the window cannot be closed in
-				// either state. With Options.StopOnError on, the close goes ahead without the
+				// either state. With Options.ShutdownAfterRun on, the close goes ahead without the
 				// confirmation prompt.
 				if (!this.btnLogout.Visible)
 				{
 					e.Cancel = true;
 				}
-				else if (!this.Options.StopOnError)
+				else if (!this.Options.ShutdownAfterRun)
 				{
 					this.SaveAll();
 					if (MessageBox.Show("終了しますか?", "終了確認", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.Cancel)
@@ -439,8 +439,8 @@ namespace AmebaAutomation
 				this.toolTip.SetToolTip(this.btnListDlbCheck, "重複ID, NGリストIDを削除します.");
 				this.toolTip.SetToolTip(this.btnShuffleListData, "巡回AmebaID一覧のIDをランダムに並べ替えます.");
 				// Exactly one of the two peta source items is checked, mirroring
-				// Options.ShowBrowserWindow.
-				if (this.Options.ShowBrowserWindow)
+				// Options.PetaFromProfile.
+				if (this.Options.PetaFromProfile)
 				{
 					this.menuOptProfilePeta.Checked = true;
 				}
@@ -795,35 +795,35 @@ namespace AmebaAutomation
 		private void menuOptAutoGetAmebaID_Click(object sender, EventArgs e)
 		{
 			using AmebaIdFetchSettingsDialog dialog = new AmebaIdFetchSettingsDialog();
-			dialog.PetaHistEnabled = this.Options.EnablePetaPost;
-			dialog.PetaHistCount = this.Options.LikeIntervalSeconds;
-			dialog.PetaRootBlogEnabled = this.Options.ConfirmBeforeRun;
-			dialog.PetaRootProfileEnabled = this.Options.MinimizeToTray;
-			dialog.PetaRootSpaceEnabled = this.Options.PlaySound;
-			dialog.PetaRootNowEnabled = this.Options.ShowNotifications;
-			dialog.BlogUpdateEnabled = this.Options.EnableLikePost;
-			dialog.ReaderEnabled = this.Options.EnableRandomOrder;
-			dialog.AmemberEnabled = this.Options.EnableSkipNg;
-			dialog.IineHistEnabled = this.Options.EnableLogging;
-			dialog.ReaderCount = this.Options.PetaIntervalSeconds;
-			dialog.AmemberCount = this.Options.MaxRetryCount;
-			dialog.IineHistCount = this.Options.WaitSeconds;
+			dialog.PetaHistEnabled = this.Options.PetaHistEnabled;
+			dialog.PetaHistCount = this.Options.PetaHistCount;
+			dialog.PetaRootBlogEnabled = this.Options.PetaRootBlogEnabled;
+			dialog.PetaRootProfileEnabled = this.Options.PetaRootProfileEnabled;
+			dialog.PetaRootSpaceEnabled = this.Options.PetaRootSpaceEnabled;
+			dialog.PetaRootNowEnabled = this.Options.PetaRootNowEnabled;
+			dialog.BlogUpdateEnabled = this.Options.BlogUpdateEnabled;
+			dialog.ReaderEnabled = this.Options.ReaderEnabled;
+			dialog.AmemberEnabled = this.Options.AmemberEnabled;
+			dialog.IineHistEnabled = this.Options.IineHistEnabled;
+			dialog.ReaderCount = this.Options.ReaderCount;
+			dialog.AmemberCount = this.Options.AmemberCount;
+			dialog.IineHistCount = this.Options.IineHistCount;
 			dialog.ShowDialog();
 			if (dialog.DialogResult == DialogResult.OK)
 			{
-				this.Options.LikeIntervalSeconds = dialog.PetaHistCount;
-				this.Options.EnablePetaPost = dialog.PetaHistEnabled;
-				this.Options.ConfirmBeforeRun = dialog.PetaRootBlogEnabled;
-				this.Options.MinimizeToTray = dialog.PetaRootProfileEnabled;
-				this.Options.PlaySound = dialog.PetaRootSpaceEnabled;
-				this.Options.ShowNotifications = dialog.PetaRootNowEnabled;
-				this.Options.EnableLogging = dialog.IineHistEnabled;
-				this.Options.EnableLikePost = dialog.BlogUpdateEnabled;
-				this.Options.EnableRandomOrder = dialog.ReaderEnabled;
-				this.Options.EnableSkipNg = dialog.AmemberEnabled;
-				this.Options.PetaIntervalSeconds = dialog.ReaderCount;
-				this.Options.MaxRetryCount = dialog.AmemberCount;
-				this.Options.WaitSeconds = dialog.IineHistCount;
+				this.Options.PetaHistCount = dialog.PetaHistCount;
+				this.Options.PetaHistEnabled = dialog.PetaHistEnabled;
+				this.Options.PetaRootBlogEnabled = dialog.PetaRootBlogEnabled;
+				this.Options.PetaRootProfileEnabled = dialog.PetaRootProfileEnabled;
+				this.Options.PetaRootSpaceEnabled = dialog.PetaRootSpaceEnabled;
+				this.Options.PetaRootNowEnabled = dialog.PetaRootNowEnabled;
+				this.Options.IineHistEnabled = dialog.IineHistEnabled;
+				this.Options.BlogUpdateEnabled = dialog.BlogUpdateEnabled;
+				this.Options.ReaderEnabled = dialog.ReaderEnabled;
+				this.Options.AmemberEnabled = dialog.AmemberEnabled;
+				this.Options.ReaderCount = dialog.ReaderCount;
+				this.Options.AmemberCount = dialog.AmemberCount;
+				this.Options.IineHistCount = dialog.IineHistCount;
 				this.Options.Save();
 			}
 		}
@@ -890,7 +890,7 @@ namespace AmebaAutomation
 			{
 				this.menuOptBlogPeta.Checked = true;
 				this.menuOptProfilePeta.Checked = false;
-				this.Options.ShowBrowserWindow = false;
+				this.Options.PetaFromProfile = false;
 				this.Options.Save();
 			}
 		}
@@ -901,7 +901,7 @@ namespace AmebaAutomation
 			{
 				this.menuOptBlogPeta.Checked = false;
 				this.menuOptProfilePeta.Checked = true;
-				this.Options.ShowBrowserWindow = true;
+				this.Options.PetaFromProfile = true;
 				this.Options.Save();
 			}
 		}
@@ -913,13 +913,13 @@ namespace AmebaAutomation
 
 		private void menuOptAutoShutdown_Click(object sender, EventArgs e)
 		{
-			using ShutdownSettingsDialog dialog = new ShutdownSettingsDialog(this.Options.StopOnError);
+			using ShutdownSettingsDialog dialog = new ShutdownSettingsDialog(this.Options.ShutdownAfterRun);
 			dialog.ShowDialog();
 			if (dialog.DialogResult == DialogResult.OK)
 			{
-				this.Options.StopOnError = dialog.ShutdownSelected;
+				this.Options.ShutdownAfterRun = dialog.ShutdownSelected;
 				this.Options.Save();
-				this.lblAutoShutdownMsg.Visible = this.Options.StopOnError;
+				this.lblAutoShutdownMsg.Visible = this.Options.ShutdownAfterRun;
 			}
 		}
 
