@@ -7,7 +7,7 @@ namespace AmebaAutomation
 {
     /// <summary>
     /// タイマーで自動開始する時刻 (時, 分, 秒) の設定. 設定ボタンで ScheduleSettings に書き込む
-    /// (Mode=時 Minutes=分 Repeat=秒 Interval=その時刻). 保存は呼び出し側.
+    /// (Hour=時 Minute=分 Second=秒 StartTime=その時刻). 保存は呼び出し側.
     /// </summary>
     public class AutoProcTimerDialog : DialogBase
     {
@@ -22,17 +22,17 @@ namespace AmebaAutomation
         {
             this.InitializeComponent();
             this.settings = settings;
-            this.numHour.Value = settings.Mode;
-            this.numMinute.Value = settings.Minutes;
-            this.numSecond.Value = settings.Repeat;
+            this.numHour.Value = settings.Hour;
+            this.numMinute.Value = settings.Minute;
+            this.numSecond.Value = settings.Second;
         }
 
         private void btnSet_Click(object sender, EventArgs e)
         {
-            this.settings.Mode = (int)this.numHour.Value;
-            this.settings.Minutes = (int)this.numMinute.Value;
-            this.settings.Repeat = (int)this.numSecond.Value;
-            this.settings.Interval = new TimeSpan(this.settings.Mode, this.settings.Minutes, this.settings.Repeat);
+            this.settings.Hour = (int)this.numHour.Value;
+            this.settings.Minute = (int)this.numMinute.Value;
+            this.settings.Second = (int)this.numSecond.Value;
+            this.settings.StartTime = new TimeSpan(this.settings.Hour, this.settings.Minute, this.settings.Second);
         }
 
         private void InitializeComponent()

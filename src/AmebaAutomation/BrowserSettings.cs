@@ -11,19 +11,19 @@ namespace AmebaAutomation
         /// <summary>
         /// 
         /// </summary>
-        private int firstLimit;
+        private int petaMinWaitSeconds;
         /// <summary>
         /// 
         /// </summary>
-        private int secondLimit;
+        private int petaMaxWaitSeconds;
         /// <summary>
         /// 
         /// </summary>
-        private int thirdLimit;
+        private int iineMinWaitSeconds;
         /// <summary>
         /// 
         /// </summary>
-        private int fourthLimit;
+        private int iineMaxWaitSeconds;
 
         /// <summary>
         /// 
@@ -40,37 +40,37 @@ namespace AmebaAutomation
         /// 
         /// </summary>
         /// <returns></returns>
-        public int FirstLimit
+        public int PetaMinWaitSeconds
         {
-            get { return firstLimit; }
-            set { firstLimit = value; }
+            get { return petaMinWaitSeconds; }
+            set { petaMinWaitSeconds = value; }
         }
         /// <summary>
         /// 
         /// </summary>
         /// <returns></returns>
-        public int SecondLimit
+        public int PetaMaxWaitSeconds
         {
-            get { return secondLimit; }
-            set { secondLimit = value; }
+            get { return petaMaxWaitSeconds; }
+            set { petaMaxWaitSeconds = value; }
         }
         /// <summary>
         /// 
         /// </summary>
         /// <returns></returns>
-        public int ThirdLimit
+        public int IineMinWaitSeconds
         {
-            get { return thirdLimit; }
-            set { thirdLimit = value; }
+            get { return iineMinWaitSeconds; }
+            set { iineMinWaitSeconds = value; }
         }
         /// <summary>
         /// 
         /// </summary>
         /// <returns></returns>
-        public int FourthLimit
+        public int IineMaxWaitSeconds
         {
-            get { return fourthLimit; }
-            set { fourthLimit = value; }
+            get { return iineMaxWaitSeconds; }
+            set { iineMaxWaitSeconds = value; }
         }
 
         /// <summary>
@@ -89,13 +89,13 @@ namespace AmebaAutomation
         public BrowserSettings()
         {
             //乱数幅
-            firstLimit = 2;
+            petaMinWaitSeconds = 2;
             //乱数幅
-            secondLimit = 4;
+            petaMaxWaitSeconds = 4;
             //乱数幅
-            thirdLimit = 2;
+            iineMinWaitSeconds = 2;
             //乱数幅
-            fourthLimit = 3;
+            iineMaxWaitSeconds = 3;
 
             //ユーザーエージェント文字列
             userAgent = "Mozilla/5.0 (Windows NT 10.0; WOW64; Trident/7.0; rv:11.0) like Gecko";
@@ -103,7 +103,7 @@ namespace AmebaAutomation
             settingsPath = DataTools.Helpers.GetAppPath() + "\\option2.dat";
 
             // Load runs after the defaults are set, so a missing or unreadable option2.dat leaves
-            // 2, 4, 2 and 3. Only the four limits are stored, as Int32 in declaration order.
+            // 2, 4, 2 and 3. Only the four wait bounds are stored, as Int32 in declaration order.
             // userAgent and settingsPath are not written.
             Load();
             if (string.IsNullOrEmpty(userAgent))
@@ -141,10 +141,10 @@ namespace AmebaAutomation
                 System.IO.BinaryWriter writer = new System.IO.BinaryWriter(fs);
                 // The write order must match ReadValues: first, second, third, fourth, each 4
                 // bytes.
-                writer.Write(firstLimit);
-                writer.Write(secondLimit);
-                writer.Write(thirdLimit);
-                writer.Write(fourthLimit);
+                writer.Write(petaMinWaitSeconds);
+                writer.Write(petaMaxWaitSeconds);
+                writer.Write(iineMinWaitSeconds);
+                writer.Write(iineMaxWaitSeconds);
                 writer.Flush();
                 fs.Close();
                 return true;
@@ -168,10 +168,10 @@ namespace AmebaAutomation
             }
 
             // Values are taken as read, with no range check. Zero or negative widths pass through.
-            FirstLimit = values[0];
-            SecondLimit = values[1];
-            ThirdLimit = values[2];
-            FourthLimit = values[3];
+            PetaMinWaitSeconds = values[0];
+            PetaMaxWaitSeconds = values[1];
+            IineMinWaitSeconds = values[2];
+            IineMaxWaitSeconds = values[3];
 
             return true;
         }
@@ -186,7 +186,7 @@ namespace AmebaAutomation
             try
             {
                 // A file shorter than 16 bytes makes ReadInt32 throw, which returns null. The four
-                // limits are applied all together or not at all.
+                // wait bounds are applied all together or not at all.
                 if (false == DataTools.Helpers.FileExists(path))
                 {
                     return null;

@@ -11,32 +11,32 @@ namespace AmebaAutomation
     public class KeywordSettings
     {
         private string filePath; // ファイルパス
-        private int limit;       // 上限
-        private string label;    // ラベル
-        private int level;       // レベル
+        private int maxIdCount;  // 取得するID数
+        private string keyword;  // キーワード
+        private int searchMode;  // 検索モード
 
-        public int Limit
+        public int MaxIdCount
         {
-            set { this.limit = value; }
-            get { return this.limit; }
+            set { this.maxIdCount = value; }
+            get { return this.maxIdCount; }
         }
-        public string Label
+        public string Keyword
         {
-            set { this.label = value; }
-            get { return this.label; }
+            set { this.keyword = value; }
+            get { return this.keyword; }
         }
-        public int Level
+        public int SearchMode
         {
-            set { this.level = value; }
-            get { return this.level; }
+            set { this.searchMode = value; }
+            get { return this.searchMode; }
         }
 
         // コンストラクタ
         public KeywordSettings()
         {
-            this.limit = 100;
-            this.label = "";
-            this.level = 0;
+            this.maxIdCount = 100;
+            this.keyword = "";
+            this.searchMode = 0;
             // ファイルパスの設定と読み込み
             this.filePath = Helpers.GetAppPath() + "\\keyword.txt";
             // If the file is missing or a line fails to parse, the defaults set above are kept,
@@ -84,14 +84,14 @@ namespace AmebaAutomation
                             {
                                 // 値を読み込み
                                 strtemp = strArray[0].Trim();
-                                this.limit = int.Parse(strtemp); // 上限
-                                // The label is kept untrimmed, and it must not contain a tab, or
+                                this.maxIdCount = int.Parse(strtemp); // 取得するID数
+                                // The keyword is kept untrimmed, and it must not contain a tab, or
                                 // the fields shift when the file is read back.
-                                this.label = strArray[1];        // ラベル
-                                // If this parse throws, limit and label have already been updated
+                                this.keyword = strArray[1];        // キーワード
+                                // If this parse throws, the ID count and keyword have already been updated
                                 // from this line, and Load returns false.
                                 strtemp = strArray[2].Trim();
-                                this.level = int.Parse(strtemp); // レベル
+                                this.searchMode = int.Parse(strtemp); // 検索モード
                             }
                         }
                     }
@@ -115,9 +115,9 @@ namespace AmebaAutomation
                 using (StreamWriter writer = new StreamWriter(filepath, false, System.Text.Encoding.GetEncoding(932)))
                 {
                     string dataLineWork;
-                    dataLineWork = this.limit.ToString() + "\t";
-                    dataLineWork = dataLineWork + this.label + "\t";
-                    dataLineWork = dataLineWork + this.level.ToString() + "\t";
+                    dataLineWork = this.maxIdCount.ToString() + "\t";
+                    dataLineWork = dataLineWork + this.keyword + "\t";
+                    dataLineWork = dataLineWork + this.searchMode.ToString() + "\t";
 
                     writer.WriteLine(dataLineWork);
                 }

@@ -11,19 +11,19 @@ namespace AmebaAutomation
         /// <summary>
         /// 
         /// </summary>
-        private TimeSpan interval;
+        private TimeSpan startTime;
         /// <summary>
         /// 
         /// </summary>
-        private int mode;
+        private int hour;
         /// <summary>
         /// 
         /// </summary>
-        private int minutes;
+        private int minute;
         /// <summary>
         /// 
         /// </summary>
-        private int repeat;
+        private int second;
 
         /// <summary>
         /// 
@@ -35,37 +35,37 @@ namespace AmebaAutomation
         /// 
         /// </summary>
         /// <returns></returns>
-        public TimeSpan Interval
+        public TimeSpan StartTime
         {
-            get { return interval; }
-            set { interval = value; }
+            get { return startTime; }
+            set { startTime = value; }
         }
         /// <summary>
         /// 
         /// </summary>
         /// <returns></returns>
-        public int Mode
+        public int Hour
         {
-            get { return mode; }
-            set { mode = value; }
+            get { return hour; }
+            set { hour = value; }
         }
         /// <summary>
         /// 
         /// </summary>
         /// <returns></returns>
-        public int Minutes
+        public int Minute
         {
-            get { return minutes; }
-            set { minutes = value; }
+            get { return minute; }
+            set { minute = value; }
         }
         /// <summary>
         /// 
         /// </summary>
         /// <returns></returns>
-        public int Repeat
+        public int Second
         {
-            get { return repeat; }
-            set { repeat = value; }
+            get { return second; }
+            set { second = value; }
         }
 
         /// <summary>
@@ -73,12 +73,12 @@ namespace AmebaAutomation
         /// </summary>
         public ScheduleSettings()
         {
-            mode = 0;
-            minutes = 30;
-            repeat = 0;
-            // The 30-minute interval matches minutes = 30 only by these defaults. Nothing here
-            // keeps the two fields in step.
-            interval = new TimeSpan(0, 30, 0);
+            hour = 0;
+            minute = 30;
+            second = 0;
+            // The start time 0:30:00 matches hour, minute and second only by these defaults.
+            // Nothing here keeps them in step.
+            startTime = new TimeSpan(0, 30, 0);
 
             //設定のデータ保存パス
             settingsPath = DataTools.Helpers.GetAppPath() + "\\option3.dat";
@@ -108,14 +108,14 @@ namespace AmebaAutomation
                     System.IO.FileMode.Create,
                     System.IO.FileAccess.Write);
                 System.IO.BinaryWriter writer = new System.IO.BinaryWriter(fs);
-                // option3.dat holds four Int64 values: interval ticks, then mode, minutes and
-                // repeat.
-                writer.Write(interval.Ticks);
+                // option3.dat holds four Int64 values: the start time in ticks, then hour, minute
+                // and second.
+                writer.Write(startTime.Ticks);
                 // The ints are widened to long so every field is 8 bytes and ReadValues can read
                 // each with ReadInt64.
-                writer.Write((long)mode);
-                writer.Write((long)minutes);
-                writer.Write((long)repeat);
+                writer.Write((long)hour);
+                writer.Write((long)minute);
+                writer.Write((long)second);
                 writer.Flush();
                 fs.Close();
                 return true;
@@ -139,11 +139,11 @@ namespace AmebaAutomation
             }
 
             // Ticks are 100 ns units, so 30 minutes is stored as 18,000,000,000.
-            Interval = new TimeSpan(values[0]);
+            StartTime = new TimeSpan(values[0]);
             // The narrowing casts keep values intact because Save wrote them from ints.
-            Mode = (int)values[1];
-            Minutes = (int)values[2];
-            Repeat = (int)values[3];
+            Hour = (int)values[1];
+            Minute = (int)values[2];
+            Second = (int)values[3];
 
             return true;
         }

@@ -14,7 +14,7 @@ namespace AmebaAutomation
         private bool mbStepNextPass;
         private string msSearchNextUrl;
         private int miSearchCount;
-        private KeywordSettings moBrowserConfig;
+        private KeywordSettings moKeywordSettings;
         private int miLimitcount;
         private bool mbUseTextBox;
         public bool PreferTextInput {
@@ -68,8 +68,8 @@ namespace AmebaAutomation
 
         public bool ApplySettings(ref KeywordSettings settings)
         {
-            this.moBrowserConfig=settings;
-            this.miLimitcount=this.moBrowserConfig.Limit;
+            this.moKeywordSettings=settings;
+            this.miLimitcount=this.moKeywordSettings.MaxIdCount;
             return true;
         }
 
@@ -145,7 +145,7 @@ namespace AmebaAutomation
                     this.mbStepPastOldTab=false;
                 }
 
-                if(this.moBrowserConfig.Level>=1){
+                if(this.moKeywordSettings.SearchMode>=1){
                     //最新にする
                     Helpers.WaitSeconds(1);
                     if(!_Step_PassLatestTab()){
@@ -178,7 +178,7 @@ namespace AmebaAutomation
                 foreach( HtmlElement ot in ZD.GetElementsByTagName("input")){
                     if(Helpers.IsEqual(ot.GetAttribute("type"),"text",true)){
                         ot.Focus();
-                        System.Windows.Forms.SendKeys.Send(this.moBrowserConfig.Label);
+                        System.Windows.Forms.SendKeys.Send(this.moKeywordSettings.Keyword);
                         br=true;
 
                         this.mbStepSearch=true;
@@ -207,14 +207,14 @@ namespace AmebaAutomation
 
                 foreach( HtmlElement ot in ZD.GetElementsByTagName("input")){
                     if(Helpers.IsEqual(ot.GetAttribute("type"),"text",true)){
-                    ot.SetAttribute("value",this.moBrowserConfig.Label);
+                    ot.SetAttribute("value",this.moKeywordSettings.Keyword);
                         break;
                     }
                 }
 
                 string zsEncode;
                 string zsHttps;
-                zsEncode=HttpUtility.UrlEncode(this.moBrowserConfig.Label);
+                zsEncode=HttpUtility.UrlEncode(this.moKeywordSettings.Keyword);
                 zsEncode=zsEncode.ToUpper();
                 zsHttps="https://search.ameba.jp/search.html?q=" + zsEncode;
 

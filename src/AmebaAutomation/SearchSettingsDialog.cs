@@ -41,7 +41,7 @@ namespace AmebaAutomation
                 this.cmbCount.Items.Add(i.ToString() + " 件");
             }
             this.cmbCount.DropDownStyle = ComboBoxStyle.DropDownList;
-            int count = this.settings.Limit;
+            int count = this.settings.MaxIdCount;
             if (count > MaxIdCount)
             {
                 count = MaxIdCount;
@@ -51,17 +51,17 @@ namespace AmebaAutomation
                 count = 1;
             }
             this.cmbCount.SelectedIndex = count - 1;
-            this.txtKeyword.Text = this.settings.Label;
+            this.txtKeyword.Text = this.settings.Keyword;
             // 1 以上 : 最新順 (SearchCrawler が最新タブに切り替える)
-            this.optModeLatest.Checked = this.settings.Level >= 1;
-            this.optModeNormal.Checked = this.settings.Level < 1;
+            this.optModeLatest.Checked = this.settings.SearchMode >= 1;
+            this.optModeNormal.Checked = this.settings.SearchMode < 1;
         }
 
         private void btnSet_Click(object sender, EventArgs e)
         {
-            this.settings.Label = this.txtKeyword.Text;
-            this.settings.Limit = this.cmbCount.SelectedIndex + 1;
-            this.settings.Level = this.optModeLatest.Checked ? 1 : 0;
+            this.settings.Keyword = this.txtKeyword.Text;
+            this.settings.MaxIdCount = this.cmbCount.SelectedIndex + 1;
+            this.settings.SearchMode = this.optModeLatest.Checked ? 1 : 0;
         }
 
         protected override void Dispose(bool disposing)

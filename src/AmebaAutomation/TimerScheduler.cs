@@ -88,15 +88,15 @@ namespace AmebaAutomation
                 // An out-of-range hour, minute or second throws here, and the catch leaves the
                 // previous scheduledTime and isNextDay unchanged.
                 scheduledTime = new DateTime(nowDate.Year, nowDate.Month, nowDate.Day,
-                                                                    Timing.Mode, Timing.Minutes, Timing.Repeat);
+                                                                    Timing.Hour, Timing.Minute, Timing.Second);
 
 				// 現在時刻と比較
 				TimeSpan nowTime = nowDate.TimeOfDay;
 				isNextDay = false;
-				// The cutoff is checked against Timing.Interval, and a time equal to now already
+				// The cutoff is checked against Timing.StartTime, and a time equal to now already
 				// counts as passed. For example, at 14:00 a setting of 9:30:00 moves to 9:30:00
 				// tomorrow.
-				if (TimeSpan.Compare(nowTime, Timing.Interval) >= 0)
+				if (TimeSpan.Compare(nowTime, Timing.StartTime) >= 0)
 				{
 					// 翌日に設定
 					scheduledTime = scheduledTime.AddDays(1);
@@ -127,15 +127,15 @@ namespace AmebaAutomation
 			}
 
 			// ユーザー指定予約時刻
-			if (Timing.Mode <= 11)
+			if (Timing.Hour <= 11)
 			{
 				// 午前
-				Time = Time + "午前" + Timing.Mode.ToString() + "時";
+				Time = Time + "午前" + Timing.Hour.ToString() + "時";
 			}
 			else
 			{
 				// 午後
-				iHour = Timing.Mode - 12;
+				iHour = Timing.Hour - 12;
 				// Hour 12 shows as 午後12時 and 13 as 午後1時.
 				if(iHour == 0)
 				{
@@ -144,8 +144,8 @@ namespace AmebaAutomation
 				Time = Time + "午後" + iHour.ToString() + "時";
 			}
 			// Minutes and seconds are not zero-padded, so 5 minutes shows as 5分.
-			Time = Time + Timing.Minutes.ToString() + "分";
-			Time = Time + Timing.Repeat.ToString() + "秒";
+			Time = Time + Timing.Minute.ToString() + "分";
+			Time = Time + Timing.Second.ToString() + "秒";
 
 			return Time;
 		}

@@ -20,18 +20,18 @@ namespace AmebaAutomation
         {
             this.InitializeComponent();
             this.settings = settings;
-            this.boxes[0].Value = settings.FirstLimit;
-            this.boxes[1].Value = settings.SecondLimit;
-            this.boxes[2].Value = settings.ThirdLimit;
-            this.boxes[3].Value = settings.FourthLimit;
+            this.boxes[0].Value = settings.PetaMinWaitSeconds;
+            this.boxes[1].Value = settings.PetaMaxWaitSeconds;
+            this.boxes[2].Value = settings.IineMinWaitSeconds;
+            this.boxes[3].Value = settings.IineMaxWaitSeconds;
         }
 
         private void btnSet_Click(object sender, EventArgs e)
         {
-            this.settings.FirstLimit = (int)this.boxes[0].Value;
-            this.settings.SecondLimit = (int)this.boxes[1].Value;
-            this.settings.ThirdLimit = (int)this.boxes[2].Value;
-            this.settings.FourthLimit = (int)this.boxes[3].Value;
+            this.settings.PetaMinWaitSeconds = (int)this.boxes[0].Value;
+            this.settings.PetaMaxWaitSeconds = (int)this.boxes[1].Value;
+            this.settings.IineMinWaitSeconds = (int)this.boxes[2].Value;
+            this.settings.IineMaxWaitSeconds = (int)this.boxes[3].Value;
         }
 
         private void InitializeComponent()

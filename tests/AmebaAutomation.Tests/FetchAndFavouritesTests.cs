@@ -85,11 +85,11 @@ namespace AmebaAutomation.Tests
                 });
                 form.Get<Button>("btnGetAmebaIDSearch").PerformClick();
                 answer.Stop();
-                KeywordSettings applied = (KeywordSettings)TestSupport.Field(form.Browser, "moBrowserConfig");
+                KeywordSettings applied = (KeywordSettings)TestSupport.Field(form.Browser, "moKeywordSettings");
                 Assert.Equal(42, (int)TestSupport.Field(form.Browser, "miLimitcount"));
-                Assert.Equal("cats", applied.Label);
-                Assert.Equal(1, applied.Level);
-                Assert.Equal("cats", new KeywordSettings().Label);
+                Assert.Equal("cats", applied.Keyword);
+                Assert.Equal(1, applied.SearchMode);
+                Assert.Equal("cats", new KeywordSettings().Keyword);
 
                 TestSupport.OnDialog<HashTagSearchDialog>(d =>
                 {

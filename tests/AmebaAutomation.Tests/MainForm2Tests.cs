@@ -121,7 +121,7 @@ namespace AmebaAutomation.Tests
         {
             TestSupport.Delete(Files);
             // No wait between the rows of a run.
-            BrowserSettings waits = new BrowserSettings { FirstLimit = 0, SecondLimit = 0, ThirdLimit = 0, FourthLimit = 0 };
+            BrowserSettings waits = new BrowserSettings { PetaMinWaitSeconds = 0, PetaMaxWaitSeconds = 0, IineMinWaitSeconds = 0, IineMaxWaitSeconds = 0 };
             waits.Save();
         }
 
@@ -318,7 +318,7 @@ namespace AmebaAutomation.Tests
         public void TheTimersTimeIsPlacedTodayOrTomorrow(int hoursFromNow)
         {
             TimeSpan time = DateTime.Now.AddHours(hoursFromNow).TimeOfDay;
-            ScheduleSettings timing = new ScheduleSettings { Mode = time.Hours, Minutes = time.Minutes, Repeat = time.Seconds };
+            ScheduleSettings timing = new ScheduleSettings { Hour = time.Hours, Minute = time.Minutes, Second = time.Seconds };
             timing.Save();
             bool tomorrow = new TimeSpan(time.Hours, time.Minutes, time.Seconds) <= DateTime.Now.TimeOfDay;
             TestSupport.Sta(() =>
