@@ -176,14 +176,14 @@ namespace AmebaAutomation
 					return;
 				}
 			}
-			if (this.PostList.GetResultCount() > 0 && MessageBox.Show("リストにAmebaIDがあります. クリアしますか？", "確認", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+			if (this.Browser.GetResultCount() > 0 && MessageBox.Show("リストにAmebaIDがあります. クリアしますか？", "確認", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 			{
 				this.ResetLists();
 			}
 			int added;
-			int countBefore = this.PostList.GetResultCount();
+			int countBefore = this.Browser.GetResultCount();
 			this.ShowProgress(1, this.Left + (this.Width - 375) / 2, this.Top + this.Height / 5, false, true, false);
-			added = this.PostList.GetResultCount() - countBefore;
+			added = this.Browser.GetResultCount() - countBefore;
 			string message;
 			if (added < 1)
 			{
@@ -201,8 +201,8 @@ namespace AmebaAutomation
 			bool flag;
 			try
 			{
-				this.PostList.StopLoading();
-				this.PostList.ShowScriptErrorDialogs(false);
+				this.Browser.StopLoading();
+				this.Browser.ShowScriptErrorDialogs(false);
 				bool cancelled = false;
 				switch (this.currentMode)
 				{
@@ -210,53 +210,53 @@ namespace AmebaAutomation
 					{
 						if (this.Options.PetaHistEnabled)
 						{
-							this.PostList.IncludeAmeblo = this.Options.PetaRootBlogEnabled;
-							this.PostList.IncludeProfile = this.Options.PetaRootProfileEnabled;
-							this.PostList.IncludeEmptyLinks = this.Options.PetaRootSpaceEnabled;
-							this.PostList.IncludeNow = this.Options.PetaRootNowEnabled;
-							this.PostList.CollectPetaPages(this.Options.PetaHistCount);
+							this.Browser.IncludeAmeblo = this.Options.PetaRootBlogEnabled;
+							this.Browser.IncludeProfile = this.Options.PetaRootProfileEnabled;
+							this.Browser.IncludeEmptyLinks = this.Options.PetaRootSpaceEnabled;
+							this.Browser.IncludeNow = this.Options.PetaRootNowEnabled;
+							this.Browser.CollectPetaPages(this.Options.PetaHistCount);
 							cancelled = this.IsCancelRequested();
 						}
 						if (!cancelled && this.Options.BlogUpdateEnabled)
 						{
-							this.PostList.RunChecklistScrape();
+							this.Browser.RunChecklistScrape();
 							cancelled = this.IsCancelRequested();
 						}
 						if (!cancelled && this.Options.IineHistEnabled)
 						{
-							this.PostList.CollectIineEntries(this.Options.IineHistCount);
+							this.Browser.CollectIineEntries(this.Options.IineHistCount);
 							cancelled = this.IsCancelRequested();
 						}
 						if (!cancelled && this.Options.ReaderEnabled)
 						{
-							this.PostList.CollectFavorites(this.Options.ReaderCount);
+							this.Browser.CollectFavorites(this.Options.ReaderCount);
 							cancelled = this.IsCancelRequested();
 						}
 						if (!cancelled && this.Options.AmemberEnabled)
 						{
-							this.PostList.CollectOwnerList(this.Options.AmemberCount);
+							this.Browser.CollectOwnerList(this.Options.AmemberCount);
 							cancelled = this.IsCancelRequested();
 						}
 						break;
 					}
 					case ModeIineHistory:
 					{
-						this.PostList.CollectIineEntries(this.Options.IineHistCount);
+						this.Browser.CollectIineEntries(this.Options.IineHistCount);
 						break;
 					}
 					case ModeSearch:
 					{
-						this.PostList.RunSearch();
+						this.Browser.RunSearch();
 						break;
 					}
 					case ModeHashTagSearch:
 					{
-						this.PostList.CollectBlogs();
+						this.Browser.CollectBlogs();
 						break;
 					}
 					case ModeIineUsers:
 					{
-						this.PostList.CollectUserEntries(this.Options.IineHistCount);
+						this.Browser.CollectUserEntries(this.Options.IineHistCount);
 						break;
 					}
 					case ModeFavoritePages:
@@ -280,7 +280,7 @@ namespace AmebaAutomation
 			bool flag;
 			try
 			{
-				if (!this.PostList.RemoveDuplicateEntries(this.Account.GetSelectedID()))
+				if (!this.Browser.RemoveDuplicateEntries(this.Account.GetSelectedID()))
 				{
 					flag = false;
 				}
@@ -292,7 +292,7 @@ namespace AmebaAutomation
 					}
 					else
 					{
-						if (!this.PostList.PurgeInvalidEntries())
+						if (!this.Browser.PurgeInvalidEntries())
 						{
 							flag = false;
 						}
@@ -326,7 +326,7 @@ namespace AmebaAutomation
 				}
 				else
 				{
-					int idCount = this.PostList.GetResultCount();
+					int idCount = this.Browser.GetResultCount();
 					if (idCount == 0)
 					{
 						flag = true;
@@ -335,15 +335,15 @@ namespace AmebaAutomation
 					{
 						for (index = 0; index < idCount; index++)
 						{
-							if (!this.PostList.IsResultPinned(index))
+							if (!this.Browser.IsResultPinned(index))
 							{
-								string id = this.PostList.GetResultTitle(index);
+								string id = this.Browser.GetResultTitle(index);
 								for (excludedIndex = 0; excludedIndex < excludedCount; excludedIndex++)
 								{
 									string excludedId = this.NgIds.GetIdAt(excludedIndex);
 									if (DataTools.Helpers.IsEqual(id, excludedId, true))
 									{
-										this.PostList.SetResultUnset(index);
+										this.Browser.SetResultUnset(index);
 										break;
 									}
 								}
@@ -365,16 +365,16 @@ namespace AmebaAutomation
 			bool flag;
 			try
 			{
-				this.PostList.StopLoading();
+				this.Browser.StopLoading();
 				this.SetBusyState(true, false);
 				DataTools.Helpers.WaitSeconds(1);
-				this.PostList.IncludeAmeblo = this.Options.PetaRootBlogEnabled;
-				this.PostList.IncludeProfile = this.Options.PetaRootProfileEnabled;
-				this.PostList.IncludeEmptyLinks = this.Options.PetaRootSpaceEnabled;
-				this.PostList.IncludeNow = this.Options.PetaRootNowEnabled;
-				this.PostList.SetPageUrl(this.Account.GetSelectedID());
+				this.Browser.IncludeAmeblo = this.Options.PetaRootBlogEnabled;
+				this.Browser.IncludeProfile = this.Options.PetaRootProfileEnabled;
+				this.Browser.IncludeEmptyLinks = this.Options.PetaRootSpaceEnabled;
+				this.Browser.IncludeNow = this.Options.PetaRootNowEnabled;
+				this.Browser.SetPageUrl(this.Account.GetSelectedID());
 				this.SetBusyState(true, true);
-				int count = this.PostList.ScrapeCurrentPage();
+				int count = this.Browser.ScrapeCurrentPage();
 				this.SetBusyState(false, false);
 				this.CopyPostsToIdList();
 				string message;
@@ -423,8 +423,8 @@ namespace AmebaAutomation
 			bool flag;
 			try
 			{
-				this.PostList.StopLoading();
-				this.PostList.CollectAllFavorites();
+				this.Browser.StopLoading();
+				this.Browser.CollectAllFavorites();
 				this.CopyPostsToIdList();
 				this.CountMissingBlogs();
 				flag = true;
@@ -442,12 +442,12 @@ namespace AmebaAutomation
 			{
 				this.missingBlogCount = 0;
 				int index;
-				int total = this.PostList.GetResultCount();
+				int total = this.Browser.GetResultCount();
 				if (total <= 0)
 				{
 					return;
 				}
-				this.PostList.ShowScriptErrorDialogs(false);
+				this.Browser.ShowScriptErrorDialogs(false);
 				index = 0;
 				while (index < total)
 				{
@@ -460,14 +460,14 @@ namespace AmebaAutomation
 						string progress = string.Concat(index.ToString(), "/", total.ToString(), "件 終えてます...");
 						this.SetDetailText(progress);
 						this.PostIds.SelectRow(index);
-						if (!this.PostList.TryLoadPage(index))
+						if (!this.Browser.TryLoadPage(index))
 						{
 							this.PostIds.SetStatus(index, "");
 							this.missingBlogCount++;
 						}
 						else
 						{
-							this.PostIds.SetStatus(index, this.PostList.GetPageTitle());
+							this.PostIds.SetStatus(index, this.Browser.GetPageTitle());
 						}
 						DataTools.Helpers.WaitSeconds(1);
 						index++;
@@ -484,7 +484,7 @@ namespace AmebaAutomation
 			bool flag;
 			try
 			{
-				SearchSettingsDialog dialog = new SearchSettingsDialog(ref this.Stats);
+				SearchSettingsDialog dialog = new SearchSettingsDialog(ref this.SearchKeywords);
 				dialog.ShowDialog();
 				if (dialog.DialogResult != DialogResult.OK)
 				{
@@ -492,8 +492,8 @@ namespace AmebaAutomation
 				}
 				else
 				{
-					this.PostList.ApplySettings(ref this.Stats);
-					this.Stats.Save();
+					this.Browser.ApplySettings(ref this.SearchKeywords);
+					this.SearchKeywords.Save();
 					flag = true;
 				}
 			}
@@ -517,7 +517,7 @@ namespace AmebaAutomation
 				}
 				else
 				{
-					this.PostList.SetSearch(dialog.SearchTag, dialog.MaxIdCount);
+					this.Browser.SetSearch(dialog.SearchTag, dialog.MaxIdCount);
 					flag = true;
 				}
 			}
@@ -533,19 +533,19 @@ namespace AmebaAutomation
 			bool flag;
 			try
 			{
-				this.PostList.StopLoading();
-				this.PostList.IncludeAmeblo = this.Options.PetaRootBlogEnabled;
-				this.PostList.IncludeProfile = this.Options.PetaRootProfileEnabled;
-				this.PostList.IncludeEmptyLinks = this.Options.PetaRootSpaceEnabled;
-				this.PostList.IncludeNow = this.Options.PetaRootNowEnabled;
-				this.PostList.ResetState();
-				int pageCount = this.Proxy.GetSlotCount(this.CurrentListIndex);
+				this.Browser.StopLoading();
+				this.Browser.IncludeAmeblo = this.Options.PetaRootBlogEnabled;
+				this.Browser.IncludeProfile = this.Options.PetaRootProfileEnabled;
+				this.Browser.IncludeEmptyLinks = this.Options.PetaRootSpaceEnabled;
+				this.Browser.IncludeNow = this.Options.PetaRootNowEnabled;
+				this.Browser.ResetState();
+				int pageCount = this.Favorites.GetSlotCount(this.CurrentListIndex);
 				for (int index = 0; index < pageCount; index++)
 				{
-					if (this.Proxy.IsEntrySet(this.CurrentListIndex, index))
+					if (this.Favorites.IsEntrySet(this.CurrentListIndex, index))
 					{
-						string pageUrl = this.Proxy.GetEntryUrl(this.CurrentListIndex, index);
-						((IineSession)this.PostList).OpenPage(pageUrl);
+						string pageUrl = this.Favorites.GetEntryUrl(this.CurrentListIndex, index);
+						((IineSession)this.Browser).OpenPage(pageUrl);
 						this.CopyPostsToIdList();
 					}
 				}
@@ -564,9 +564,9 @@ namespace AmebaAutomation
 			{
 				if (this.ShowSearchSettings())
 				{
-					this.PostList.RunSearch();
+					this.Browser.RunSearch();
 					this.CopyPostsToIdList();
-					int count = this.PostList.GetResultCount();
+					int count = this.Browser.GetResultCount();
 					string message;
 					if (count < 1)
 					{

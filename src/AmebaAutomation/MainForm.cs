@@ -15,9 +15,9 @@ namespace AmebaAutomation
         protected AppOptions Options;
         protected BrowserSettings BrowserOptions;
         protected ScheduleSettings Timing;
-        protected KeywordSettings Stats;
-        protected SearchSlotManager Proxy;
-        protected BlogPageCrawler PostList;
+        protected KeywordSettings SearchKeywords;
+        protected SearchSlotManager Favorites;
+        protected BlogPageCrawler Browser;
         private BrowserSite browserSite;
         protected ResultListView2 PostIds;
         protected NgIdListView NgIds;
@@ -49,16 +49,16 @@ namespace AmebaAutomation
                 this.Options = new AppOptions();
                 this.BrowserOptions = new BrowserSettings();
                 this.Timing = new ScheduleSettings();
-                this.Stats = new KeywordSettings();
-                this.Proxy = new SearchSlotManager();
+                this.SearchKeywords = new KeywordSettings();
+                this.Favorites = new SearchSlotManager();
                 this.IsBusy = false;
                 this.DoubleBuffered = true;
                 this.SuspendLayout();
 
-                this.PostList = new BlogPageCrawler();
-                this.PostList.Dock = DockStyle.Fill;
-                this.PostList.Visible = true;
-                this.PostList.SetUserAgent(BrowserOptions.UserAgent);
+                this.Browser = new BlogPageCrawler();
+                this.Browser.Dock = DockStyle.Fill;
+                this.Browser.Visible = true;
+                this.Browser.SetUserAgent(BrowserOptions.UserAgent);
                 this.PostIds = new ResultListView2();
                 this.PostIds.Dock = DockStyle.Fill;
                 this.PostIds.Visible = true;
@@ -68,11 +68,11 @@ namespace AmebaAutomation
                 this.NgIds.Visible = false;
                 this.NgIds.SetBackColor(185, 185, 185);
                 NgIds.DoubleClick += OnNgIdsDoubleClick;
-                this.PostList.ShowScriptErrorDialogs(false);
-                this.browserSite = new BrowserSite(PostList);
+                this.Browser.ShowScriptErrorDialogs(false);
+                this.browserSite = new BrowserSite(Browser);
                 this.browserSite.ContextMenuShowing += OnBrowserContextMenu;
                 this.browserSite.NavigationRequested += OnBrowserNavigation;
-                this.PostList.ClearWaiting();
+                this.Browser.ClearWaiting();
 
                 this.ResumeLayout(false);
             }
@@ -104,8 +104,8 @@ namespace AmebaAutomation
                 if (sel >= 0)
                 {
                     string url = PostIds.GetBlogUrl(sel);
-                    PostList.StopLoading();
-                    PostList.NavigateAndWait(url);
+                    Browser.StopLoading();
+                    Browser.NavigateAndWait(url);
                 }
                 
             }
@@ -126,8 +126,8 @@ namespace AmebaAutomation
                 if (sel >= 0)
                 {
                     string url = NgIds.GetProfileUrlAt(sel);
-                    PostList.StopLoading();
-                    PostList.NavigateAndWait(url);
+                    Browser.StopLoading();
+                    Browser.NavigateAndWait(url);
                 }
 
             }
@@ -146,10 +146,10 @@ namespace AmebaAutomation
                 Account.Save();
                 OnAccountChanged();
                 ResetLists();
-                PostList.StopLoading();
+                Browser.StopLoading();
                 if (previousIndex != Account.nCurSelectedIndex)
                 {
-                    PostList.Logout();
+                    Browser.Logout();
                     Helpers.WaitSeconds(1);
                     Helpers.Sleep(500);
                 }
@@ -192,9 +192,9 @@ namespace AmebaAutomation
                     return false;
                 }
 
-                PostList.StopLoading();
+                Browser.StopLoading();
                 SetBusyState(true, false);
-                if (!PostList.Login(amebaId, pass))
+                if (!Browser.Login(amebaId, pass))
                 {
                     MessageBox.Show("ログインできませんでした.\r\nまたは、すでにログイン済みです.\r\n\r\n【このメッセージが表示される場合の対処法】\r\n１．いったん「ログアウト」ボタンで、完全にログアウトします.\r\n２．再度ログインしてみてください.", "ログイン", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return false;
@@ -209,10 +209,10 @@ namespace AmebaAutomation
         }
         protected void Logout()
         {
-            PostList.StopLoading();
-            PostList.Logout();
-            PostList.ClearAuthCache();
-            PostList.ReleaseMemory();
+            Browser.StopLoading();
+            Browser.Logout();
+            Browser.ClearAuthCache();
+            Browser.ReleaseMemory();
             Helpers.WaitSeconds(1);
             Helpers.Sleep(500);
         }
@@ -230,17 +230,17 @@ namespace AmebaAutomation
 
         protected int GetPostCount()
         {
-            return PostList.GetResultCount();
+            return Browser.GetResultCount();
         }
         protected bool HasPosts()
         {
-            if (PostList.GetResultCount() <= 0) { return false; }
+            if (Browser.GetResultCount() <= 0) { return false; }
             return true;
         }
 
         protected void ResetLists()
         {
-            PostList.ClearResults();
+            Browser.ClearResults();
             PostIds.ClearRows();
         }
         protected void CopyPostsToIdList()
@@ -248,12 +248,12 @@ namespace AmebaAutomation
             try
             {
                 int start = PostIds.GetRowCount();
-                int limit = PostList.GetResultCount();
+                int limit = Browser.GetResultCount();
                 for (int i = start; i < limit; i++)
                 {
-                    string amebaId = PostList.GetResultTitle(i);
-                    string name = PostList.GetResultName(i);
-                    string blogUrl = PostList.GetResultPageUrl(i);
+                    string amebaId = Browser.GetResultTitle(i);
+                    string name = Browser.GetResultName(i);
+                    string blogUrl = Browser.GetResultPageUrl(i);
                     PostIds.AddRow(amebaId, name, blogUrl);
                 }
 
@@ -273,7 +273,7 @@ namespace AmebaAutomation
                 else
                 {
                     if (PostIds.ShowOpenDialog(false) == false) { return false; }
-                    RebuildPostList();
+                    RebuildResults();
                 }
                 return true;
 
@@ -290,7 +290,7 @@ namespace AmebaAutomation
             {
 
                 if (PostIds.ReadCsv(path, false) == false) { return false; }
-                if (RebuildPostList() == false) { return false; }
+                if (RebuildResults() == false) { return false; }
                 return true;
 
             }
@@ -311,7 +311,7 @@ namespace AmebaAutomation
                 else
                 {
                     PostIds.LoadFromText();
-                    RebuildPostList();
+                    RebuildResults();
                 }
                 return true;
 
@@ -322,11 +322,11 @@ namespace AmebaAutomation
             }
 
         }
-        private bool RebuildPostList()
+        private bool RebuildResults()
         {
             try
             {
-                PostList.ClearResults();
+                Browser.ClearResults();
 
                 int limit = PostIds.GetRowCount();
 
@@ -335,7 +335,7 @@ namespace AmebaAutomation
                 {
                     amebaId = PostIds.GetAmebaId(i);
                     name = PostIds.GetName(i);
-                    PostList.AddResult(amebaId, name);
+                    Browser.AddResult(amebaId, name);
                 }
                 return true;
 
@@ -350,7 +350,7 @@ namespace AmebaAutomation
             int row = PostIds.GetCurrentIndex();
             if (row >= 0)
             {
-                if (PostList.RemoveResult(row) == true)
+                if (Browser.RemoveResult(row) == true)
                 {
                     PostIds.RemoveSelectedRow();
                 }
@@ -363,7 +363,7 @@ namespace AmebaAutomation
             if (count <= startRow) { return; }
             for (int row = count - 1; row >= startRow; row--)
             {
-                if (PostList.RemoveResult(row) == true)
+                if (Browser.RemoveResult(row) == true)
                 {
                     PostIds.RemoveRow(row);
                 }
@@ -388,7 +388,7 @@ namespace AmebaAutomation
                     PostIds.SetIdAndName(i, PostIds.GetAmebaId(remaining-1), PostIds.GetName(remaining-1));
                     PostIds.SetIdAndName(remaining-1, amebaId, name);
                 }
-                RebuildPostList();
+                RebuildResults();
                 return true;
             }
             catch (Exception)
@@ -466,7 +466,7 @@ namespace AmebaAutomation
         {
             try
             {
-                int limit = PostList.GetResultCount();
+                int limit = Browser.GetResultCount();
                 if (limit == 0) { return true; }
                 if (MessageBox.Show("自動ペタがＮＧのIDをすべて NGリストに追加しますか?", "確認", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) != DialogResult.OK)
                 {
@@ -476,13 +476,13 @@ namespace AmebaAutomation
                 int row;
                 for (row = 0; row < limit; row++)
                 {
-                    bool skipped = PostList.IsResultSkipped(row);
-                    bool opened = PostList.IsResultOpened(row);
-                    bool locked = PostList.IsResultLocked(row);
+                    bool skipped = Browser.IsResultSkipped(row);
+                    bool opened = Browser.IsResultOpened(row);
+                    bool locked = Browser.IsResultLocked(row);
                     if ((skipped | opened | locked) == true)
                     {
-                        string amebaId = PostList.GetResultTitle(row);
-                        string name = PostList.GetResultName(row);
+                        string amebaId = Browser.GetResultTitle(row);
+                        string name = Browser.GetResultName(row);
                         NgIds.AddEntry(amebaId, name);
                         added++;
                     }
@@ -503,7 +503,7 @@ namespace AmebaAutomation
         {
             try
             {
-                int limit = PostList.GetResultCount();
+                int limit = Browser.GetResultCount();
                 if (limit == 0) { return true; }
                 if (MessageBox.Show("自動いいねがＮＧのIDをすべて NGリストに追加しますか?", "確認", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) != DialogResult.OK)
                 {
@@ -513,13 +513,13 @@ namespace AmebaAutomation
                 int row;
                 for (row = 0; row < limit; row++)
                 {
-                    bool liked = PostList.IsResultLiked(row);
-                    bool blocked = PostList.IsResultBlocked(row);
-                    bool locked = PostList.IsResultLocked(row);
+                    bool liked = Browser.IsResultLiked(row);
+                    bool blocked = Browser.IsResultBlocked(row);
+                    bool locked = Browser.IsResultLocked(row);
                     if ((liked | blocked | locked) == true)
                     {
-                        string amebaId = PostList.GetResultTitle(row);
-                        string name = PostList.GetResultName(row);
+                        string amebaId = Browser.GetResultTitle(row);
+                        string name = Browser.GetResultName(row);
                         NgIds.AddEntry(amebaId, name);
                         added++;
                     }
@@ -541,7 +541,7 @@ namespace AmebaAutomation
         {
             try
             {
-                int limit = PostList.GetResultCount();
+                int limit = Browser.GetResultCount();
                 if (limit == 0) { return true; }
                 if (MessageBox.Show("自動ペタといいね両方ＮＧのIDをすべて NGリストに追加しますか?", "確認", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) != DialogResult.OK)
                 {
@@ -551,11 +551,11 @@ namespace AmebaAutomation
                 int row;
                 for (row = 0; row < limit; row++)
                 {
-                    bool locked = PostList.IsResultLocked(row);
+                    bool locked = Browser.IsResultLocked(row);
                     if (locked == true)
                     {
-                        string amebaId = PostList.GetResultTitle(row);
-                        string name = PostList.GetResultName(row);
+                        string amebaId = Browser.GetResultTitle(row);
+                        string name = Browser.GetResultName(row);
                         NgIds.AddEntry(amebaId, name);
                         added++;
                     }
@@ -603,12 +603,12 @@ namespace AmebaAutomation
         protected void ReloadPage()
         {
             SetBusyState(true, true);
-            PostList.RefreshAndWait(1);
+            Browser.RefreshAndWait(1);
         }
 
         protected void OpenSpillPage()
         {
-            PostList.NavigateAndWait("http://www.ugtop.com/spill.shtml");
+            Browser.NavigateAndWait("http://www.ugtop.com/spill.shtml");
         }
 
         protected void LogMemoryUsage()

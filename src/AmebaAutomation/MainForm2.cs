@@ -239,7 +239,7 @@ namespace AmebaAutomation
 
 		private ToolStripMenuItem menuAmebaSearchMode2;
 		/// <summary>
-		/// InitializeComponent must run first, because InitializeView adds PostList, PostIds and
+		/// InitializeComponent must run first, because InitializeView adds Browser, PostIds and
 		/// NgIds into designer panels and sets menu checks. KeyPreview lets Escape reach
 		/// MainForm2_KeyDown even when a child control has focus.
 		/// </summary>
@@ -302,14 +302,14 @@ namespace AmebaAutomation
 				DataTools.SystemInfo systemInfo = new DataTools.SystemInfo();
 				if (systemInfo.IsWindows10())
 				{
-					this.PostList.SetCompatMode(true);
+					this.Browser.SetCompatMode(true);
 				}
 				else
 				{
-					this.PostList.SetCompatMode(false);
+					this.Browser.SetCompatMode(false);
 				}
 				this.CheckResume();
-				this.PostList.ApplyOptions(ref this.BrowserOptions);
+				this.Browser.ApplyOptions(ref this.BrowserOptions);
 			}
 			catch (Exception)
 			{
@@ -340,7 +340,7 @@ namespace AmebaAutomation
 				{
 					layout.CheckMemory = 0;
 				}
-				if (this.PostList.AutoScroll)
+				if (this.Browser.AutoScroll)
 				{
 					layout.Scroll = 1;
 				}
@@ -350,7 +350,7 @@ namespace AmebaAutomation
 				}
 				// The mapping is inverted: KensakuMode 0 means PreferTextInput is true.
 				// InitializeView must use the same mapping.
-				if (this.PostList.PreferTextInput)
+				if (this.Browser.PreferTextInput)
 				{
 					layout.KensakuMode = 0;
 				}
@@ -419,7 +419,7 @@ namespace AmebaAutomation
 			try
 			{
 				base.Text = "ペタ支援犬ペーター 4.0.3.1";
-				this.splitContainer.Panel2.Controls.Add(this.PostList);
+				this.splitContainer.Panel2.Controls.Add(this.Browser);
 				this.panelListBody.Controls.Add(this.PostIds);
 				this.panelListBody.Controls.Add(this.NgIds);
 				this.PostIds.ContextMenuStrip = this.contextMenuStrip1;
@@ -464,24 +464,24 @@ namespace AmebaAutomation
 				}
 				if (layout.Scroll == 1)
 				{
-					this.PostList.AutoScroll = true;
+					this.Browser.AutoScroll = true;
 					this.menuUsePageAutoScrollON.Checked = true;
 				}
 				else
 				{
-					this.PostList.AutoScroll = false;
+					this.Browser.AutoScroll = false;
 					this.menuUsePageAutoScrollOFF.Checked = true;
 				}
 				// KensakuMode 0 selects mode 1 (PreferTextInput true). This must agree with the
 				// mapping in MainForm2_FormClosing.
 				if (layout.KensakuMode == 0)
 				{
-					this.PostList.PreferTextInput = true;
+					this.Browser.PreferTextInput = true;
 					this.menuAmebaSearchMode1.Checked = true;
 				}
 				else
 				{
-					this.PostList.PreferTextInput = false;
+					this.Browser.PreferTextInput = false;
 					this.menuAmebaSearchMode2.Checked = true;
 				}
 			}
@@ -854,28 +854,28 @@ namespace AmebaAutomation
 
 		private void menuUsePageAutoScrollON_Click(object sender, EventArgs e)
 		{
-			this.PostList.AutoScroll = true;
+			this.Browser.AutoScroll = true;
 			this.menuUsePageAutoScrollON.Checked = true;
 			this.menuUsePageAutoScrollOFF.Checked = false;
 		}
 
 		private void menuUsePageAutoScrollOFF_Click(object sender, EventArgs e)
 		{
-			this.PostList.AutoScroll = false;
+			this.Browser.AutoScroll = false;
 			this.menuUsePageAutoScrollON.Checked = false;
 			this.menuUsePageAutoScrollOFF.Checked = true;
 		}
 
 		private void menuAmebaSearchMode1_Click(object sender, EventArgs e)
 		{
-			this.PostList.PreferTextInput = true;
+			this.Browser.PreferTextInput = true;
 			this.menuAmebaSearchMode1.Checked = true;
 			this.menuAmebaSearchMode2.Checked = false;
 		}
 
 		private void menuAmebaSearchMode2_Click(object sender, EventArgs e)
 		{
-			this.PostList.PreferTextInput = false;
+			this.Browser.PreferTextInput = false;
 			this.menuAmebaSearchMode1.Checked = false;
 			this.menuAmebaSearchMode2.Checked = true;
 		}
@@ -952,7 +952,7 @@ namespace AmebaAutomation
 		{
 			this.SetDoneMessageVisible(false);
 			this.SetBusyState(true, false);
-			this.PostList.OpenMypage();
+			this.Browser.OpenMypage();
 		}
 
 		private void menuItemReLoad_Click(object sender, EventArgs e)
@@ -962,12 +962,12 @@ namespace AmebaAutomation
 
 		private void menuItemBack_Click(object sender, EventArgs e)
 		{
-			this.PostList.GoBack();
+			this.Browser.GoBack();
 		}
 
 		private void menuItemForward_Click(object sender, EventArgs e)
 		{
-			this.PostList.GoForward();
+			this.Browser.GoForward();
 		}
 
 		private void menuAddMyFavorite_Click(object sender, EventArgs e)
@@ -988,22 +988,22 @@ namespace AmebaAutomation
 
 		private void rankingMenuItem_Click(object sender, EventArgs e)
 		{
-			this.PostList.OpenTop();
+			this.Browser.OpenTop();
 		}
 
 		private void genreListMenuItem_Click(object sender, EventArgs e)
 		{
-			this.PostList.OpenBlogger();
+			this.Browser.OpenBlogger();
 		}
 
 		private void menuItemMvSearch_Click(object sender, EventArgs e)
 		{
-			this.PostList.OpenSearch();
+			this.Browser.OpenSearch();
 		}
 
 		private void menuItemCommentMng_Click(object sender, EventArgs e)
 		{
-			this.PostList.OpenCommentList();
+			this.Browser.OpenCommentList();
 		}
 
 		private void menuItemTimerAct_Click(object sender, EventArgs e)
@@ -1307,12 +1307,12 @@ namespace AmebaAutomation
 
 		private void btnOutputHtml_Click(object sender, EventArgs e)
 		{
-			this.PostList.SaveSource();
+			this.Browser.SaveSource();
 		}
 
 		private void btnTest_Click(object sender, EventArgs e)
 		{
-			this.PostList.NavigateToSpillPage();
+			this.Browser.NavigateToSpillPage();
 		}
 
 		protected override void Dispose(bool disposing)

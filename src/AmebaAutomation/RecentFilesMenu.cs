@@ -43,9 +43,9 @@ namespace AmebaAutomation
                 for (i = 0; i < accountCount; i++)
                 {
                     id = Account.GetID(i);
-                    Proxy.SetSlotName(i, id);
+                    Favorites.SetSlotName(i, id);
                 }
-                Proxy.LoadFavorites();
+                Favorites.LoadFavorites();
                 return true;
             }
             catch (System.Exception)
@@ -55,7 +55,7 @@ namespace AmebaAutomation
         }
         public void SaveEntries()
         {
-            Proxy.SaveFavorites();
+            Favorites.SaveFavorites();
         }
         protected void RestoreEntries()
         {
@@ -63,7 +63,7 @@ namespace AmebaAutomation
             {
                 string selectedId;
                 selectedId = Account.GetSelectedID();
-                if (Proxy.FindSlotIndex(selectedId) < 0)
+                if (Favorites.FindSlotIndex(selectedId) < 0)
                 {
                     int n;
                     string name;
@@ -71,7 +71,7 @@ namespace AmebaAutomation
                     for (int i = 0; i < n; i++)
                     {
                         name = Account.GetID(i);
-                        Proxy.SetSlotName(i, name);
+                        Favorites.SetSlotName(i, name);
                     }
                 }
             }
@@ -87,7 +87,7 @@ namespace AmebaAutomation
                 string selectedId;
                 ToolStripMenuItem menu;
                 selectedId = Account.GetSelectedID();
-                num = Proxy.FindSlotIndex(selectedId);
+                num = Favorites.FindSlotIndex(selectedId);
                 // A negative result leaves listIndex and the current menu items unchanged.
                 if (num < 0)
                 {
@@ -96,9 +96,9 @@ namespace AmebaAutomation
                 this.listIndex = num;
                 this.ClearMenu(menuStrip);
                 menu = (ToolStripMenuItem)menuStrip.Items[MenuIndex];
-                for (num = Proxy.GetSlotCount(this.listIndex), i = 0; i < num; i++)
+                for (num = Favorites.GetSlotCount(this.listIndex), i = 0; i < num; i++)
                 {
-                    if (Proxy.IsEntrySet(this.listIndex, i))
+                    if (Favorites.IsEntrySet(this.listIndex, i))
                     {
                         this.AddMenuItem(menu, this.listIndex, i);
                     }
@@ -132,16 +132,16 @@ namespace AmebaAutomation
                 int slot;
                 string title, url;
                 selectedId = Account.GetSelectedID();
-                slot = Proxy.FindSlotIndex(selectedId);
+                slot = Favorites.FindSlotIndex(selectedId);
                 if (slot < 0)
                 {
                     return;
                 }
-                title = ((IineSession)PostList).GetPageTitle();
-                url = PostList.GetPageUrl();
+                title = ((IineSession)Browser).GetPageTitle();
+                url = Browser.GetPageUrl();
                 // listIndex, entryIndex and the hook change only when AddSlotEntry returns a
                 // non-negative index.
-                entry = Proxy.AddSlotEntry(slot, title, url);
+                entry = Favorites.AddSlotEntry(slot, title, url);
                 if (entry < 0)
                 {
                     return;
@@ -210,22 +210,22 @@ namespace AmebaAutomation
         }
         private string GetEntryName(int slot, int entry)
         {
-            return Proxy.GetEntryTitle(slot, entry);
+            return Favorites.GetEntryTitle(slot, entry);
         }
         private string GetEntryValue(int slot, int entry)
         {
-            return Proxy.GetEntryUrl(slot, entry);
+            return Favorites.GetEntryUrl(slot, entry);
         }
         protected void OpenEntry(int entry)
         {
             string url;
             // listIndex stays -1 until ApplyToMenu or SelectEntry finds a list, so entries are
             // looked up in whatever list was last applied.
-            url = Proxy.GetEntryUrl(this.listIndex, entry);
+            url = Favorites.GetEntryUrl(this.listIndex, entry);
             // An entry with an empty value opens nothing.
             if (url != "")
             {
-                PostList.NavigateAndRelease(url, (int)ProcessWindowStyle.Maximized, true);
+                Browser.NavigateAndRelease(url, (int)ProcessWindowStyle.Maximized, true);
             }
         }
         protected void EditEntries(MenuStrip menuStrip)
@@ -237,7 +237,7 @@ namespace AmebaAutomation
             int i;
             for (i = 0; i < n; i++)
             {
-                if (Proxy.IsEntrySet(this.listIndex, i))
+                if (Favorites.IsEntrySet(this.listIndex, i))
                 {
                     string itemName, itemValue;
                     itemName = this.GetEntryName(this.listIndex, i);
@@ -250,7 +250,7 @@ namespace AmebaAutomation
             // were.
             if (window.DialogResult == DialogResult.OK)
             {
-                Proxy.ResetSlot(this.listIndex);
+                Favorites.ResetSlot(this.listIndex);
                 for (i = 0; i < n; i++)
                 {
                     if (window.Slots.IsOccupied(i))
@@ -258,7 +258,7 @@ namespace AmebaAutomation
                         string itemName, itemValue; 
                         itemName = window.Slots.GetKey(i);
                         itemValue = window.Slots.GetValue(i);
-                        Proxy.AddSlotEntry(this.listIndex, itemName, itemValue);
+                        Favorites.AddSlotEntry(this.listIndex, itemName, itemValue);
                     }
                 }
                 // The menu is rebuilt so its items and their Name indices match the list just

@@ -18,8 +18,8 @@ namespace AmebaAutomation.Tests
 
         public ResultListView2 Ids { get { return PostIds; } }
         public NgIdListView Ng { get { return NgIds; } }
-        public BlogPageCrawler Browser { get { return PostList; } }
-        public SearchSlotManager Favourites { get { return Proxy; } }
+        public new BlogPageCrawler Browser { get { return base.Browser; } }
+        public SearchSlotManager Favourites { get { return Favorites; } }
         public MyAccountInfo Accounts { get { return Account; } }
         public int Slot { get { return CurrentListIndex; } }
         public bool BuildFavouritesMenu() { return ApplyToMenu(MainMenuStrip); }
@@ -34,7 +34,7 @@ namespace AmebaAutomation.Tests
         {
             foreach (string id in ids)
             {
-                PostList.AddResult(id, "name-" + id);
+                Browser.AddResult(id, "name-" + id);
             }
             CopyPostsToIdList();
         }
@@ -46,7 +46,7 @@ namespace AmebaAutomation.Tests
 
         public string[] BrowserIds()
         {
-            return Enumerable.Range(0, PostList.GetResultCount()).Select(i => PostList.GetResultTitle(i)).ToArray();
+            return Enumerable.Range(0, Browser.GetResultCount()).Select(i => Browser.GetResultTitle(i)).ToArray();
         }
 
         public string[] NgIdList()
@@ -86,7 +86,7 @@ namespace AmebaAutomation.Tests
         {
             TestWindow form = new TestWindow();
             // Pages never load under Mono: let each load end at a 1-second timeout instead of 10.
-            typeof(App.Interop.FilteredWebBrowser).GetField("pageTimeout", BindingFlags.NonPublic | BindingFlags.Instance)?.SetValue(form.PostList, TimeSpan.FromSeconds(1));
+            typeof(App.Interop.FilteredWebBrowser).GetField("pageTimeout", BindingFlags.NonPublic | BindingFlags.Instance)?.SetValue(form.Browser, TimeSpan.FromSeconds(1));
             form.Show();
             Pump(() => form.Started, 10);
             return form;
