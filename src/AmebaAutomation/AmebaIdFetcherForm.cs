@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using App.Progress;
 
 namespace AmebaAutomation
 {
@@ -182,7 +183,7 @@ namespace AmebaAutomation
 			}
 			int added;
 			int countBefore = this.Browser.GetResultCount();
-			this.ShowProgress(1, this.Left + (this.Width - 375) / 2, this.Top + this.Height / 5, false, true, false);
+			this.ShowProgress(ProgressDialog.ModeManual, this.Left + (this.Width - 375) / 2, this.Top + this.Height / 5, false, true, false);
 			added = this.Browser.GetResultCount() - countBefore;
 			string message;
 			if (added < 1)
@@ -403,7 +404,7 @@ namespace AmebaAutomation
 			{
 				return;
 			}
-			this.ShowProgress(0, 0, 0, false, true, true);
+			this.ShowProgress(ProgressDialog.ModeCenterParent, 0, 0, false, true, true);
 			MessageBox.Show("読者登録済みブログのチェック終えました.", "読者登録済みブログのチェック", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 		}
 
@@ -414,7 +415,7 @@ namespace AmebaAutomation
 				return;
 			}
 			this.ResetLists();
-			this.ShowProgress(0, 0, 0, false, true, true);
+			this.ShowProgress(ProgressDialog.ModeCenterParent, 0, 0, false, true, true);
 			MessageBox.Show(string.Concat("有無確認終えました. (見つからないブログ数 : ", this.missingBlogCount.ToString(), " 件)"), "終了", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 		}
 

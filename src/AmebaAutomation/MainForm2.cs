@@ -1200,7 +1200,7 @@ namespace AmebaAutomation
 		{
 			this.ShowWaitMessage(false);
 			this.SetNgListView(false);
-			this.SelectMode(1);
+			this.SelectMode(ModeAutoFetch);
 		}
 
 		/// <summary>
@@ -1228,14 +1228,14 @@ namespace AmebaAutomation
 		private void btnGetAmebaIDIineHist_Click(object sender, EventArgs e)
 		{
 			this.SetNgListView(false);
-			this.SelectMode(2);
+			this.SelectMode(ModeIineHistory);
 		}
 
 		private void btnGetAmebaIDIineHist2_Click(object sender, EventArgs e)
 		{
 			this.ShowWaitMessage(false);
 			this.SetNgListView(false);
-			this.SelectMode(7);
+			this.SelectMode(ModeIineUsers);
 		}
 
 		/// <summary>
@@ -1264,7 +1264,7 @@ namespace AmebaAutomation
 		{
 			this.ShowWaitMessage(false);
 			this.SetNgListView(false);
-			this.SelectMode(4);
+			this.SelectMode(ModeHashTagSearch);
 		}
 
 		/// <summary>
