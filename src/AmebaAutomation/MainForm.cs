@@ -70,8 +70,8 @@ namespace AmebaAutomation
                 NgIds.DoubleClick += OnNgIdsDoubleClick;
                 this.Browser.ShowScriptErrorDialogs(false);
                 this.browserSite = new BrowserSite(Browser);
-                this.browserSite.ContextMenuShowing += OnBrowserContextMenu;
-                this.browserSite.NavigationRequested += OnBrowserNavigation;
+                this.browserSite.HelpRequested += OnBrowserHelpRequest;
+                this.browserSite.MessageRequested += OnBrowserMessage;
                 this.Browser.ClearWaiting();
 
                 this.ResumeLayout(false);
@@ -82,10 +82,10 @@ namespace AmebaAutomation
                 throw;
             }
         }
-        private void OnBrowserContextMenu(object sender, BrowserSite.ContextMenuEventArgs e)
+        private void OnBrowserHelpRequest(object sender, BrowserSite.HelpRequestEventArgs e)
         {
         }
-        private void OnBrowserNavigation(object sender, BrowserSite.NavigationRequestEventArgs e)
+        private void OnBrowserMessage(object sender, BrowserSite.MessageRequestEventArgs e)
         {
             e.Cancel = true;
         }

@@ -55,7 +55,7 @@ namespace App.Interop
         {
             base.CreateSink();
             sink = new BrowserEventSink(this);
-            cookie = new AxHost.ConnectionPointCookie(this.ActiveXInstance, sink, typeof(IBrowserEvents));
+            cookie = new AxHost.ConnectionPointCookie(this.ActiveXInstance, sink, typeof(DWebBrowserEvents2));
         }
 
         protected override void DetachSink()
@@ -103,7 +103,7 @@ namespace App.Interop
         }
 
         // イベントの受け口
-        private class BrowserEventSink : StandardOleMarshalObject, IBrowserEvents
+        private class BrowserEventSink : StandardOleMarshalObject, DWebBrowserEvents2
         {
             private BrowserControl browser;
 
@@ -112,7 +112,7 @@ namespace App.Interop
                 this.browser = browser;
             }
 
-            public void HandleBeforeNavigate(object pDisp, ref object url, ref object flags, ref object targetFrameName, ref object postData, ref object headers, ref bool cancel)
+            public void BeforeNavigate2(object pDisp, ref object url, ref object flags, ref object targetFrameName, ref object postData, ref object headers, ref bool cancel)
             {
                 // The values arrive as object. A non-string value throws InvalidCastException;
                 // null passes through. cancel is passed as out, so the handler's answer always
@@ -120,7 +120,7 @@ namespace App.Interop
                 browser.RaiseNavigating((string)url, (string)targetFrameName, out cancel);
             }
 
-            public void HandleNewWindow(object pDisp, ref bool cancel, ref object flags, ref object urlContext, ref object url)
+            public void NewWindow3(object pDisp, ref bool cancel, ref object flags, ref object urlContext, ref object url)
             {
                 browser.RaiseNewWindow((string)url, out cancel);
             }
@@ -134,10 +134,10 @@ namespace App.Interop
         [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
         [TypeLibType(TypeLibTypeFlags.FHidden)]
         [Guid("34A715A0-6587-11D0-924A-0020AFC7AC4D")]
-        public interface IBrowserEvents
+        public interface DWebBrowserEvents2
         {
             [DispId(250)]
-            void HandleBeforeNavigate(
+            void BeforeNavigate2(
                 [In, MarshalAs(UnmanagedType.IDispatch)] object pDisp,
                 [In] ref object url,
                 [In] ref object flags,
@@ -151,7 +151,7 @@ namespace App.Interop
             /// here.
             /// </summary>
             [DispId(273)]
-            void HandleNewWindow(
+            void NewWindow3(
                 [In, MarshalAs(UnmanagedType.IDispatch)] object pDisp,
                 [In, Out] ref bool cancel,
                 [In] ref object flags,

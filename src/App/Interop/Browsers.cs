@@ -973,22 +973,90 @@ namespace App.Interop
     // ------------------------------------------------------------
     [ComVisible(true)]
     public partial class BrowserSite : Control,
-                            HostSite,
-                            IDataResolver
+                            IOleClientSite,
+                            IDocHostShowUI
     {
         // イベントサイン付デリゲートを作成
-        public delegate void ContextMenuHandler(object sender, ContextMenuEventArgs e);
+        public delegate void HelpRequestHandler(object sender, HelpRequestEventArgs e);
         /// <summary>
-        /// Handled and Target are the only members a handler can set; the rest are fixed by the
-        /// constructor.
+        /// Handled and DispatchObjectHit are the only members a handler can set; the rest are fixed
+        /// by the constructor.
         /// </summary>
-        public class ContextMenuEventArgs
+        public class HelpRequestEventArgs
         {
             private bool handled;
             public bool Handled
             {
                 get { return handled; }
                 set { handled = value; }
+            }
+
+            private IntPtr handle;
+            public IntPtr Handle
+            {
+                get { return handle; }
+                private set { handle = value; }
+            }
+
+            private string helpFile;
+            public string HelpFile
+            {
+                get { return helpFile; }
+                private set { helpFile = value; }
+            }
+
+            private uint command;
+            public uint Command
+            {
+                get { return command; }
+                private set { command = value; }
+            }
+
+            private uint data;
+            public uint Data
+            {
+                get { return data; }
+                private set { data = value; }
+            }
+
+            private System.Drawing.Point mousePosition;
+            public System.Drawing.Point MousePosition
+            {
+                get { return mousePosition; }
+                private set { mousePosition = value; }
+            }
+
+            private object dispatchObjectHit;
+            public object DispatchObjectHit
+            {
+                get { return dispatchObjectHit; }
+                set { dispatchObjectHit = value; }
+            }
+
+            public HelpRequestEventArgs(IntPtr handle, string helpFile, uint command, uint data, System.Drawing.Point mousePosition, object dispatchObjectHit)
+            {
+                this.Handle = handle;
+                this.HelpFile = helpFile;
+                this.Command = command;
+                this.Data = data;
+                this.MousePosition = mousePosition;
+                this.DispatchObjectHit = dispatchObjectHit;
+            }
+        }
+
+        // イベントサイン付デリゲートを作成
+        public delegate void MessageRequestHandler(object sender, MessageRequestEventArgs e);
+        /// <summary>
+        /// Cancel and Result are the only members a handler can set; the rest are fixed by the
+        /// constructor.
+        /// </summary>
+        public class MessageRequestEventArgs
+        {
+            private bool cancel;
+            public bool Cancel
+            {
+                get { return cancel; }
+                set { cancel = value; }
             }
 
             private IntPtr handle;
@@ -1005,120 +1073,52 @@ namespace App.Interop
                 private set { text = value; }
             }
 
-            private uint contextId;
-            public uint ContextId
+            private string caption;
+            public string Caption
             {
-                get { return contextId; }
-                private set { contextId = value; }
+                get { return caption; }
+                private set { caption = value; }
             }
 
-            private uint commandId;
-            public uint CommandId
+            private uint messageType;
+            public uint MessageType
             {
-                get { return commandId; }
-                private set { commandId = value; }
+                get { return messageType; }
+                private set { messageType = value; }
             }
 
-            private System.Drawing.Point location;
-            public System.Drawing.Point Location
+            private string helpFile;
+            public string HelpFile
             {
-                get { return location; }
-                private set { location = value; }
+                get { return helpFile; }
+                private set { helpFile = value; }
             }
 
-            private object target;
-            public object Target
+            private uint helpContext;
+            public uint HelpContext
             {
-                get { return target; }
-                set { target = value; }
+                get { return helpContext; }
+                private set { helpContext = value; }
             }
 
-            public ContextMenuEventArgs(IntPtr handle, string text, uint contextId, uint commandId, System.Drawing.Point location, object target)
+            private int result;
+            public int Result
+            {
+                get { return result; }
+                set { result = value; }
+            }
+
+            public MessageRequestEventArgs(IntPtr handle, string text, string caption, uint messageType, string helpFile, uint helpContext, ref int result)
             {
                 this.Handle = handle;
                 this.Text = text;
-                this.ContextId = contextId;
-                this.CommandId = commandId;
-                this.Location = location;
-                this.Target = target;
-            }
-        }
-
-        // イベントサイン付デリゲートを作成
-        public delegate void NavigationRequestHandler(object sender, NavigationRequestEventArgs e);
-        /// <summary>
-        /// Cancel and Status are the only members a handler can set; the rest are fixed by the
-        /// constructor.
-        /// </summary>
-        public class NavigationRequestEventArgs
-        {
-            private bool cancel;
-            public bool Cancel
-            {
-                get { return cancel; }
-                set { cancel = value; }
-            }
-
-            private IntPtr handle;
-            public IntPtr Handle
-            {
-                get { return handle; }
-                private set { handle = value; }
-            }
-
-            private string url;
-            public string Url
-            {
-                get { return url; }
-                private set { url = value; }
-            }
-
-            private string targetFrame;
-            public string TargetFrame
-            {
-                get { return targetFrame; }
-                private set { targetFrame = value; }
-            }
-
-            private uint flags;
-            public uint Flags
-            {
-                get { return flags; }
-                private set { flags = value; }
-            }
-
-            private string postData;
-            public string PostData
-            {
-                get { return postData; }
-                private set { postData = value; }
-            }
-
-            private uint headers;
-            public uint Headers
-            {
-                get { return headers; }
-                private set { headers = value; }
-            }
-
-            private int status;
-            public int Status
-            {
-                get { return status; }
-                set { status = value; }
-            }
-
-            public NavigationRequestEventArgs(IntPtr handle, string url, string targetFrame, uint flags, string postData, uint headers, ref int status)
-            {
-                this.Handle = handle;
-                this.Url = url;
-                this.TargetFrame = targetFrame;
-                this.Flags = flags;
-                this.PostData = postData;
-                this.Headers = headers;
-                // Status takes a copy of the ref argument. Setting Status later does not change the
+                this.Caption = caption;
+                this.MessageType = messageType;
+                this.HelpFile = helpFile;
+                this.HelpContext = helpContext;
+                // Result takes a copy of the ref argument. Setting Result later does not change the
                 // caller's variable by itself.
-                this.Status = status;
+                this.Result = result;
             }
         }
 
@@ -1126,8 +1126,8 @@ namespace App.Interop
         private WebBrowser browser;
 
         // イベントを登録
-        public event ContextMenuHandler ContextMenuShowing;
-        public event NavigationRequestHandler NavigationRequested;
+        public event HelpRequestHandler HelpRequested;
+        public event MessageRequestHandler MessageRequested;
 
         // コンストラクタ
         public BrowserSite(WebBrowser ie)
@@ -1139,7 +1139,7 @@ namespace App.Interop
                 // no site is attached and nothing reports it.
                 if (browser != null && browser.ActiveXInstance != null)
                 {
-                    ((IObjectHost)browser.ActiveXInstance).SetSite(this);
+                    ((IOleObject)browser.ActiveXInstance).SetClientSite(this);
                 }
             }
             catch (Exception)
@@ -1147,36 +1147,36 @@ namespace App.Interop
             }
         }
 
-        int IDataResolver.CreateItem(IntPtr handle, string text, uint contextId, uint commandId, SizeInfo location, object target)
+        int IDocHostShowUI.ShowHelp(IntPtr handle, string helpFile, uint command, uint data, POINT mousePosition, object dispatchObjectHit)
         {
-            return RaiseContextMenuShowing(handle, text, contextId, commandId, location, target);
+            return RaiseHelpRequested(handle, helpFile, command, data, mousePosition, dispatchObjectHit);
         }
 
-        int IDataResolver.ResolveItem(IntPtr handle, string url, string targetFrame, uint flags, string postData, uint headers, ref int status)
+        int IDocHostShowUI.ShowMessage(IntPtr handle, string text, string caption, uint messageType, string helpFile, uint helpContext, ref int result)
         {
-            return RaiseNavigationRequested(handle, url, targetFrame, flags, postData, headers, ref status);
+            return RaiseMessageRequested(handle, text, caption, messageType, helpFile, helpContext, ref result);
         }
 
-        // ヘルプ表示要求 → ContextMenuShowing
-        private int RaiseContextMenuShowing(IntPtr handle, string text, uint contextId, uint commandId, SizeInfo location, object target)
+        // ヘルプ表示要求 → HelpRequested
+        private int RaiseHelpRequested(IntPtr handle, string helpFile, uint command, uint data, POINT mousePosition, object dispatchObjectHit)
         {
-            ContextMenuEventArgs e = new ContextMenuEventArgs(handle, text, contextId, commandId, new System.Drawing.Point(location.Width, location.Height), target);
-            if (ContextMenuShowing != null)
+            HelpRequestEventArgs e = new HelpRequestEventArgs(handle, helpFile, command, data, new System.Drawing.Point(mousePosition.X, mousePosition.Y), dispatchObjectHit);
+            if (HelpRequested != null)
             {
-                ContextMenuShowing(this, e);
+                HelpRequested(this, e);
             }
             return e.Handled ? 0 : 1;
         }
 
-        // メッセージ表示要求 → NavigationRequested（Cancel でメッセージを表示しない）
-        private int RaiseNavigationRequested(IntPtr handle, string url, string targetFrame, uint flags, string postData, uint headers, ref int status)
+        // メッセージ表示要求 → MessageRequested（Cancel でメッセージを表示しない）
+        private int RaiseMessageRequested(IntPtr handle, string text, string caption, uint messageType, string helpFile, uint helpContext, ref int result)
         {
-            NavigationRequestEventArgs e = new NavigationRequestEventArgs(handle, url, targetFrame, flags, postData, headers, ref status);
-            if (NavigationRequested != null)
+            MessageRequestEventArgs e = new MessageRequestEventArgs(handle, text, caption, messageType, helpFile, helpContext, ref result);
+            if (MessageRequested != null)
             {
-                NavigationRequested(this, e);
+                MessageRequested(this, e);
             }
-            status = e.Status;
+            result = e.Result;
             return e.Cancel ? 0 : 1;
         }
 
@@ -1192,7 +1192,7 @@ namespace App.Interop
         {
         }
 
-        public void NotifyHostReady()
+        public void ShowObject()
         {
         }
 
@@ -1200,7 +1200,7 @@ namespace App.Interop
         {
         }
 
-        public void NotifyHostReset()
+        public void RequestNewObjectLayout()
         {
         }
     }

@@ -13,17 +13,17 @@ namespace App.Interop
     [ComVisible(true)]
     [ComImport]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface IDataResolver
+    public interface IDocHostShowUI
     {
         /// <summary>
         /// PreserveSig hands back the HRESULT as the int instead of throwing, so callers must check
-        /// it. p6 is written back.
+        /// it. plResult is written back.
         /// </summary>
         [MethodImpl(MethodImplOptions.PreserveSig)]
         [return: MarshalAs(UnmanagedType.I4)]
-        int ResolveItem(IntPtr p0, [In, MarshalAs(UnmanagedType.LPWStr)] string p1, [In, MarshalAs(UnmanagedType.LPWStr)] string p2, [In, MarshalAs(UnmanagedType.U4)] uint p3, [In, MarshalAs(UnmanagedType.LPWStr)] string p4, [In, MarshalAs(UnmanagedType.U4)] uint p5, [In, Out] ref int p6);
+        int ShowMessage(IntPtr hwnd, [In, MarshalAs(UnmanagedType.LPWStr)] string lpstrText, [In, MarshalAs(UnmanagedType.LPWStr)] string lpstrCaption, [In, MarshalAs(UnmanagedType.U4)] uint dwType, [In, MarshalAs(UnmanagedType.LPWStr)] string lpstrHelpFile, [In, MarshalAs(UnmanagedType.U4)] uint dwHelpContext, [In, Out] ref int plResult);
         [return: MarshalAs(UnmanagedType.I4)]
         [MethodImpl(MethodImplOptions.PreserveSig)]
-        int CreateItem(IntPtr p0, [In, MarshalAs(UnmanagedType.LPWStr)] string p1, [In, MarshalAs(UnmanagedType.U4)] uint p2, [In, MarshalAs(UnmanagedType.U4)] uint p3, [In, MarshalAs(UnmanagedType.Struct)] SizeInfo p4, [MarshalAs(UnmanagedType.IDispatch), Out] object p5);
+        int ShowHelp(IntPtr hwnd, [In, MarshalAs(UnmanagedType.LPWStr)] string pszHelpFile, [In, MarshalAs(UnmanagedType.U4)] uint uCommand, [In, MarshalAs(UnmanagedType.U4)] uint dwData, [In, MarshalAs(UnmanagedType.Struct)] POINT ptMouse, [MarshalAs(UnmanagedType.IDispatch), Out] object pDispatchObjectHit);
     }
 }

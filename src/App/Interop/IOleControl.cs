@@ -8,11 +8,11 @@ namespace App.Interop
     /// </summary>
     [Guid("B196B288-BAB4-101A-B69C-00AA00341D07")]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface IValueAccessor
+    public interface IOleControl
     {
-        void ReadValue([In, Out] ref object p0);
-        void FetchValue(ref object p0);
-        void SetFlags(int p0);
-        void SetEnabled(bool p0);
+        void GetControlInfo([In, Out] ref object pCI);
+        void OnMnemonic(ref object pMsg);
+        void OnAmbientPropertyChange(int dispID);
+        void FreezeEvents(bool bFreeze);
     }
 }

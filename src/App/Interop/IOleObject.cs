@@ -11,11 +11,11 @@ namespace App.Interop
     /// </summary>
     [Guid("00000112-0000-0000-C000-000000000046")]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface IObjectHost
+    public interface IOleObject
     {
-        void SetSite(HostSite p0);
-        void GetSite([In] [Out] ref HostSite p0);
-        void SetNames(object p0, object p1);
+        void SetClientSite(IOleClientSite p0);
+        void GetClientSite([In] [Out] ref IOleClientSite p0);
+        void SetHostNames(object p0, object p1);
         void Close(int p0);
         void SetMoniker(int p0, object p1);
         void GetMoniker(int p0, int p1, object p2);
@@ -26,7 +26,7 @@ namespace App.Interop
         void Update();
         [PreserveSig]
         int IsUpToDate();
-        void GetUserClassId(int p0);
+        void GetUserClassID(int p0);
         void GetUserType(int p0, int p1);
         void SetExtent(int p0, [In] ref System.Drawing.Size p1);
         void GetExtent(int p0, out System.Drawing.Size p1);
