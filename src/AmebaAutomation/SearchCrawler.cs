@@ -171,11 +171,11 @@ namespace AmebaAutomation
         private bool _Step_Search()
         {
             bool br=false;
-            HtmlDocument ZD=this.Document;
+            HtmlDocument doc=this.Document;
             try{
                 this.mbStepSearch=false;
 
-                foreach( HtmlElement ot in ZD.GetElementsByTagName("input")){
+                foreach( HtmlElement ot in doc.GetElementsByTagName("input")){
                     if(Helpers.IsEqual(ot.GetAttribute("type"),"text",true)){
                         ot.Focus();
                         System.Windows.Forms.SendKeys.Send(this.moKeywordSettings.Keyword);
@@ -201,11 +201,11 @@ namespace AmebaAutomation
 
         private bool _Step_NoneSearch()
         {
-            HtmlDocument ZD=this.Document;
+            HtmlDocument doc=this.Document;
             try{
                 this.mbStepSearch=false;
 
-                foreach( HtmlElement ot in ZD.GetElementsByTagName("input")){
+                foreach( HtmlElement ot in doc.GetElementsByTagName("input")){
                     if(Helpers.IsEqual(ot.GetAttribute("type"),"text",true)){
                     ot.SetAttribute("value",this.moKeywordSettings.Keyword);
                         break;
@@ -232,13 +232,13 @@ namespace AmebaAutomation
         }
         private bool _Step_CheckSearchpage()
         {
-            HtmlDocument ZD=this.Document;
+            HtmlDocument doc=this.Document;
             try{
 
             string zsTemp;
 
             bool b1=false;
-            foreach( HtmlElement ot in ZD.GetElementsByTagName("title")){
+            foreach( HtmlElement ot in doc.GetElementsByTagName("title")){
                 zsTemp=ot.InnerText;
                 if(Helpers.ContainsText(zsTemp,"アメーバ")){
                     b1=true;
@@ -247,7 +247,7 @@ namespace AmebaAutomation
             }
             bool b2=false;
             if(b1){
-                foreach( HtmlElement ot in ZD.GetElementsByTagName("h1")){
+                foreach( HtmlElement ot in doc.GetElementsByTagName("h1")){
                     zsTemp=ot.InnerText;
                     if(Helpers.ContainsText(zsTemp,"検索結果")){
                         if(Helpers.ContainsText(zsTemp,"検索結果")){
@@ -271,11 +271,11 @@ namespace AmebaAutomation
         private bool _Step_PassKensakuTab()
         {
             bool br=false;
-            HtmlDocument ZD=this.Document;
+            HtmlDocument doc=this.Document;
             try{
                 this.mbStepPastOldTab=false;
 
-            foreach( HtmlElement ot in ZD.GetElementsByTagName("a")){
+            foreach( HtmlElement ot in doc.GetElementsByTagName("a")){
                 if(Helpers.ContainsText(ot.GetAttribute("className"),"PcEntryListModule_FilteringLink") && Helpers.ContainsText(ot.InnerText,"一般ブログの記事")){
                     br=true;
                     this.mbStepPastOldTab=true;
@@ -294,11 +294,11 @@ namespace AmebaAutomation
         private bool _Step_PassLatestTab()
         {
             bool br=false;
-            HtmlDocument ZD=this.Document;
+            HtmlDocument doc=this.Document;
             try{
                 this.mbStepChangeLatestTab=false;
 
-            foreach( HtmlElement ot in ZD.GetElementsByTagName("a")){
+            foreach( HtmlElement ot in doc.GetElementsByTagName("a")){
                 if(Helpers.ContainsText(ot.GetAttribute("className"),"PcEntryList_TabLink") && Helpers.ContainsText(ot.InnerText,"新着記事")){
                     br=true;
                     this.mbStepChangeLatestTab=true;
@@ -360,7 +360,7 @@ namespace AmebaAutomation
         private int _Step_GetContentsPageInfo()
         {
             int iRes;
-            HtmlDocument ZD=this.Document;
+            HtmlDocument doc=this.Document;
             try{
                 iRes=0;
 
@@ -368,7 +368,7 @@ namespace AmebaAutomation
 
                 bool bItem=false;
 
-            foreach( HtmlElement ofli in ZD.GetElementsByTagName("li")){
+            foreach( HtmlElement ofli in doc.GetElementsByTagName("li")){
                 if(Helpers.ContainsText(ofli.GetAttribute("className"),"PcEntryListItem")){
 
                     //子要素をテスト
@@ -417,7 +417,7 @@ namespace AmebaAutomation
         {
             try{
 
-                HtmlDocument ZD=this.Document;
+                HtmlDocument doc=this.Document;
 
                 bool  bFindNextButton=false;
 
@@ -428,7 +428,7 @@ namespace AmebaAutomation
                 string zTo="";
                 zPageHref="";
 
-                foreach( HtmlElement ot in ZD.GetElementsByTagName("a")){
+                foreach( HtmlElement ot in doc.GetElementsByTagName("a")){
                     if(Helpers.IsEqual(ot.GetAttribute("className"),"PcResultPagination_MoreLink",true)){
                         bFindNextButton=true;
                         break;
@@ -438,7 +438,7 @@ namespace AmebaAutomation
                     return false;
                 }
 
-                foreach( HtmlElement ot in ZD.GetElementsByTagName("a")){
+                foreach( HtmlElement ot in doc.GetElementsByTagName("a")){
                     if(Helpers.IsEqual(ot.GetAttribute("className"),"PcResultPagination_PagingLink",true)){
                         zPageHref=ot.GetAttribute("href");
                         zFrom=ot.InnerText;
